@@ -163,10 +163,10 @@ namespace IXVIVEX.Windows
 						if (_objDacArray.Length == 0)
 						{
 							// The cached instance gets its own Connection object built from
-							// ConnectionString, Name and ProviderName, and Encryption is assigned
-							// separately below. Later changes to the configuration object do not
+							// ConnectionString, Name, ProviderName and Encryption, and Encryption is
+							// also assigned on the library below. Later changes to the configuration object do not
 							// reach it.
-							_objDac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection() { ConnectionString = _defConn.ConnectionString, Name = _defConn.Name, ProviderName = _defConn.ProviderName });
+							_objDac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection() { ConnectionString = _defConn.ConnectionString, Name = _defConn.Name, ProviderName = _defConn.ProviderName, Encryption = _defConn.Encryption });
 
 							_objDac.SQLiteDecryptionPassword = this.SQLiteDecryptionPassword;
 							_objDac.Encryption = _defConn.Encryption;
@@ -217,7 +217,7 @@ namespace IXVIVEX.Windows
 							// becomes the first cached entry. A later parameterless call then
 							// compares the default connection against it and adds a separate
 							// instance only if the strings differ.
-							_objDac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection() { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName });
+							_objDac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection() { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName, Encryption = Connection.Encryption });
 
 							_objDac.SQLiteDecryptionPassword = this.SQLiteDecryptionPassword;
 							_objDac.Encryption = Connection.Encryption;
@@ -233,7 +233,7 @@ namespace IXVIVEX.Windows
 
 						if (_objDacArray.Length == 0)
 						{
-							_objDac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection() { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName });
+							_objDac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection() { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName, Encryption = Connection.Encryption });
 
 							_objDac.SQLiteDecryptionPassword = this.SQLiteDecryptionPassword;
 							_objDac.Encryption = Connection.Encryption;
@@ -2224,7 +2224,7 @@ namespace IXVIVEX.Windows
 
 				_objMsg.Subject = Subject;
 				_objMsg.Body = Body;
-				_objMsg.MessageType = MessageType;
+				_objMsg.MessageType = (EmailMessage.EmailType)MessageType;
 
 				SMTPServer _objServer = new SMTPServer();
                 // TraceSmtpLog is read at send time, and each send uses a new SMTPServer.
@@ -2303,7 +2303,7 @@ namespace IXVIVEX.Windows
 			// already exist, or Invoke throws.
 			this.Invoke(new Action(() =>
 									{
-										_retValue = MessageBox.Show(Message, this.GetAppName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+										_retValue = System.Windows.Forms.MessageBox.Show(Message, this.GetAppName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 									}));
 
 			// _retValue is assigned inside the delegate, and Invoke returns only after the
@@ -2321,7 +2321,7 @@ namespace IXVIVEX.Windows
 									{
 										// Only Info passes this control as the dialog owner; Ask
 										// and Warning show without one.
-										MessageBox.Show(this, Message, this.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+										System.Windows.Forms.MessageBox.Show(this, Message, this.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 									}));
 		}
 
@@ -2333,7 +2333,7 @@ namespace IXVIVEX.Windows
 		{
 			this.Invoke(new Action(() =>
 									{
-										MessageBox.Show(Message, this.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+										System.Windows.Forms.MessageBox.Show(Message, this.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 									}));
 		}
 

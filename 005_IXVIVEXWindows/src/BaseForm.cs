@@ -2450,7 +2450,7 @@ namespace IXVIVEX.Windows
 
                 emailMessage.Subject = Subject;
                 emailMessage.Body = Body;
-                emailMessage.MessageType = MessageType;
+                emailMessage.MessageType = (EmailMessage.EmailType)MessageType;
 
                 var smtpServer = new Common.Net.SMTPServer();
                 // SMTP tracing follows the form's TraceSmtpLog setting for each send.
@@ -2520,7 +2520,7 @@ namespace IXVIVEX.Windows
             // exist.
             this.Invoke(new Action(() =>
             {
-                _retValue = MessageBox.Show(Message, GetAppName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                _retValue = System.Windows.Forms.MessageBox.Show(Message, GetAppName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }));
 
             return _retValue;
@@ -2534,7 +2534,7 @@ namespace IXVIVEX.Windows
         {
             this.Invoke(new Action(() =>
             {
-                MessageBox.Show(this, Message, GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(this, Message, GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }));
         }
 
@@ -2547,7 +2547,7 @@ namespace IXVIVEX.Windows
         {
             this.Invoke(new Action(() =>
             {
-                MessageBox.Show(Message, GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(Message, GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }));
         }
 

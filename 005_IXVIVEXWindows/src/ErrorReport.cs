@@ -74,6 +74,16 @@ namespace IXVIVEX.Windows
 			_files.Width = _lvAttachedFiles.Width - 10;
 		}
 
+		private void ErrorReport_Shown(object sender, System.EventArgs e)
+		{
+			// 전달받은 오류의 메시지와 상세 내용을 표시한다.
+			if (ErrorException != null)
+			{
+				_txtMessage.Text = ErrorException.Message;
+				_txtDetail.Text = ErrorException.ToString();
+			}
+		}
+
 		private void _btnReport_Click(object sender, System.EventArgs e)
 		{
 			try
@@ -104,7 +114,7 @@ namespace IXVIVEX.Windows
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -152,7 +162,7 @@ namespace IXVIVEX.Windows
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 
