@@ -28,6 +28,10 @@ namespace IXVIVEX.Common
         /// <summary>
         /// enum;MySql
         /// </summary>
-        MySql
+        MySql,
+        /// <summary>
+        /// enum;MSSQL2005
+        /// </summary>
+        MSSQL2005
     }
 }

@@ -1271,7 +1271,7 @@ namespace IXVIVEX.Web.Controls
                 {
                     this._dacLib = new Common.Database.DacLibrary();
 
-                    if (this._dacLib.DataBaseType == Common.DataBaseType.MSSQL)
+                    if (this._dacLib.DataBaseType == Common.DataBaseType.SqlServer)
                     {
                         this._dacLib.ExecuteNonQuery("FUP_AJAX_FILEUPLOAD", new object[] { "Prepare", fileGuid, fileName, Convert.ToInt64(fileSize), Convert.ToInt64(blocksCount) });
                     }
@@ -1358,7 +1358,7 @@ namespace IXVIVEX.Web.Controls
                     this._dacLib = new Common.Database.DacLibrary();
 
                     // Mssql
-                    if (this._dacLib.DataBaseType == Common.DataBaseType.MSSQL)
+                    if (this._dacLib.DataBaseType == Common.DataBaseType.SqlServer)
                     {
                         System.Data.DataTable dtQ = this._dacLib.GetDataTable("FUP_AJAX_FILEUPLOAD", new object[] { "Query", fileGuid, fileName, -1, -1 });
 
@@ -1492,7 +1492,7 @@ namespace IXVIVEX.Web.Controls
                         {
                             this._dacLib = new Common.Database.DacLibrary();
 
-                            if (this._dacLib.DataBaseType == Common.DataBaseType.MSSQL)
+                            if (this._dacLib.DataBaseType == Common.DataBaseType.SqlServer)
                             {
                                 this._dacLib.ExecuteNonQuery("FUP_AJAX_FILEUPLOAD", new object[] { "Delete", fileGuid, fileName, -1, -1 });
                             }

@@ -1429,7 +1429,7 @@ namespace IXVIVEX.Web
                 // parameter each value lands in.
                 switch (dl.DataBaseType)
                 {
-                    case DataBaseType.MSSQL:
+                    case DataBaseType.SqlServer:
                         // The third argument, the query slot, is always empty from this path.
                         dt = GetDataTable("CHP_AJAX_CODEHELPER", new object[] { CodeHelperType
                                                                     , MainCode, string.Empty
@@ -1437,7 +1437,7 @@ namespace IXVIVEX.Web
                                                                     , Reserved2, Reserved3 });
                         break;
 
-                    case DataBaseType.MARIADB:
+                    case DataBaseType.MySql:
                         dt = GetDataTable("CHP_AJAX_CODEHELPER", new object[] { CodeHelperType
                                                                     , MainCode, string.Empty
                                                                     , Reserved1
@@ -1446,7 +1446,7 @@ namespace IXVIVEX.Web
 
                     // Oracle uses named parameters on the package procedure. The rows come back
                     // through the output named O_CODEHELPER.
-                    case DataBaseType.ORACLE:
+                    case DataBaseType.Oracle:
                         Dictionary<object, object> InputParams = new Dictionary<object, object>();
                         InputParams.Add("I_CODEHELPERTYPE", CodeHelperType);
                         InputParams.Add("I_MAIN_CODE", MainCode);
@@ -1541,21 +1541,21 @@ namespace IXVIVEX.Web
                 // was cached first.
                 switch (dl.DataBaseType)
                 {
-                    case DataBaseType.MSSQL:
+                    case DataBaseType.SqlServer:
                         dt = GetDataTable(Connection, "CHP_AJAX_CODEHELPER", new object[] { CodeHelperType
                                                                     , MainCode, string.Empty
                                                                     , Reserved1
                                                                     , Reserved2, Reserved3 });
                         break;
 
-                    case DataBaseType.MARIADB:
+                    case DataBaseType.MySql:
                         dt = GetDataTable(Connection, "CHP_AJAX_CODEHELPER", new object[] { CodeHelperType
                                                                     , MainCode, string.Empty
                                                                     , Reserved1
                                                                     , Reserved2, Reserved3 });
                         break;
 
-                    case DataBaseType.ORACLE:
+                    case DataBaseType.Oracle:
                         Dictionary<object, object> InputParams = new Dictionary<object, object>();
                         InputParams.Add("I_CODEHELPERTYPE", CodeHelperType);
                         InputParams.Add("I_MAIN_CODE", MainCode);

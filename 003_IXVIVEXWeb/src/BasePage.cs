@@ -1932,7 +1932,7 @@ namespace IXVIVEX.Web
 
                 switch (dacLib.DataBaseType)
                 {
-                    case DataBaseType.MSSQL:
+                    case DataBaseType.SqlServer:
                         {
                             // MSSQL and MySQL take the arguments positionally: type, main code, an
                             // empty query string, then the three reserved values. The order must
@@ -1948,7 +1948,7 @@ namespace IXVIVEX.Web
                             break;
                         }
 
-                    case DataBaseType.MySQL:
+                    case DataBaseType.MySql:
                         {
                             dt = GetDataTable("CHP_AJAX_CODEHELPER",
                                 CodeHelperType,
@@ -1961,7 +1961,7 @@ namespace IXVIVEX.Web
                             break;
                         }
 
-                    case DataBaseType.ORACLE:
+                    case DataBaseType.Oracle:
                         {
                             // ORACLE takes named parameters in the package form of the procedure.
                             // The O_CODEHELPER output name selects the cursor that becomes the
@@ -2080,7 +2080,7 @@ namespace IXVIVEX.Web
 
                 switch (dacLib.DataBaseType)
                 {
-                    case DataBaseType.MSSQL:
+                    case DataBaseType.SqlServer:
                         {
                             // Queries go through the Connection overloads, so they hit the same
                             // cached instance whose DataBaseType chose this branch.
@@ -2095,7 +2095,7 @@ namespace IXVIVEX.Web
                             break;
                         }
 
-                    case DataBaseType.MySQL:
+                    case DataBaseType.MySql:
                         {
                             dt = GetDataTable(Connection, "CHP_AJAX_CODEHELPER",
                                 CodeHelperType,
@@ -2108,7 +2108,7 @@ namespace IXVIVEX.Web
                             break;
                         }
 
-                    case DataBaseType.ORACLE:
+                    case DataBaseType.Oracle:
                         {
                             Dictionary<object, object> inputParams = new Dictionary<object, object>();
                             inputParams.Add("I_CODEHELPERTYPE", CodeHelperType);

@@ -80,22 +80,22 @@ namespace IXVIVEX.Web
                     switch (this._conn.ProviderName)
                     {
                         case "System.Data.SqlClient":
-                            this.DataBaseType = DataBaseType.MSSQL;
+                            this.DataBaseType = DataBaseType.SqlServer;
                             break;
                         case "Oracle.DataAccess":
                             this.DataBaseType = DataBaseType.Oracle;
                             break;
                         case "MySql.Data.MySqlClient":
-                            this.DataBaseType = DataBaseType.MySQL;
+                            this.DataBaseType = DataBaseType.MySql;
                             break;
                         case "SAP.Middleware.Connector":
-                            this.DataBaseType = DataBaseType.SAP;
+                            this.DataBaseType = DataBaseType.SapRfc;
                             break;
                         case "SQLite":
                             this.DataBaseType = DataBaseType.SQLite;
                             break;
                         case "Mdb":
-                            this.DataBaseType = DataBaseType.MSAccess;
+                            this.DataBaseType = DataBaseType.Mdb;
                             break;
                         default:
                             throw new ArgumentException(LanguageManager.GetString("ProviderName_is_not_specified_properly"));

@@ -1129,7 +1129,7 @@ namespace IXVIVEX.Web
 
                 switch (_dac.DataBaseType)
                 {
-                    case DataBaseType.MsSql:
+                    case DataBaseType.SqlServer:
                         _result = GetDataTable("CHP_AJAX_CODEHELPER", CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3);
                         break;
                     case DataBaseType.Oracle:
@@ -1215,7 +1215,7 @@ namespace IXVIVEX.Web
 
                 switch (_dac.DataBaseType)
                 {
-                    case DataBaseType.MsSql:
+                    case DataBaseType.SqlServer:
                         _result = GetDataTable(Connection, "CHP_AJAX_CODEHELPER", CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3);
                         break;
                     case DataBaseType.Oracle:

@@ -1382,7 +1382,7 @@ namespace IXVIVEX.Windows
 				// GetDataTable below resolves that same instance again.
 				switch (_objDac.DataBaseType)
 				{
-					case DataBaseType.MSSQL :
+					case DataBaseType.SqlServer :
 						// Parameters are positional, in this order: code helper type, main code,
 						// an empty query string, then the three reserved values. The procedure's
 						// parameter order must match. MSSQL and MSSQL2005 send the same list.
@@ -1455,7 +1455,7 @@ namespace IXVIVEX.Windows
 
 				switch (_objDac.DataBaseType)
 				{
-					case DataBaseType.MSSQL:
+					case DataBaseType.SqlServer:
 						_objDt = GetDataTable(Connection, "CHP_AJAX_CODEHELPER", new object[] { CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3 });
 						break;
 
