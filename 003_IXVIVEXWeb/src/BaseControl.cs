@@ -18,6 +18,7 @@ using IXVIVEX.Common.Net;
 using IXVIVEX.International;
 using System.Configuration;
 using DateTime = System.DateTime;
+using MessageType = IXVIVEX.Common.Net.EmailMessage.EmailType;
 
 namespace IXVIVEX.Web
 {
@@ -131,15 +132,15 @@ namespace IXVIVEX.Web
                                 .ToArray<DacLibrary>();
 
                         // No instance matches, so a new one is added for the current default
-                        // connection. The password and encryption flag are copied here because the
-                        // Connection initializer does not carry them.
+                        // connection, with its SQLite password.
                         if (dls.Length == 0)
                         {
                             dl = new DacLibrary(new IXVIVEX.Common.Configuration.Connection()
                             {
                                 ConnectionString = _defConn.ConnectionString,
                                 Name = _defConn.Name,
-                                ProviderName = _defConn.ProviderName
+                                ProviderName = _defConn.ProviderName,
+                                Encryption = _defConn.Encryption
                             });
                             dl.SQLiteDecryptionPassword = SQLiteDecryptionPassword;
                             dl.Encryption = _defConn.Encryption;
@@ -186,14 +187,15 @@ namespace IXVIVEX.Web
                     if (_dacLibList == null)
                     {
                         // On first use the instance is built from the given Connection. Its name
-                        // comes from ConnectionName, and the SQLite password and encryption flag
-                        // are copied after construction.
+                        // comes from ConnectionName, and the SQLite password is copied after
+                        // construction.
                         _dacLibList = new List<DacLibrary>();
                         dl = new DacLibrary(new IXVIVEX.Common.Configuration.Connection()
                         {
                             ConnectionString = Connection.ConnectionString,
                             Name = Connection.ConnectionName,
-                            ProviderName = Connection.ProviderName
+                            ProviderName = Connection.ProviderName,
+                            Encryption = Connection.Encryption
                         });
                         dl.SQLiteDecryptionPassword = SQLiteDecryptionPassword;
                         dl.Encryption = Connection.Encryption;
@@ -207,14 +209,13 @@ namespace IXVIVEX.Web
 
                         if (dls.Length == 0)
                         {
-                            // The initializer copies only the string, name and provider.
-                            // Encryption and the SQLite password must be set afterwards, or this
-                            // instance would differ from the first-use path.
+                            // The SQLite password is set afterwards, as on the first-use path.
                             dl = new DacLibrary(new IXVIVEX.Common.Configuration.Connection()
                             {
                                 ConnectionString = Connection.ConnectionString,
                                 Name = Connection.ConnectionName,
-                                ProviderName = Connection.ProviderName
+                                ProviderName = Connection.ProviderName,
+                                Encryption = Connection.Encryption
                             });
                             dl.SQLiteDecryptionPassword = SQLiteDecryptionPassword;
                             dl.Encryption = Connection.Encryption;

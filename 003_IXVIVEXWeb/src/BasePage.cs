@@ -17,6 +17,7 @@ using IXVIVEX.Common.Encoding;
 using IXVIVEX.Common.Encryption;
 using IXVIVEX.Common.Net;
 using IXVIVEX.International;
+using MessageType = IXVIVEX.Common.Net.EmailMessage.EmailType;
 
 namespace IXVIVEX.Web
 {

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using IXVIVEX.Common;
 using IXVIVEX.Common.Configuration;
 using IXVIVEX.International;
+using FileUpload = System.Web.UI.WebControls.FileUpload;
 
 namespace IXVIVEX.Web
 {

@@ -15,6 +15,7 @@ using IXVIVEX.Common.Encryption;
 using IXVIVEX.Common.Net;
 using IXVIVEX.International;
 using DateTime = System.DateTime;
+using MessageType = IXVIVEX.Common.Net.EmailMessage.EmailType;
 
 namespace IXVIVEX.Web
 {
@@ -82,7 +83,7 @@ namespace IXVIVEX.Web
                         if (_selected.Length == 0)
                         {
                             // 못찾았으면 새로운 연결 정보로 DAC를 만들고 연결 정보를 구성한다.
-                            _dac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection { ConnectionString = _defConn.ConnectionString, Name = _defConn.Name, ProviderName = _defConn.ProviderName });
+                            _dac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection { ConnectionString = _defConn.ConnectionString, Name = _defConn.Name, ProviderName = _defConn.ProviderName, Encryption = _defConn.Encryption });
 
                             // 리스트에 추가
                             _dacLibList.Add(_dac);
@@ -114,7 +115,7 @@ namespace IXVIVEX.Web
                     {
                         // List가 Null이면 새로 할당
                         _dacLibList = new List<DacLibrary>();
-                        _dac        = new DacLibrary(new IXVIVEX.Common.Configuration.Connection { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName });
+                        _dac        = new DacLibrary(new IXVIVEX.Common.Configuration.Connection { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName, Encryption = Connection.Encryption });
 
                         // 리스트에 추가
                         _dacLibList.Add(_dac);
@@ -126,7 +127,7 @@ namespace IXVIVEX.Web
                         if (_selected.Length == 0)
                         {
                             // 못찾았으면 새로운 연결 정보로 DAC를 만들고 연결 정보를 구성한다.
-                            _dac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName });
+                            _dac = new DacLibrary(new IXVIVEX.Common.Configuration.Connection { ConnectionString = Connection.ConnectionString, Name = Connection.ConnectionName, ProviderName = Connection.ProviderName, Encryption = Connection.Encryption });
 
                             // 리스트에 추가
                             _dacLibList.Add(_dac);
