@@ -141,7 +141,7 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)DateTime.ConvertToUnixTimestamp(System.DateTime.Now);
+                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
                     Value = Value + currentOrKnownLocalTime.ToString();
 
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
@@ -175,7 +175,7 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)DateTime.ConvertToUnixTimestamp(System.DateTime.Now);
+                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
                     Value = Value + currentOrKnownLocalTime.ToString();
 
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
@@ -209,7 +209,7 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)DateTime.ConvertToUnixTimestamp(System.DateTime.Now);
+                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
                     Value = Value + currentOrKnownLocalTime.ToString();
 
                     TripleDESCryptoServiceProvider tripleDES = new TripleDESCryptoServiceProvider();
@@ -243,7 +243,7 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)DateTime.ConvertToUnixTimestamp(System.DateTime.Now);
+                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
                     Value = Value + currentOrKnownLocalTime.ToString();
 
                     TripleDESCryptoServiceProvider tripleDES = new TripleDESCryptoServiceProvider();
@@ -295,7 +295,7 @@ namespace IXVIVEX.Common.Encryption
                         if (long.TryParse(str, out num))
                         {
                             System.DateTime dateTime;
-                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str)).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
+                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str) / 1000d).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
                             {
                                 return readToEnd.Substring(0, readToEnd.Length - 13);
                             }
@@ -348,7 +348,7 @@ namespace IXVIVEX.Common.Encryption
                         if (long.TryParse(str, out num))
                         {
                             System.DateTime dateTime;
-                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str)).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
+                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str) / 1000d).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
                             {
                                 return readToEnd.Substring(0, readToEnd.Length - 13);
                             }
@@ -401,7 +401,7 @@ namespace IXVIVEX.Common.Encryption
                         if (long.TryParse(str, out num))
                         {
                             System.DateTime dateTime;
-                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str)).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
+                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str) / 1000d).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
                             {
                                 return readToEnd.Substring(0, readToEnd.Length - 13);
                             }
@@ -454,7 +454,7 @@ namespace IXVIVEX.Common.Encryption
                         if (long.TryParse(str, out num))
                         {
                             System.DateTime dateTime;
-                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str)).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
+                            if (System.DateTime.TryParse(DateTime.ConvertFromUnixTimestamp(long.Parse(str) / 1000d).ToString("yyyy-MM-dd HH:mm:ss.ms"), out dateTime))
                             {
                                 return readToEnd.Substring(0, readToEnd.Length - 13);
                             }

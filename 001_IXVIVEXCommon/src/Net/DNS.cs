@@ -13,6 +13,8 @@ namespace IXVIVEX.Common.Net
     {        
         //DNS record types that will be queried.        
         public enum RecordType : int { A = 1, MX = 15 }
+        //Error codes raised by Lookup (SmtpException.ErrorCode).
+        public enum ErrorLookupCode : int { NO_RESPONSE_SERVER = 53 }
         public string DnsServer { get; set; }
         public bool TraceDnsLog { get; set; }
 

@@ -8,6 +8,7 @@ using IXVIVEX.International;
 
 namespace IXVIVEX.Common.Net
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// Source holds the SMTP step name and Message holds the server reply or error text. ErrorCode
     /// stays 0 unless the three-argument constructor is used. Send retries only when ErrorCode
@@ -151,7 +152,7 @@ namespace IXVIVEX.Common.Net
                 // A body with anything shaped like a tag, such as "<b>", gets a
                 // multipart/alternative header with a single text/html part. Otherwise a plain
                 // text/html header is used.
-                if (this.EmailMessage.MessageType == MailFormatType.HTML)
+                if (this.EmailMessage.MessageType == EmailMessage.EmailType.Html)
                 {
                     Regex r = new Regex(@"<[^>]+>");
 

@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 
 namespace IXVIVEX.Common.Models.FileUpload
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// Only members marked DataMember are serialized, under the names given.
     /// </summary>
