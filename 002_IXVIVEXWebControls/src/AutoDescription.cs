@@ -132,12 +132,12 @@ namespace IXVIVEX.Web.Controls
                 "onselectstart=\"return false\" unselectable=\"on\" draggable=\"false\" name=\"AutoDescription\"" +
                 question_css + " style=\"display: none ;cursor: auto; width: auto;height: auto; background-color: #FFFFFF;\">");
 
-            writer.WriteLine("\t\t<div class=bn_desc_head />");
+            writer.WriteLine("\t\t<div class=bn_desc_head></div>");
 
             if (ShowArrow)
             {
                 writer.WriteLine("\t<div class=\"bn_desc_body\" style=\"height: 3px;\"></div>");
-                writer.WriteLine("\t<div class=bn_desc_arrow />");
+                writer.WriteLine("\t<div class=bn_desc_arrow></div>");
             }
 
             writer.WriteLine("\t<div class=\"bn_desc_body\" id=\"IXVIVEX_AutoDescription_Question_" + ClientID + "_Inner\">" +
@@ -145,7 +145,7 @@ namespace IXVIVEX.Web.Controls
 
             writer.WriteLine("\t</div>");
             writer.WriteLine("\t<div id=\"IXVIVEX_AutoDescription_Answer_" + ClientID + "\" " +
-                "onselectstart=\"return false\" unselectable=\"on\" draggable=\"false\" " +
+                "onselectstart=\"return false\" unselectable=\"on\" draggable=\"false\"" + answer_css + " " +
                 "style=\"display: none ;cursor: auto; width: auto;height: auto; background-color: #FFFFFF; padding:7px\">");
 
             writer.WriteLine("\t\t<div id=\"IXVIVEX_AutoDescription_Answer_" + ClientID + "_Inner\">답변</div>");

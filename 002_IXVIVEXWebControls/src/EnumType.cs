@@ -152,6 +152,17 @@ namespace IXVIVEX.Web.Controls
     }
 
     /// <summary>
+    /// TreeViewMenu의 스킨
+    /// </summary>
+    public enum Skin
+    {
+        /// <summary>
+        /// Vista 스타일
+        /// </summary>
+        Vista
+    }
+
+    /// <summary>
     /// Convert인 숫자를 Alphabet으로 변환
     /// </summary>
     public class NumberToText

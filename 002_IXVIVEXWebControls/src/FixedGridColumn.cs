@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using IXVIVEX.Common;
-using IXVIVEX.Common.Resource;
 
 namespace IXVIVEX.Web.Controls {
     /// <summary>

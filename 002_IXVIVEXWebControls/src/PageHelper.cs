@@ -34,7 +34,8 @@ namespace IXVIVEX.Web.Controls
             // pageSize and pageListCount must be above zero, since both are divisors. pageIndex is
             // 1-based.
             string pageHtml = "<div class=\"pageNumber\">";
-            int tmpListCount = 0;
+            // The page links shown are the block of pageListCount pages that holds pageIndex.
+            int tmpListCount = ((pageIndex - 1) / pageListCount) * pageListCount;
             // Rounds up, so 95 rows at 10 per page gives 10 pages. Zero rows still gives one page.
             int pageTotal = (rowCount % pageSize == 0) ? (int)(rowCount / pageSize) : (int)(rowCount / pageSize) + 1;
             if (pageTotal == 0)
@@ -42,8 +43,8 @@ namespace IXVIVEX.Web.Controls
                 pageTotal = 1;
             }
 
-            // First and previous are disabled while pageIndex is below pageListCount.
-            if ((pageIndex / pageListCount) == 0)
+            // First and previous are disabled while pageIndex is in the first block.
+            if (((pageIndex - 1) / pageListCount) == 0)
             {
                 pageHtml += "<input type=\"button\" id=\"firstpage\" name=\"firstpage\" class=\"firstpage-off\" value=\"first\" title=\"처음 페이지\" alt=\"처음 페이지\" disabled=\"disabled\" />";
                 pageHtml += "<input type=\"button\" id=\"prevpage\" name=\"prevpage\" class=\"prevpage-off\" value=\"prev\" title=\"이전 페이지\" alt=\"이전 페이지\" disabled=\"disabled\" />";
@@ -51,9 +52,9 @@ namespace IXVIVEX.Web.Controls
             else
             {
                 pageHtml += "<input type=\"button\" id=\"firstpage\" name=\"firstpage\" class=\"firstpage-on\" onclick=\"javascript:" + pageName + " (1);\" value=\"first\" title=\"처음 페이지\" alt=\"처음 페이지\" />";
-                // For example, pageIndex 12 with pageListCount 10 gives a previous target of 12 -
-                // 0 - 1 - 10 + 1 = 2.
-                pageHtml += "<input type=\"button\" id=\"prevpage\" name=\"prevpage\" class=\"prevpage-on\" onclick=\"javascript:" + pageName + "(" + ((pageIndex - (((pageIndex / pageListCount) - 1) * pageListCount) - 1) - (pageListCount) + 1) + ");\" value=\"prev\" title=\"이전 페이지\" alt=\"이전 페이지\"/>";
+                // Previous goes to the first page of the previous block: pageIndex 12 with
+                // pageListCount 10 gives 10 - 10 + 1 = 1.
+                pageHtml += "<input type=\"button\" id=\"prevpage\" name=\"prevpage\" class=\"prevpage-on\" onclick=\"javascript:" + pageName + "(" + (tmpListCount - (pageListCount) + 1) + ");\" value=\"prev\" title=\"이전 페이지\" alt=\"이전 페이지\"/>";
             }
 
             // do-while, so at least one page number is written even when pageTotal is 1.
@@ -62,16 +63,16 @@ namespace IXVIVEX.Web.Controls
                 pageHtml += (pageIndex == tmpListCount + 1) ? "<span class=\"selectPage\">" + (tmpListCount + 1) + "</span>" : "<a href=\"javascript:" + pageName + "(" + (tmpListCount + 1) + ");\">" + (tmpListCount + 1) + "</a>";
                 tmpListCount++;
             }
-            while ((tmpListCount < pageTotal) && (tmpListCount < pageListCount));
+            while ((tmpListCount < pageTotal) && (tmpListCount % pageListCount != 0));
 
             // qIndex is the 1-based block of page numbers that holds pageIndex. Next and last
             // appear only while a later block exists.
             int qIndex = (int)(((pageIndex - 1) / pageListCount)) + 1;
             if (qIndex < (int)(((pageTotal - 1) / pageListCount) + 1))
             {
-                // For example, pageIndex 12 with pageListCount 10 gives a next target of 12 - 10 +
-                // 11 = 13.
-                pageHtml += "<input type=\"button\" id=\"nextpage\" name=\"nextpage\" class=\"nextpage-on\" onclick=\"javascript:" + pageName + "(" + ((pageIndex - (((pageIndex / pageListCount)) * pageListCount)) + (pageListCount + 1)) + ");\" value=\"next\" title=\"다음 페이지\" alt=\"다음 페이지\" />";
+                // Next goes to the first page of the next block: pageIndex 5 with pageListCount
+                // 10 gives 0 + 11 = 11.
+                pageHtml += "<input type=\"button\" id=\"nextpage\" name=\"nextpage\" class=\"nextpage-on\" onclick=\"javascript:" + pageName + "(" + ((qIndex - 1) * pageListCount + (pageListCount + 1)) + ");\" value=\"next\" title=\"다음 페이지\" alt=\"다음 페이지\" />";
                 pageHtml += "<input type=\"button\" id=\"lastpage\" name=\"lastpage\" class=\"lastpage-on\" onclick=\"javascript:" + pageName + "(" + (pageTotal) + ");\" value=\"last\" title=\"마지막 페이지\" alt=\"마지막 페이지\"  />";
             }
             else
