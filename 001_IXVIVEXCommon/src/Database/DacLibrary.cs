@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Data;
 
 using IXVIVEX.Common;
-using IXVIVEX.Common.SystemOperations;
 using IXVIVEX.International;
 
 namespace IXVIVEX.Common.Database
@@ -146,6 +145,7 @@ namespace IXVIVEX.Common.Database
             try
             {
                 this.ConnectionString = Connection.ConnectionString;
+                this.Encryption = Connection.Encryption;
                 // The plain-text copy is decrypted only when Connection.Encryption is set. A null
                 // Connection throws NullReferenceException here.
                 this.ConnectionStringPlainText = Connection.Encryption ? IXVIVEX.Common.Encryption.DES.GetDecryptTripleDES(Connection.ConnectionString) : Connection.ConnectionString;

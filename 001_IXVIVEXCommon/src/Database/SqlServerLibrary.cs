@@ -6,6 +6,7 @@ namespace IXVIVEX.Common.Database
     using System.Data;
     using System.Data.SqlClient;
     using System.Linq;
+    using DateTime = System.DateTime;
 
     /// <summary>
     /// SQL Server 연결 및 실행
