@@ -7,7 +7,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace Oracle.ManagedDataAccess.Client
@@ -38,8 +40,10 @@ namespace Oracle.ManagedDataAccess.Client
 
         public void Open()
         {
-            var file = new DbConnectionStringBuilder { ConnectionString = ConnectionString }["Data Source"];
-            Sqlite = new SqliteConnection("Data Source=" + file + ";FailIfMissing=True");
+            var file = Regex.Match(ConnectionString, @"Data Source\s*=\s*([^;]*)", RegexOptions.IgnoreCase).Groups[1].Value.Trim();
+            if (!File.Exists(file))
+                throw new OracleException("Oracle stand-in on SQLite: there is no database file " + file + ".");
+            Sqlite = new SqliteConnection("Data Source=" + file);
             OracleException.Run(() => { Sqlite.Open(); return 0; });
         }
 

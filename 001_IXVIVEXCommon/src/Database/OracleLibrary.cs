@@ -320,10 +320,9 @@ namespace IXVIVEX.Common.Database
             try
             {
                 // Command Text 생성
-                _Command.CommandText = _strQuery;
+                CommandText = _strQuery;
 
-                // Only the text changes here; CommandType and Parameters stay as the previous call
-                // left them, so after a procedure call the type is still StoredProcedure.
+                // The property also resets the type to plain text; Parameters stay as left.
                 result = _Command.ExecuteNonQuery();
             }
             catch (OracleException ex)
@@ -445,10 +444,9 @@ namespace IXVIVEX.Common.Database
             try
             {
                 // Command Text 생성
-                _Command.CommandText = _strQuery;
+                CommandText = _strQuery;
 
-                // CommandType and Parameters stay as the previous call left them; only the text is
-                // replaced.
+                // The property also resets the type to plain text; Parameters stay as left.
                 OracleDataAdapter oda = new OracleDataAdapter(_Command);
                 DataSet ds = new DataSet();
 

@@ -12,6 +12,8 @@ using IXVIVEX.International;
 
 namespace IXVIVEX.Common.Database
 {
+    using DateTime = System.DateTime;
+
     #region [클래스] - SapLibrary
     /// <summary>
     /// Supplies RFC connection parameters to RfcDestinationManager under the destination name
@@ -217,7 +219,7 @@ namespace IXVIVEX.Common.Database
         {
             try
             {
-                if (Params == null && Params.Count == 0)
+                if (Params == null || Params.Count == 0)
                     throw new ArgumentException(LanguageManager.GetString("You_must_specify_input_parameters"));
 
                 DataSet retDs = new DataSet();
