@@ -265,7 +265,7 @@ namespace IXVIVEX.Web
         {
             // This is the fallback when there is no extension or no Content Type value under
             // HKEY_CLASSES_ROOT.
-            string MimeType = "application/octetstream";
+            string MimeType = "application/octet-stream";
 
             if (string.IsNullOrEmpty(Extension))
             {

@@ -6,6 +6,7 @@ using System.Text;
 
 using IXVIVEX.Common;
 using IXVIVEX.Common.Encryption;
+using DateTime = System.DateTime;
 
 namespace IXVIVEX.Web
 {

@@ -34,11 +34,11 @@ namespace IXVIVEX.Common.Configuration
             get
             {
                 Cryptography _cryptography = new Cryptography();
-                foreach (CryptographyType item in this.BaseGetAllKeys())
+                foreach (Cryptography item in this)
                 {
-                    if (item == key)
+                    if (item.Type == key)
                     {
-                        _cryptography = (Cryptography)this.BaseGet(item);
+                        _cryptography = item;
                     }
                 }
                 return _cryptography;
