@@ -15,7 +15,7 @@ stop() {
 }
 if [ "$1" = "stop" ]; then stop; exit 0; fi
 stop
-mkdir -p "$RUN" "$SITE/bin"
+mkdir -p "$RUN" "$SITE/bin" "$SITE/App_Data" "$SITE/upload"
 
 # bin/: the built assemblies (IXVIVEX.Web.Controls brings IXVIVEX.Web and IXVIVEX.Common)
 dotnet build "$ROOT/002_IXVIVEXWebControls/IXVIVEX.Web.Controls.csproj" -nologo -v q
