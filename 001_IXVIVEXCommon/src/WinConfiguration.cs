@@ -7,12 +7,24 @@ namespace IXVIVEX.Common
     /// </summary>
     public static class WinConfiguration
     {
+        private static Configuration.Settings settings;
+
         /// <summary>
         /// 설정 섹션, 없으면 null
+        /// The file is the one the AppDomain names: under Mono, once System.Web's HttpRuntime is
+        /// loaded, ConfigurationManager.GetSection no longer reads it in a non-default AppDomain.
         /// </summary>
         public static Configuration.Settings Settings
         {
-            get { return ConfigurationManager.GetSection(Configuration.Settings.SectionName) as Configuration.Settings; }
+            get
+            {
+                if (settings == null)
+                {
+                    ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                    settings = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).GetSection(Configuration.Settings.SectionName) as Configuration.Settings;
+                }
+                return settings;
+            }
         }
 
         /// <summary>
