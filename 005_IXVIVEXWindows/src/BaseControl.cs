@@ -15,7 +15,6 @@ using IXVIVEX.Common.Encryption;
 using IXVIVEX.Common.Net;
 using IXVIVEX.International;
 using IXVIVEX.Windows.Controls;
-using IXVIVEX.Windows.Themes;
 
 namespace IXVIVEX.Windows
 {

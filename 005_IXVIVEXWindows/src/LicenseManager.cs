@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Security;
 using System.Security.Cryptography;
 using System.ComponentModel;
-using IXVIVEX.Common.Interfaces;
 using System.Globalization;
 
 namespace IXVIVEX.Windows

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Net;
-using IXVIVEX.Common.Interfaces;
 using IXVIVEX.Common.Net;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
