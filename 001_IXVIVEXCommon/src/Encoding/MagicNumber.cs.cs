@@ -86,7 +86,7 @@ namespace IXVIVEX.Common.Encoding
                 string tempFolder = string.Format("{0}{1}", System.AppDomain.CurrentDomain.BaseDirectory, System.DateTime.Now.ToString("yyyyMMddHHmmssffff"));
                 // The file name repeats a fresh timestamp, and ".zip" is appended only on the
                 // Office path.
-                string tempFile = string.Format("{0}\\{1}", tempFolder, System.DateTime.Now.ToString("yyyyMMddHHmmssffff"));
+                string tempFile = System.IO.Path.Combine(tempFolder, System.DateTime.Now.ToString("yyyyMMddHHmmssffff"));
 
                 // 바이너리 -----
                 byte[] bJpg = new byte[] { Convert.ToByte("FF", 16), Convert.ToByte("D8", 16), Convert.ToByte("FF", 16), Convert.ToByte("DB", 16) };
@@ -403,7 +403,7 @@ namespace IXVIVEX.Common.Encoding
                 if (!hasBinaryContent == true)
                 {
                     IXVIVEX.Common.Net.ScreenScraping search = new IXVIVEX.Common.Net.ScreenScraping();
-                    string strPlainText = search.RemoveHtmlCode(strText, true);
+                    string strPlainText = search.RemoveHtmlCode(strText, false);
                     // A text file counts as HTML only when stripping markup changes it and the
                     // stripped text has no control characters.
                     if (HasBinaryContent(strPlainText) == false && strText != strPlainText)
