@@ -83,7 +83,7 @@ namespace IXVIVEX.Common.Encoding
             // GetPlainFileType, so a short binary file is judged as text.
             try
             {
-                string tempFolder = string.Format("{0}{1}", System.AppDomain.CurrentDomain.BaseDirectory, System.DateTime.Now.ToString("yyyyMMddHHmmssffff"));
+                string tempFolder = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, System.DateTime.Now.ToString("yyyyMMddHHmmssffff"));
                 // The file name repeats a fresh timestamp, and ".zip" is appended only on the
                 // Office path.
                 string tempFile = System.IO.Path.Combine(tempFolder, System.DateTime.Now.ToString("yyyyMMddHHmmssffff"));
