@@ -68,12 +68,13 @@ namespace IXVIVEX.Tests.WebControls
             return value.ContainsKey("value") ? value["value"] : null;
         }
 
-        /// <summary>Waits until the script expression is true; returns false after 10 s.</summary>
+        /// <summary>Waits until the script expression is true (the page may still be loading); returns false after 10 s.</summary>
         public bool WaitFor(string script)
         {
             for (int i = 0; i < 100; i++)
             {
-                if (Eval("!!(" + script + ")") is bool b && b) return true;
+                try { if (Eval("!!(" + script + ")") is bool b && b) return true; }
+                catch (InvalidOperationException) { } // the page is between two documents
                 Thread.Sleep(100);
             }
             return false;
@@ -81,6 +82,7 @@ namespace IXVIVEX.Tests.WebControls
 
         public void Go(string url)
         {
+            WaitFor("document.readyState == 'complete'");
             Eval("window.left = true");
             Send("Page.navigate", new { url });
             WaitFor("!window.left && document.readyState == 'complete'");
