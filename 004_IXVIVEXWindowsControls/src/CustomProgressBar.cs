@@ -9,7 +9,7 @@ namespace IXVIVEX.Windows.Controls
     /// Progress bar that paints its own fill. When ShowStatusLabel is set, it gives up width on its
     /// right to StatusLabel.
     /// </summary>
-    internal class CustomProgressBar : ProgressBar
+    internal class CustomProgressBar : System.Windows.Forms.ProgressBar
     {
         /// <summary>
         /// 컨트롤의 크기를 설정하거나 가져옵니다.

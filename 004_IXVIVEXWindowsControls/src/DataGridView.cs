@@ -675,7 +675,7 @@ namespace IXVIVEX.Windows.Controls
                     _fileDialogExport.FileName = _file.Name;
                     if (_file.Extension.ToLower() == ".xlsx")
                         _fileDialogExport.Filter = "Excel Integrated|*.xlsx|Excel 97 - 2003|*.xls";
-                    else if (_file.Extension.ToLower() == ".xlsx")
+                    else if (_file.Extension.ToLower() == ".xls")
                         _fileDialogExport.Filter = "Excel 97 - 2003|*.xls|Excel Integrated|*.xlsx";
                     else
                         _fileDialogExport.Filter = "Excel 97 - 2003|*.xls|Excel Integrated|*.xlsx";

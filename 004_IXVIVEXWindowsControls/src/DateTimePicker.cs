@@ -11,7 +11,7 @@ namespace IXVIVEX.Windows.Controls
     /// Inner picker hosted by DateTimePicker below. It keeps its own remembered size and has no
     /// margin.
     /// </summary>
-    internal class CustomDateTimePicker : DateTimePicker
+    internal class CustomDateTimePicker : System.Windows.Forms.DateTimePicker
     {
         /// <summary>
         /// Control Size

@@ -1,6 +1,5 @@
 using System;
-using IXVIVEX.Commons;
-using IXVIVEX.Commons.Extensions;
+using IXVIVEX.Common;
 
 namespace IXVIVEX.Windows.Controls {
     /// <summary>

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Security;
 using System.Text;
+using DateTime = System.DateTime;
 
 namespace IXVIVEX.Windows.Controls
 {
