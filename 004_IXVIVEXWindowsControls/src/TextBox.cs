@@ -240,7 +240,7 @@ namespace IXVIVEX.Windows.Controls
         public string ValidationGroup { get; set; }
 
         #region WatermarkText
-        [DefaultValue(typeof(Color), "System.Drawing.Color.Silver")]
+        [DefaultValue(typeof(Color), "Silver")]
         [Category("IXVIVEX Framework")]
         [Description("워터마크 텍스트의 색상을 가져오거나 저장합니다.")]
         public Color WaterMarkColor

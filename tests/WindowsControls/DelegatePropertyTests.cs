@@ -1,25 +1,37 @@
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using Label = IXVIVEX.Windows.Controls.Label;
+using C = IXVIVEX.Windows.Controls;
 
 namespace IXVIVEX.Tests.WindowsControls
 {
     public class DelegatePropertyTests
     {
         [Fact]
-        public void LabelTextSetFromWorkerArrivesOnUiThread()
+        public void ValuesSetFromWorkerArriveOnUiThread()
         {
             var form = new Form();
-            var label = new Label { DelegateProperty = true };
-            form.Controls.Add(label);
+            var label = new C.Label { DelegateProperty = true };
+            var combo = new C.ComboBox { DelegateProperty = true, Top = 30 };
+            var check = new C.CheckBox { DelegateProperty = true, Top = 60 };
+            var button = new C.Button { DelegateProperty = true, Top = 90 };
+            form.Controls.AddRange(new Control[] { label, combo, check, button });
             UiThread.Run(form, f =>
             {
-                Assert.True(label.InvokeRequired);
+                Assert.True(label.InvokeRequired && combo.InvokeRequired && check.InvokeRequired && button.InvokeRequired);
                 label.Text = "from worker";
                 label.Visible = false;
+                combo.Text = "typed";
+                combo.Enabled = false;
+                check.Checked = true;
+                button.Text = "go";
+                button.Enabled = false;
                 Assert.Equal("from worker", UiThread.OnUi(label, () => label.Text));
                 Assert.False(UiThread.OnUi(label, () => label.Visible));
+                Assert.Equal("typed", UiThread.OnUi(combo, () => combo.Text));
+                Assert.False(UiThread.OnUi(combo, () => combo.Enabled));
+                Assert.True(UiThread.OnUi(check, () => check.Checked));
+                Assert.Equal("go", UiThread.OnUi(button, () => button.Text));
+                Assert.False(UiThread.OnUi(button, () => button.Enabled));
             });
         }
     }

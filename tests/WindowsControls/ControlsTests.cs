@@ -1,0 +1,138 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using C = IXVIVEX.Windows.Controls;
+
+namespace IXVIVEX.Tests.WindowsControls
+{
+    public class ControlsTests
+    {
+        class PaintedTextBox : C.TextBox
+        {
+            public Bitmap Paint()
+            {
+                var bmp = new Bitmap(Width, Height);
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    OnPaint(new PaintEventArgs(g, ClientRectangle));
+                }
+                return bmp;
+            }
+        }
+
+        class ClickedTabControl : C.TabControl
+        {
+            public void ClickAt(Point p) { OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)); }
+        }
+
+        [Fact]
+        public void TextBoxShowsSeparatorsWatermarkAndMarker()
+        {
+            var form = new Form();
+            var number = new C.TextBox { ImeMode = C.ImeMode.Decimal, Width = 150 };
+            var empty = new PaintedTextBox { WaterMarkText = "type here", Compulsory = true, Top = 30, Width = 150 };
+            form.Controls.Add(number);
+            form.Controls.Add(empty);
+            UiThread.Run(form, f => UiThread.OnUi(form, () =>
+            {
+                number.Text = "1234567.5";
+                number.SelectAll();
+                Assert.Equal("1,234,567.5", number.SelectedText);
+                Assert.Equal("1234567.5", number.Text);
+                Assert.Equal(HorizontalAlignment.Right, number.TextAlign);
+
+                // The empty box paints its watermark in the default colour (Silver).
+                //X
+                using (var bmp = empty.Paint())
+                {
+                    var pixels = from x in Enumerable.Range(0, bmp.Width) from y in Enumerable.Range(0, bmp.Height) select bmp.GetPixel(x, y);
+                    Assert.Contains(pixels, p => p.R < 240 && Math.Abs(p.R - p.B) < 20);
+                }
+                return 0;
+            }));
+        }
+
+        [Fact]
+        public void DataGridViewNumbersMergesChecksAndCopies()
+        {
+            var form = new Form { Width = 400, Height = 300 };
+            var grid = new C.DataGridView { AutoGenerateColumns = true, ShowHeaderCheckBox = true };
+            form.Controls.Add(grid);
+            var table = new DataTable();
+            table.Columns.Add("G");
+            table.Columns.Add("N", typeof(int));
+            table.Rows.Add("a", 1);
+            table.Rows.Add("a", 2);
+            table.Rows.Add("b", 3);
+            UiThread.Run(form, f => UiThread.OnUi(form, () =>
+            {
+                grid.DataSource = table;
+                Assert.Equal(new object[] { "3", "2", "1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.HeaderCell.Value));
+
+                // Column G merged: no grid line between its two "a" rows, while column N keeps its line.
+                grid.AddMerge(grid.Columns["G"]);
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    int y = grid.GetRowDisplayRectangle(1, true).Top - 1;
+                    var g = grid.GetColumnDisplayRectangle(grid.Columns["G"].Index, true);
+                    var n = grid.GetColumnDisplayRectangle(grid.Columns["N"].Index, true);
+                    Assert.Equal(grid.GridColor.ToArgb(), bmp.GetPixel(n.X + n.Width / 2, y).ToArgb());
+                    Assert.NotEqual(grid.GridColor.ToArgb(), bmp.GetPixel(g.X + g.Width / 2, y).ToArgb());
+                }
+
+                // Clicking the header check box checks every row.
+                var header = grid.Controls.OfType<C.CheckBox>().Single();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(header, new object[] { EventArgs.Empty });
+                Assert.True(header.Checked);
+                Assert.All(table.Rows.Cast<DataRow>(), r => Assert.True((bool)r["__CHK"]));
+
+                // Copy gives a grid with the same columns over its own copy of the rows.
+                var copy = grid.Copy();
+                Assert.Equal(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name), copy.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+                var copied = (DataTable)copy.DataSource;
+                Assert.Equal(new object[] { "a", "a", "b" }, copied.Rows.Cast<DataRow>().Select(r => r["G"]));
+                copied.Rows[0]["G"] = "z";
+                Assert.Equal("a", table.Rows[0]["G"]);
+                return 0;
+            }));
+        }
+
+        [Fact]
+        public void ProgressBarDateTimePickerAndTabControlWork()
+        {
+            var form = new Form { Width = 400, Height = 300 };
+            var bar = new C.ProgressBar { Width = 200, Height = 16 };
+            var picker = new C.DateTimePicker { Top = 30 };
+            var tabs = new ClickedTabControl { Top = 60, Width = 300, Height = 100, ShowCloseButton = true };
+            tabs.TabPages.Add("one");
+            tabs.TabPages.Add("two");
+            tabs.TabPages.Add("three");
+            form.Controls.AddRange(new Control[] { bar, picker, tabs });
+            UiThread.Run(form, f => UiThread.OnUi(form, () =>
+            {
+                bar.Maximum = 150;
+                bar.Value = 37;
+                Assert.Equal("37/150(25%)", bar.Controls.OfType<C.Label>().Single().Text);
+                Assert.Equal(37, bar.Value);
+
+                picker.Value = new DateTime(2020, 1, 2);
+                picker.Compulsory = true;
+                Assert.Equal(new DateTime(2020, 1, 2), picker.Value);
+                Assert.True(picker.ShowCheckBox);
+                Assert.True(picker.Controls[0].Controls.OfType<PictureBox>().Single().Visible);
+
+                // Clicking the close box of the second tab removes that tab.
+                var r = tabs.GetTabRect(1);
+                tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
+                Assert.Equal(new[] { "one", "three" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                return 0;
+            }));
+        }
+    }
+}
