@@ -37,6 +37,9 @@ namespace SAP.Middleware.Connector
 
         public static void RegisterDestinationConfiguration(IDestinationConfiguration configuration)
         {
+            // One configuration at a time: SapLibrary pairs each Open with a Close that unregisters.
+            if (_configuration != null)
+                throw new InvalidOperationException("A destination configuration is already registered.");
             _configuration = configuration;
         }
 
