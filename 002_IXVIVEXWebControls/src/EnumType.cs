@@ -163,6 +163,112 @@ namespace IXVIVEX.Web.Controls
     }
 
     /// <summary>
+    /// 서버에 저장할 파일명의 형태
+    /// </summary>
+    public enum FileNameFormat
+    {
+        /// <summary>
+        /// "{Guid}_{파일명}"
+        /// </summary>
+        Guid_FileName,
+        /// <summary>
+        /// "{파일명}_{Guid}.{확장자}"
+        /// </summary>
+        FileName_Guid,
+        /// <summary>
+        /// "{Guid}.{확장자}"
+        /// </summary>
+        Guid
+    }
+
+    /// <summary>
+    /// 업로드 폴더 아래에 만들 하위 폴더의 형태
+    /// </summary>
+    public enum SubFolderFormat
+    {
+        /// <summary>
+        /// 하위 폴더 없음
+        /// </summary>
+        Empty,
+        /// <summary>
+        /// 업로드한 날짜(yyyyMMdd)의 하위 폴더
+        /// </summary>
+        yyyyMMdd
+    }
+
+    /// <summary>
+    /// 업로드 중인 파일의 정보를 임시로 저장할 곳
+    /// </summary>
+    public enum FileUploadQueueMode
+    {
+        /// <summary>
+        /// 웹 서버의 세션
+        /// </summary>
+        Session,
+        /// <summary>
+        /// 데이터베이스 (SQL Server의 FUP_AJAX_FILEUPLOAD 프로시저)
+        /// </summary>
+        Database
+    }
+
+    /// <summary>
+    /// 개별 파일 링크를 클릭했을 때의 동작
+    /// </summary>
+    public enum IndividualFileClickMode
+    {
+        /// <summary>
+        /// 도큐먼트 뷰어를 실행합니다.
+        /// </summary>
+        DocumentViewer,
+        /// <summary>
+        /// 다운로드 매니저로 내려받습니다.
+        /// </summary>
+        DownloadManager,
+        /// <summary>
+        /// 웹 브라우저로 바로 내려받습니다.
+        /// </summary>
+        DirectDownload
+    }
+
+    /// <summary>
+    /// 파일 크기의 단위
+    /// </summary>
+    public enum FileSizeUnit
+    {
+        /// <summary>
+        /// Byte
+        /// </summary>
+        B,
+        /// <summary>
+        /// Kilobyte (1024 B)
+        /// </summary>
+        KB,
+        /// <summary>
+        /// Megabyte (1024 KB)
+        /// </summary>
+        MB,
+        /// <summary>
+        /// Gigabyte (1024 MB)
+        /// </summary>
+        GB
+    }
+
+    /// <summary>
+    /// 바나나 에이전트 설치 안내 메시지를 보이는 방법
+    /// </summary>
+    public enum SetupMessageType
+    {
+        /// <summary>
+        /// 안내 창(alert)을 띄운 뒤 설치 페이지를 엽니다.
+        /// </summary>
+        Alert,
+        /// <summary>
+        /// 확인 창(confirm)에서 확인을 누르면 설치 페이지를 엽니다.
+        /// </summary>
+        Confirm
+    }
+
+    /// <summary>
     /// Convert인 숫자를 Alphabet으로 변환
     /// </summary>
     public class NumberToText

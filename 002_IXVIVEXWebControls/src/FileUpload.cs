@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.IO.Compression;
 using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
@@ -41,7 +42,7 @@ namespace IXVIVEX.Web.Controls
         private TableRowCollection _rows;
         private FileUploadServerFolder fServerFolder;
         private Table _table = new Table();
-        private TextBox _hiddenTextbox = new TextBox();
+        private System.Web.UI.WebControls.TextBox _hiddenTextbox = new System.Web.UI.WebControls.TextBox();
 
         /// <summary>
         /// IXVIVEX.Web.Controls.FileUpload 클래스의 새로운 인스턴스를 초기화 합니다.
@@ -277,7 +278,7 @@ namespace IXVIVEX.Web.Controls
             {
                 if (this._rows == null)
                 {
-                    this._rows = new TableRowCollection(this._table);
+                    this._rows = this._table.Rows;
                 }
 
                 return this._rows;
@@ -1351,6 +1352,7 @@ namespace IXVIVEX.Web.Controls
                         jpO.Error = true;
                         jpO.IsLastBlock = false;
                         jpO.Message = string.Format("파일 업로드 실패: {0}", "세션이 종료 되었습니다.");
+                        return _js.Serialize(jpO);
                     }
                 }
                 else if (qMode == FileUploadQueueMode.Database)
@@ -1414,7 +1416,7 @@ namespace IXVIVEX.Web.Controls
 
                             case SubFolderFormat.yyyyMMdd:
                                 var currDate = DateTime.Now.ToString("yyyyMMdd");
-                                uploadFolder = string.Format("{0}\\{1}", uploadPath, currDate);
+                                uploadFolder = System.IO.Path.Combine(uploadPath, currDate);
                                 jpO.LogicalFilePath = string.Format("{0}/{1}/{2}", logicalPath, currDate, fileName);
                                 break;
 
@@ -1440,7 +1442,7 @@ namespace IXVIVEX.Web.Controls
                             }
                         }
 
-                        string savePath = string.Format("{0}\\{1}", uploadFolder, fileName);
+                        string savePath = System.IO.Path.Combine(uploadFolder, fileName);
 
                         if (IsPathInFolder(savePath, uploadFolder) == false)
                         {
@@ -1649,14 +1651,14 @@ namespace IXVIVEX.Web.Controls
                 using (var ms = new System.IO.MemoryStream())
                 {
                     string tempDir = SetProperPath(uploadPath, true);
-                    tempDir = string.Format("{0}\\_Temp\\{1}\\Zip", tempDir, DateTime.Now.ToString("yyyyMMdd"));
+                    tempDir = System.IO.Path.Combine(tempDir, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Zip");
 
                     if (System.IO.Directory.Exists(tempDir) == false)
                     {
                         System.IO.Directory.CreateDirectory(tempDir);
                     }
 
-                    tempZipFile = string.Format("{0}\\{1}.zip", tempDir, Guid.NewGuid().ToString());
+                    tempZipFile = System.IO.Path.Combine(tempDir, Guid.NewGuid().ToString() + ".zip");
 
                     using (var zip = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
                     {
