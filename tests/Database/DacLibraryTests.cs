@@ -65,6 +65,9 @@ namespace IXVIVEX.Tests.Database
                 Assert.Equal(1, dac.ExecuteNonQuery("dac_item_add", 4, "it's 넷"));
                 DataTable dt = dac.GetDataTable("dac_item_add", new object[] { 5, null });
                 Assert.Equal(new object[] { "it's 넷", DBNull.Value }, dt.Rows.Cast<DataRow>().Select(r => r["name"]));
+                // The timeout given to DacLibrary holds for the very call that opens the connection.
+                dac.ConnectionTimeOut = 1;
+                Assert.ThrowsAny<DbException>(() => dac.GetDataTable("SELECT SLEEP(5)"));
                 Assert.Equal(new object[] { DBNull.Value, "six" }, dac.GetDataSet("dac_item_add", 6, "six").Tables[0].Rows.Cast<DataRow>().Select(r => r["name"]));
             }
         }
@@ -93,7 +96,9 @@ namespace IXVIVEX.Tests.Database
                     Assert.Equal("한글", dac.GetDataTable(System.Text.Encoding.Unicode, "SELECT name FROM t").Rows[0][0]);
                     Assert.Equal("한글", dac.GetDataSet(System.Text.Encoding.Unicode, "SELECT name FROM t").Tables[0].Rows[0][0]);
                 }
+                Assert.True(DacLibrary.ConnectionTest(DataBaseType.SQLite, file));
                 File.Delete(file);
+                Assert.ThrowsAny<DbException>(() => DacLibrary.ConnectionTest(DataBaseType.SQLite, file));
                 using (DacLibrary dac = open())
                 {
                     DbException ex = Assert.ThrowsAny<DbException>(() => dac.ExecuteNonQuery(System.Text.Encoding.GetEncoding(949), "CREATE TABLE t (name TEXT)"));

@@ -28,9 +28,9 @@ namespace IXVIVEX.Common.Database
 
         #region Property
         /// <summary>
-        /// Command timeout(초), 30이 아니면 Open에서 적용
+        /// Command timeout(초), 30(공급자 기본값)이 아니면 실행할 때마다 적용
         /// </summary>
-        public int ConnectionTimeOut { get; set; }
+        public int ConnectionTimeOut { get; set; } = 30;
 
         /// <summary>
         /// Gets the state of the connection.
@@ -57,11 +57,6 @@ namespace IXVIVEX.Common.Database
             this._Conn.ConnectionString = _connectionString;
             this._Conn.Open();
             this._Command = this._Conn.CreateCommand();
-
-            if (this.ConnectionTimeOut != 30)
-            {
-                this._Command.CommandTimeout = this.ConnectionTimeOut;
-            }
         }
 
         /// <summary>
@@ -164,6 +159,10 @@ namespace IXVIVEX.Common.Database
         {
             try
             {
+                if (this.ConnectionTimeOut != 30)
+                {
+                    this._Command.CommandTimeout = this.ConnectionTimeOut;
+                }
                 return Action();
             }
             catch (DbException ex)

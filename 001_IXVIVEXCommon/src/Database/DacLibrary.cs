@@ -592,6 +592,12 @@ namespace IXVIVEX.Common.Database
                 {
                     throw new ArgumentException("Wrong method");
                 }
+                // Opens the file and closes it again; a missing file or a failed open throws.
+                using (AdoNetLibrary _lib = DataBaseType == DataBaseType.SQLite ? (AdoNetLibrary)new SQLiteLibrary() : new MdbLibrary())
+                {
+                    _lib.Open((DataBaseType == DataBaseType.SQLite ? "FailIfMissing=True;Data Source=" : "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=") + FileLocation);
+                    Result = true;
+                }
             }
             catch
             {
