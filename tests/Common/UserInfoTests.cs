@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Web;
+using System.Xml.Linq;
 using Xunit;
 using IXVIVEX.Common;
 
@@ -8,6 +10,54 @@ namespace IXVIVEX.Tests.Common
 {
     public class UserInfoTests
     {
+        [Fact]
+        public void WindowsCookieIsStoredEncryptedAndReadBack()
+        {
+            // the program's app.config gives the TripleDES key; the test runs in a domain of its own with one
+            string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, "<configuration><configSections><section name=\"ixvivex\" type=\"IXVIVEX.Common.Configuration.Settings, IXVIVEX.Common\" /></configSections>"
+                + "<ixvivex><cryptography><add type=\"TripleDES\" value=\"" + TripleDESKey + "\" /></cryptography></ixvivex></configuration>");
+            AppDomain domain = AppDomain.CreateDomain("UserInfoTests", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                domain.DoCallBack(WindowsCookieRoundTrip);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
+        }
+
+        private const string TripleDESKey = "UserInfoTests-3DES-key-24";
+
+        private static void WindowsCookieRoundTrip()
+        {
+            string file = UserInfo.UserInfoFilePath;
+            bool existed = File.Exists(file);
+            try
+            {
+                UserInfo.SetCookieToWindows("LoginID", "홍길동 user;1");
+                UserInfo.SetCookieToWindows("Count", 42);
+                UserInfo.SetCookieToWindows("LoginID", "kim");
+                Assert.Equal("kim", UserInfo.GetCookieFromWindows("LoginID"));
+                Assert.Equal("42", UserInfo.GetCookieFromWindows("Count"));
+                Assert.Equal("", UserInfo.GetCookieFromWindows("Missing"));
+                Assert.Equal("42", UserInfo.GetCookieFromWindows(Miscellaneous.GetAppName(), TripleDESKey, "Count"));
+
+                XElement root = XElement.Load(file);
+                Assert.Equal("UserInfo", root.Name.LocalName);
+                Assert.Equal(2, root.Elements().Count());
+                Assert.DoesNotContain("kim", root.ToString());
+                Assert.Throws<ArgumentNullException>(() => UserInfo.SetCookieToWindows("LoginID", null));
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(file);
+            }
+        }
+
         [Fact]
         public void WebCookieIsWrittenToTheResponseAndReadFromTheRequest()
         {
