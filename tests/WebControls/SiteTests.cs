@@ -1,28 +1,36 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 namespace IXVIVEX.Tests.WebControls
 {
-    /// <summary>The sample site (examples/WebSite/run.sh, nginx + fastcgi-mono-server4) on port 8081, and a browser.</summary>
+    /// <summary>The sample site (examples/WebSite/run.sh, nginx + fastcgi-mono-server4) on a free loopback port, and a browser.</summary>
     public sealed class Site : IDisposable
     {
-        public const string Url = "http://127.0.0.1:8081/";
+        public readonly string Url;
         public readonly Browser Browser;
+        readonly string port;
 
         public Site()
         {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            listener.Stop();
+            Url = "http://127.0.0.1:" + port + "/";
             Run("");
             Browser = new Browser();
         }
 
-        static void Run(string argument)
+        void Run(string argument)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "IXVIVEX.sln"))) dir = Path.GetDirectoryName(dir);
             var start = new ProcessStartInfo("bash", Path.Combine(dir, "examples/WebSite/run.sh") + " " + argument) { UseShellExecute = false };
-            start.EnvironmentVariables["SITE_PORT"] = "8081";
+            start.EnvironmentVariables["SITE_PORT"] = port;
             using (var process = Process.Start(start))
             {
                 process.WaitForExit();
@@ -44,7 +52,7 @@ namespace IXVIVEX.Tests.WebControls
         public SiteTests(Site site)
         {
             browser = site.Browser;
-            browser.Go(Site.Url + "Default.aspx");
+            browser.Go(site.Url + "Default.aspx");
         }
 
         string Text(string selector) => (string)browser.Eval("$(\"" + selector + "\").text()");
