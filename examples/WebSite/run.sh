@@ -18,8 +18,12 @@ stop
 mkdir -p "$RUN" "$SITE/bin" "$SITE/App_Data" "$SITE/upload"
 
 # bin/: the built assemblies (IXVIVEX.Web.Controls brings IXVIVEX.Web and IXVIVEX.Common)
-dotnet build "$ROOT/002_IXVIVEXWebControls/IXVIVEX.Web.Controls.csproj" -nologo -v q
-cp "$ROOT"/002_IXVIVEXWebControls/bin/Debug/net48/*.dll "$SITE/bin/"
+# (one build at a time when several instances start together)
+(
+    flock 9
+    dotnet build "$ROOT/002_IXVIVEXWebControls/IXVIVEX.Web.Controls.csproj" -nologo -v q
+    cp -u "$ROOT"/002_IXVIVEXWebControls/bin/Debug/net48/*.dll "$SITE/bin/"
+) 9> "${TMPDIR:-/tmp}/ixvivex-site-build.lock"
 
 cat > "$RUN/nginx.conf" <<CONF
 user $(id -un) $(id -gn);
