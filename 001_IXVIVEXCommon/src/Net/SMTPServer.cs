@@ -185,6 +185,8 @@ namespace IXVIVEX.Common.Net
                 strEmailMessage += "\r\n.\r\n";
 
                 var objDns = new DNS();
+                // appSettings "DnsServer" names the DNS server for the MX look-ups; unset, DNS uses its fixed default.
+                objDns.DnsServer = System.Configuration.ConfigurationManager.AppSettings["DnsServer"];
                 objDns.TraceDnsLog = this.TraceSmtpLog;
 
                 // Each recipient gets up to three attempts. Only an SmtpException whose ErrorCode

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using IXVIVEX.Common.Net;
+using IXVIVEX.International;
+using Xunit;
+
+namespace IXVIVEX.Tests.Net
+{
+    [Collection(LoopbackMail.Collection)]
+    public class MailTests
+    {
+        const string Address = LoopbackMail.DnsAddress;
+
+        static KeyValuePair<int, string> Mx(int preference, string host)
+        {
+            return new KeyValuePair<int, string>(preference, host);
+        }
+
+        [Fact]
+        public void DnsLooksUpMxByPreferenceAndA()
+        {
+            using (var responder = new DnsResponder(Address))
+            {
+                responder.Mx["example.test"] = new[] { Mx(20, "mx2.example.test"), Mx(5, "mx0.example.test"), Mx(10, "mx1.example.test") };
+                responder.A["mx1.example.test"] = "127.0.0.8";
+                var dns = new DNS { DnsServer = Address };
+
+                Assert.Equal(new[] { "mx0.example.test", "mx1.example.test", "mx2.example.test" }, dns.Lookup("example.test", DNS.RecordType.MX).Cast<string>());
+                Assert.Equal(new[] { "127.0.0.8" }, dns.Lookup("mx1.example.test", DNS.RecordType.A).Cast<string>());
+                Assert.Throws<ArgumentException>(() => dns.Lookup("nowhere.test", DNS.RecordType.MX));
+            }
+        }
+
+        static void SendHtmlAndText()
+        {
+            var mail = new EmailMessage { From = "Sender <sender@origin.test>", Subject = "Quarterly report", Body = "<p>Numbers are <b>up</b></p>" };
+            mail.To.Add("alice@example.test");
+            mail.To.Add("Bob <bob@example.test>");
+            new SMTPServer { EmailMessage = mail }.Send();
+
+            mail = new EmailMessage { From = "sender@origin.test", Subject = "Plain", Body = "Just text.", MessageType = EmailMessage.EmailType.Text };
+            mail.To.Add("carol@example.test");
+            new SMTPServer { EmailMessage = mail }.Send();
+        }
+
+        [Fact]
+        public void SendReachesTheMxFoundThroughDns()
+        {
+            using (var responder = new DnsResponder(Address))
+            using (var sink = new SmtpSink(Address))
+            {
+                responder.Mx["example.test"] = new[] { Mx(20, "backup.example.test"), Mx(10, Address) };
+                LoopbackMail.RunInFreshDomain(SendHtmlAndText);
+
+                Assert.Equal(new[] { "alice@example.test", "bob@example.test", "carol@example.test" }, sink.Messages.Select(m => m.To.Single()));
+                foreach (var received in sink.Messages.Take(2))
+                {
+                    Assert.Equal("sender@origin.test", received.From);
+                    Assert.Contains("Subject: Quarterly report\r\nTo: alice@example.test\r\nTo: Bob <bob@example.test>\r\nFrom: Sender <sender@origin.test>\r\n", received.Data);
+                    Assert.Contains("Content-Type: text/html", received.Data);
+                    Assert.Equal("<p>Numbers are <b>up</b></p>", LoopbackMail.DecodeBody(received.Data));
+                }
+
+                Assert.Contains("Content-Type: text/plain", sink.Messages[2].Data);
+                Assert.Equal("Just text.", LoopbackMail.DecodeBody(sink.Messages[2].Data));
+
+                var ex = Assert.Throws<SmtpException>(() => new SMTPServer { EmailMessage = new EmailMessage { From = "sender@origin.test", Subject = "s", Body = "b" } }.Send());
+                Assert.Equal(LanguageManager.GetString("You_have_to_specify_email_receiver_s_address"), ex.Message);
+                Assert.Equal(3, sink.Messages.Count);
+            }
+        }
+    }
+}
