@@ -134,5 +134,13 @@ namespace IXVIVEX.Tests.WindowsControls
                 return 0;
             }));
         }
+
+        [Fact]
+        public void LicenceCheckRefusesWithoutLicenceFile()
+        {
+            var check = typeof(C.TextBox).Assembly.GetType("IXVIVEX.Windows.Controls.LicenseManager").GetMethod("ValidateLicense");
+            var e = Assert.Throws<TargetInvocationException>(() => check.Invoke(null, null));
+            Assert.IsType<System.Security.SecurityException>(e.InnerException);
+        }
     }
 }
