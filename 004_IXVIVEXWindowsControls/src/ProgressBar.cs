@@ -205,7 +205,9 @@ namespace IXVIVEX.Windows.Controls
         #region Override member functions
         private void ResizeInnerControl()
         {
-
+            // The inner bar sizes itself from ParentControlWidth when it paints, which may come
+            // before this control's own OnPaint.
+            _progressBar.ParentControlWidth = this.Width;
             _progressBar.Width = this.Width;
             _progressBar.Height = this.Height;
         }

@@ -120,6 +120,10 @@ namespace IXVIVEX.Tests.WindowsControls
                 bar.Value = 37;
                 Assert.Equal("37/150(25%)", bar.Controls.OfType<C.Label>().Single().Text);
                 Assert.Equal(37, bar.Value);
+                // The inner bar painted first still leaves room for the label and no more.
+                var inner = bar.Controls.OfType<System.Windows.Forms.ProgressBar>().Single();
+                inner.Refresh();
+                Assert.InRange(inner.Width, bar.Width / 2, bar.Width - 20);
 
                 picker.Value = new DateTime(2020, 1, 2);
                 picker.Compulsory = true;
