@@ -5,11 +5,12 @@ namespace IXVIVEX.Common.Database
     using System.Data.Common;
 
     /// <summary>
-    /// ADO.NET 공급자(DbProviderFactory) 하나의 연결 및 실행 (MySqlLibrary, SQLiteLibrary, MdbLibrary 공통)
+    /// ADO.NET 공급자 하나의 연결 및 실행 (MySqlLibrary, SQLiteLibrary, MdbLibrary 공통)
     /// </summary>
     internal abstract class AdoNetLibrary : IDisposable
     {
-        private readonly DbProviderFactory _Factory;
+        private readonly Func<DbConnection> _NewConnection;
+        private readonly Func<DbDataAdapter> _NewAdapter;
 
         /// <summary>
         /// DbConnection object
@@ -21,9 +22,10 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         protected DbCommand _Command;
 
-        protected AdoNetLibrary(DbProviderFactory Factory)
+        protected AdoNetLibrary(Func<DbConnection> NewConnection, Func<DbDataAdapter> NewAdapter)
         {
-            this._Factory = Factory;
+            this._NewConnection = NewConnection;
+            this._NewAdapter = NewAdapter;
         }
 
         #region Property
@@ -53,7 +55,7 @@ namespace IXVIVEX.Common.Database
         /// <param name="_connectionString">The connection string (plain text).</param>
         public void Open(string _connectionString)
         {
-            this._Conn = this._Factory.CreateConnection();
+            this._Conn = this._NewConnection();
             this._Conn.ConnectionString = _connectionString;
             this._Conn.Open();
             this._Command = this._Conn.CreateCommand();
@@ -143,7 +145,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         protected T Fill<T>(T Target)
         {
-            DbDataAdapter da = this._Factory.CreateDataAdapter();
+            DbDataAdapter da = this._NewAdapter();
             da.SelectCommand = this._Command;
             if (Target is DataSet)
                 da.Fill(Target as DataSet);

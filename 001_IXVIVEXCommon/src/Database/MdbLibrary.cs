@@ -10,7 +10,7 @@ namespace IXVIVEX.Common.Database
     /// </summary>
     internal class MdbLibrary : AdoNetLibrary
     {
-        public MdbLibrary() : base(OleDbFactory.Instance)
+        public MdbLibrary() : base(() => new OleDbConnection(), () => new OleDbDataAdapter())
         {
         }
     }

@@ -13,7 +13,7 @@ namespace IXVIVEX.Common.Database
     /// </summary>
     internal class MySqlLibrary : AdoNetLibrary
     {
-        public MySqlLibrary() : base(MySqlClientFactory.Instance)
+        public MySqlLibrary() : base(() => new MySqlConnection(), () => new MySqlDataAdapter())
         {
         }
 

@@ -11,7 +11,7 @@ namespace IXVIVEX.Common.Database
     /// </summary>
     internal class SQLiteLibrary : AdoNetLibrary
     {
-        public SQLiteLibrary() : base(SqliteFactory.Instance)
+        public SQLiteLibrary() : base(() => new SqliteConnection(), () => new SqliteDataAdapter())
         {
         }
 
