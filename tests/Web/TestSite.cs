@@ -47,7 +47,9 @@ namespace IXVIVEX.Tests.Web
     <fileUpload uploadDirectory=""~/Upload"" allowedFileTypes=""txt,png"" />
   </ixvivex>
 </configuration>");
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(root, true);
+            EventHandler delete = (s, e) => { try { Directory.Delete(root, true); } catch (IOException) { } };
+            AppDomain.CurrentDomain.DomainUnload += delete;
+            AppDomain.CurrentDomain.ProcessExit += delete;
             return (TestSite)ApplicationHost.CreateApplicationHost(typeof(TestSite), "/", root);
         }
 
