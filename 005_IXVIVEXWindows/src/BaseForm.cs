@@ -2450,7 +2450,7 @@ namespace IXVIVEX.Windows
 
                 emailMessage.Subject = Subject;
                 emailMessage.Body = Body;
-                emailMessage.MessageType = (EmailMessage.EmailType)MessageType;
+                emailMessage.MessageType = (Common.Net.EmailMessage.EmailType)MessageType;
 
                 var smtpServer = new Common.Net.SMTPServer();
                 // SMTP tracing follows the form's TraceSmtpLog setting for each send.

@@ -1,0 +1,144 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security;
+using System.Threading;
+using System.Windows.Forms;
+using IXVIVEX.Windows;
+using Xunit;
+
+namespace IXVIVEX.Tests.Windows
+{
+    /// <summary>
+    /// BaseForm services as a program on it uses them. One class, so the licence context and the
+    /// licence file of one test never meet another test's.
+    /// </summary>
+    public class BaseFormTests
+    {
+        private static void AsDesigner(Action test)
+        {
+            LicenseContext previous = System.ComponentModel.LicenseManager.CurrentContext;
+            System.ComponentModel.LicenseManager.CurrentContext = new DesigntimeLicenseContext();
+            try { test(); }
+            finally { System.ComponentModel.LicenseManager.CurrentContext = previous; }
+        }
+
+        [Fact]
+        public void WithoutAValidLicenceTheFormIsRefused()
+        {
+            // The check looks for <BaseDirectory>\IXVIVEX.Windows.amlic (MONO_IOMAP maps the backslash).
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IXVIVEX.Windows.amlic");
+            File.Delete(path);
+            var missing = Assert.Throws<SecurityException>(() => new BaseForm());
+            Assert.Equal("[IXVIVEX.Windows] 라이선스 파일이 존재하지 않습니다.", missing.Message);
+
+            File.WriteAllText(path, Convert.ToBase64String(new byte[256]));
+            try
+            {
+                var invalid = Assert.Throws<SecurityException>(() => new BaseForm());
+                Assert.Equal("[IXVIVEX.Windows] 라이선스 복호화에 실패 했습니다.", invalid.Message);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void DatabaseCallsOnTheDefaultAndANamedConnectionFillAComboBox()
+        {
+            AsDesigner(() =>
+            {
+                var form = new BaseForm();
+                var named = new Connection("Windows");
+                foreach (var connection in new Connection[] { null, named })
+                {
+                    Func<string, int> execute = sql => connection == null ? form.ExecuteNonQuery(sql) : form.ExecuteNonQuery(connection, sql);
+                    Func<string, DataTable> query = sql => connection == null ? form.GetDataTable(sql) : form.GetDataTable(connection, sql);
+                    execute("CREATE TABLE IF NOT EXISTS code (id TEXT, name TEXT)");
+                    execute("DELETE FROM code");
+                    execute("INSERT INTO code VALUES ('A', 'Alpha')");
+                    if (connection == null) form.BeginTransaction(); else form.BeginTransaction(connection);
+                    execute("INSERT INTO code VALUES ('B', 'Beta')");
+                    if (connection == null) form.RollbackTransaction(); else form.RollbackTransaction(connection);
+                    Assert.Equal(1, query("SELECT id FROM code").Rows.Count);
+                }
+
+                var comboBox = new IXVIVEX.Windows.Controls.ComboBox();
+                form.SetListItem(named, comboBox, form.GetDataTable(named, "SELECT id, name FROM code"), "id", "name", true);
+                var items = (DataTable)comboBox.DataSource;
+                Assert.Equal(new[] { "", "A" }, items.Rows.Cast<DataRow>().Select(r => r["id"].ToString()).ToArray());
+            });
+        }
+
+        [Fact]
+        public void CookiesSurviveANewFormAndHelpersRoundTrip()
+        {
+            AsDesigner(() =>
+            {
+                string value = Guid.NewGuid().ToString("N");
+                new BaseForm().SetCookie("WindowsTest", value);
+                var form = new BaseForm();
+                Assert.Equal(value, form.GetCookie("WindowsTest"));
+
+                Assert.Equal("Port=3306", form.GetDecryptDES(form.GetEncryptDES("Port=3306")));
+                Assert.Equal("한글 3306", form.GetDecryptTripleDES(form.GetEncryptTripleDES("한글 3306")));
+                form.CreateRSAKeys();
+                Assert.Equal("line 1\r\nline 2", form.GetDecryptRSAPrivateString(form.RSAPrivateKey, form.GetEncryptRSAPublicString(form.RSAPublicKey, "line 1\r\nline 2")));
+                Assert.Equal("signed", form.GetDecryptRSAPublicString(form.RSAPublicKey, form.GetEncryptRSAPrivateString(form.RSAPrivateKey, "signed")));
+
+                var date = new System.DateTime(2024, 2, 29, 12, 30, 0, DateTimeKind.Utc);
+                Assert.Equal(1709209800d, form.ConvertToUnixTimestamp(date));
+                Assert.Equal(date, form.ConvertFromUnixTimestamp(1709209800d));
+                Assert.Equal(new System.DateTime(2024, 2, 29), form.ParseDate("2024-02-29"));
+                Assert.Equal(System.DateTime.MinValue, form.ParseDate("not a date"));
+            });
+        }
+
+        [Fact]
+        public void ErrorOpensTheReportDialogAndTwoClicksRaiseErrorReported()
+        {
+            AsDesigner(() =>
+            {
+                var form = new BaseForm();
+                ErrorReportEventArgs reported = null;
+                form.ErrorReported += (s, e) => reported = e;
+                var error = new InvalidOperationException("Sample error");
+                UiThread.Run(form, f =>
+                {
+                    var caller = new Thread(() => form.Error(error));
+                    caller.Start();
+                    ErrorReport dialog = null;
+                    for (int i = 0; i < 100 && dialog == null; i++)
+                    {
+                        Thread.Sleep(100);
+                        dialog = UiThread.OnUi(form, () => Application.OpenForms.OfType<ErrorReport>().FirstOrDefault());
+                    }
+                    Assert.NotNull(dialog);
+                    Func<string, Control> field = name => (Control)typeof(ErrorReport).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    string[] shown = UiThread.OnUi(dialog, () => new[] { field("_txtMessage").Text, field("_txtDetail").Text });
+                    Assert.Equal("Sample error", shown[0]);
+                    Assert.Contains("System.InvalidOperationException: Sample error", shown[1]);
+                    UiThread.OnUi(dialog, () =>
+                    {
+                        var report = (Button)field("_btnReport");
+                        report.PerformClick();
+                        field("_txtEmailAddress").Text = "user@example.com";
+                        field("_txtCause").Text = "pressed the button";
+                        report.PerformClick();
+                        return true;
+                    });
+                    Assert.True(caller.Join(TimeSpan.FromSeconds(10)));
+                });
+                Assert.Same(error, reported.ErrorException);
+                Assert.Equal("user@example.com", reported.EmailAddress);
+                Assert.Equal("pressed the button", reported.Cause);
+                Assert.Empty(reported.AttachedFiles);
+            });
+        }
+    }
+}
