@@ -14,7 +14,7 @@ namespace IXVIVEX.Tests.Web
     /// </summary>
     public class BasePageTests
     {
-        private static T Designed<T>() where T : new()
+        internal static T Designed<T>() where T : new()
         {
             LicenseContext previous = LicenseManager.CurrentContext;
             LicenseManager.CurrentContext = new DesigntimeLicenseContext();

@@ -46,6 +46,9 @@ namespace IXVIVEX.Tests.Web
     </cryptography>
     <fileUpload uploadDirectory=""~/Upload"" allowedFileTypes=""txt,png"" />
   </ixvivex>
+  <appSettings>
+    <add key=""DnsServer"" value=""" + IXVIVEX.Tests.Net.LoopbackMail.DnsAddress + @""" />
+  </appSettings>
 </configuration>");
             EventHandler delete = (s, e) => { try { Directory.Delete(root, true); } catch (IOException) { } };
             AppDomain.CurrentDomain.DomainUnload += delete;
