@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -48,10 +49,12 @@ namespace IXVIVEX.Tests.Net
                 throw new InvalidOperationException("appSettings DnsServer is not " + DnsAddress);
         }
 
+        /// <summary>Decodes the base64 body of a single-part message or of the one part of a multipart message.</summary>
         public static string DecodeBody(string data)
         {
             string[] lines = data.Split(new[] { "\r\n" }, StringSplitOptions.None);
-            return Encoding.UTF8.GetString(Convert.FromBase64String(lines[lines.Length - 1]));
+            var body = lines.Skip(Array.LastIndexOf(lines, "") + 1).TakeWhile(l => !l.StartsWith("--"));
+            return Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(body)));
         }
     }
 

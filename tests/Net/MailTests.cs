@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using IXVIVEX.Common.Net;
 using IXVIVEX.International;
 using Xunit;
@@ -11,6 +12,7 @@ namespace IXVIVEX.Tests.Net
     public class MailTests
     {
         const string Address = LoopbackMail.DnsAddress;
+        static readonly string HtmlBody = string.Concat(Enumerable.Repeat("<p>Numbers are <b>up</b> again.</p>", 60));
 
         static KeyValuePair<int, string> Mx(int preference, string host)
         {
@@ -34,7 +36,7 @@ namespace IXVIVEX.Tests.Net
 
         static void SendHtmlAndText()
         {
-            var mail = new EmailMessage { From = "Sender <sender@origin.test>", Subject = "Quarterly report", Body = "<p>Numbers are <b>up</b></p>" };
+            var mail = new EmailMessage { From = "Sender <sender@origin.test>", Subject = "Quarterly report", Body = HtmlBody };
             mail.To.Add("alice@example.test");
             mail.To.Add("Bob <bob@example.test>");
             new SMTPServer { EmailMessage = mail }.Send();
@@ -59,7 +61,9 @@ namespace IXVIVEX.Tests.Net
                     Assert.Equal("sender@origin.test", received.From);
                     Assert.Contains("Subject: Quarterly report\r\nTo: alice@example.test\r\nTo: Bob <bob@example.test>\r\nFrom: Sender <sender@origin.test>\r\n", received.Data);
                     Assert.Contains("Content-Type: text/html", received.Data);
-                    Assert.Equal("<p>Numbers are <b>up</b></p>", LoopbackMail.DecodeBody(received.Data));
+                    Assert.Equal(HtmlBody, LoopbackMail.DecodeBody(received.Data));
+                    Assert.All(received.Data.Split('\n'), line => Assert.True(line.Length <= 998));
+                    Assert.EndsWith("\r\n--" + Regex.Match(received.Data, "boundary=(\\S+)").Groups[1].Value + "--", received.Data);
                 }
 
                 Assert.Contains("Content-Type: text/plain", sink.Messages[2].Data);

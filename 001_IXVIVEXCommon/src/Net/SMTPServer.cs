@@ -152,6 +152,7 @@ namespace IXVIVEX.Common.Net
                 // A body with anything shaped like a tag, such as "<b>", gets a
                 // multipart/alternative header with a single text/html part. Otherwise a plain
                 // text/html header is used.
+                string strClosingBoundary = string.Empty;
                 if (this.EmailMessage.MessageType == EmailMessage.EmailType.Html)
                 {
                     Regex r = new Regex(@"<[^>]+>");
@@ -162,6 +163,7 @@ namespace IXVIVEX.Common.Net
 
                         strEmailMessage += "Content-Type: multipart/alternative; boundary=" + mimeBoundary.ToString() + "\r\n\r\n";
                         strEmailMessage += "--" + mimeBoundary.ToString() + "\r\n";
+                        strClosingBoundary = "\r\n--" + mimeBoundary.ToString() + "--";
                         strEmailMessage += "Content-Type: text/html; charset=\"utf-8\"\r\n";
                     }
                     else
@@ -178,7 +180,8 @@ namespace IXVIVEX.Common.Net
                 // terminator added below.
                 strEmailMessage += "Content-Transfer-Encoding: base64\r\n";
 
-                strEmailMessage += "\r\n" + this.ConvertToBase64(this.EmailMessage.Body);
+                // Lines of 76 characters keep the body within the SMTP line-length limit.
+                strEmailMessage += "\r\n" + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(this.EmailMessage.Body), System.Base64FormattingOptions.InsertLineBreaks) + strClosingBoundary;
 
                 // This CRLF.CRLF ends the DATA section, because the whole string is written right
                 // after the 354 reply.
