@@ -20,6 +20,28 @@
             new WordItem { Word = "만", Description = "10,000" },
             new WordItem { Word = "억", Description = "100,000,000" } };
     }
+
+    // the upload folder comes from web.config (<fileUpload uploadDirectory="~/upload">)
+    void Files_Init(object sender, EventArgs e)
+    {
+        ((IXVIVEX.Web.Controls.FileUpload)sender).ServerFolder.UploadPath = IXVIVEX.Common.WebConfiguration.Settings.FileUpload.UploadDirectory;
+    }
+
+    // the download lists show the files under the upload folder (but its _Temp)
+    void Downloads_Load(object sender, EventArgs e)
+    {
+        string folder = IXVIVEX.Common.WebConfiguration.Settings.FileUpload.UploadDirectory.TrimEnd('/'), root = Server.MapPath(folder);
+        var files = new System.Collections.Generic.List<object>();
+        foreach (string path in System.IO.Directory.GetFiles(root, "*", System.IO.SearchOption.AllDirectories))
+        {
+            string name = path.Substring(root.Length + 1).Replace('\\', '/');
+            if (name.StartsWith("_Temp/")) continue;
+            files.Add(new { FileGuid = name, FileName = System.IO.Path.GetFileName(path), FileSize = new System.IO.FileInfo(path).Length,
+                LogicalFilePath = VirtualPathUtility.ToAbsolute(folder + "/" + name), PhysicalFilePath = folder + "/" + name });
+        }
+        ((IXVIVEX.Web.Controls.FileUpload)sender).DataSource = files;
+        ((IXVIVEX.Web.Controls.FileUpload)sender).DataBind();
+    }
 </script>
 <!DOCTYPE html>
 <html>
@@ -41,7 +63,13 @@
         </ix:RadioButtonList>
         <p><ix:AutoDescription ID="Words" runat="server" OnInit="Words_Init" /></p>
         <ix:TreeViewMenu ID="Tree" runat="server" OnLoad="Tree_Load" />
-        <%-- FileUpload (issue 12) goes here --%>
+        <asp:ScriptManager ID="Scripts" runat="server" />
+        <ix:FileUpload ID="Uploader" runat="server" FileUploadQueueMode="Session" UseIxvivexAgent="false" Width="600px" OnInit="Files_Init">
+            <ServerFolder SubFolderFormat="yyyyMMdd" />
+            <Limit TotalFilesCount="5" IndividualFileLength="1" IndividualFileUnit="MB" TotalFilesLength="2" TotalFilesUnit="MB" PermittedExtensions="txt,bin,jpg,png,pdf,zip" />
+        </ix:FileUpload>
+        <ix:FileUpload ID="Downloads" runat="server" UseIxvivexAgent="false" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
+        <ix:FileUpload ID="AgentDownloads" runat="server" UseIxvivexAgent="true" IndividualFileClickMode="DownloadManager" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
         <asp:Button ID="TestButton" runat="server" Text="Test" OnClick="TestButton_Click" />
     </form>
 </body>
