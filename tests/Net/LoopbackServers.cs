@@ -65,6 +65,8 @@ namespace IXVIVEX.Tests.Net
     {
         public readonly Dictionary<string, KeyValuePair<int, string>[]> Mx = new Dictionary<string, KeyValuePair<int, string>[]>(StringComparer.OrdinalIgnoreCase);
         public readonly Dictionary<string, string> A = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Questions received so far, and how many of the first ones go unanswered.</summary>
+        public int Queries, Unanswered;
         readonly UdpClient _udp;
 
         public DnsResponder(string address)
@@ -78,7 +80,8 @@ namespace IXVIVEX.Tests.Net
                     {
                         var client = new IPEndPoint(IPAddress.Any, 0);
                         byte[] answer = Answer(_udp.Receive(ref client));
-                        _udp.Send(answer, answer.Length, client);
+                        if (++Queries > Unanswered)
+                            _udp.Send(answer, answer.Length, client);
                     }
                 }
                 catch (Exception) { }

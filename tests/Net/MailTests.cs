@@ -74,5 +74,26 @@ namespace IXVIVEX.Tests.Net
                 Assert.Equal(3, sink.Messages.Count);
             }
         }
+
+        static void SendOne()
+        {
+            var mail = new EmailMessage { From = "sender@origin.test", Subject = "Retry", Body = "Sent on the third try." };
+            mail.To.Add("dave@example.test");
+            new SMTPServer { EmailMessage = mail }.Send();
+        }
+
+        [Fact]
+        public void SendAsksDnsAgainWhenItDoesNotAnswer()
+        {
+            using (var responder = new DnsResponder(Address) { Unanswered = 2 })
+            using (var sink = new SmtpSink(Address))
+            {
+                responder.Mx["example.test"] = new[] { Mx(10, Address) };
+                LoopbackMail.RunInFreshDomain(SendOne);
+
+                Assert.Equal(3, responder.Queries);
+                Assert.Equal("dave@example.test", sink.Messages.Single().To.Single());
+            }
+        }
     }
 }
