@@ -33,7 +33,10 @@ namespace IXVIVEX.Tests.Web
             {
                 using (var browser = new Browser())
                 {
+                    // the first request compiles the page
+                    new System.Net.WebClient().DownloadString("http://127.0.0.1:8088/Messages.aspx");
                     browser.Go("http://127.0.0.1:8088/Messages.aspx");
+                    Assert.True(browser.WaitFor("window.MessageBox && window.jQuery && jQuery.NotificationBar"));
                     browser.Mouse("input[value=MessageBox]");
                     Assert.Equal("Messages|Message text", browser.Eval("$('.ix-MessageBox-title').text() + '|' + $('.ix-MessageBox-text').text()"));
                     browser.Mouse(".ix-MessageBox input");
