@@ -8,6 +8,23 @@ namespace IXVIVEX.Common
     public static class WinConfiguration
     {
         private static Configuration.Settings settings;
+        private static System.Configuration.Configuration file;
+
+        /// <summary>
+        /// The program's config file, the one the AppDomain names (see Settings).
+        /// </summary>
+        internal static System.Configuration.Configuration File
+        {
+            get
+            {
+                if (file == null)
+                {
+                    ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                    file = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+                }
+                return file;
+            }
+        }
 
         /// <summary>
         /// 설정 섹션, 없으면 null
@@ -20,8 +37,7 @@ namespace IXVIVEX.Common
             {
                 if (settings == null)
                 {
-                    ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-                    settings = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).GetSection(Configuration.Settings.SectionName) as Configuration.Settings;
+                    settings = File.GetSection(Configuration.Settings.SectionName) as Configuration.Settings;
                 }
                 return settings;
             }

@@ -14,7 +14,7 @@ namespace IXVIVEX.Tests.Common
         public void AppConfigSectionGivesConnectionsKeysAndUploadSettings()
         {
             Settings settings = WinConfiguration.Settings;
-            Assert.Equal(3, settings.Connections.Count);
+            Assert.Equal(4, settings.Connections.Count);
             Assert.Equal("Default", WinConfiguration.GetDefaultConnection().Name);
             Assert.Equal("SQLite", WinConfiguration.GetDefaultConnection().ProviderName);
             Assert.Equal("des-key8", settings.Cryptography[CryptographyType.DES].Value);

@@ -141,4 +141,32 @@ namespace IXVIVEX.Tests.Windows
             });
         }
     }
+
+    [Collection(IXVIVEX.Tests.Net.LoopbackMail.Collection)]
+    public class BaseFormMailTests
+    {
+        const string SinkAddress = "127.0.0.9";
+
+        static void SendFromAForm()
+        {
+            System.ComponentModel.LicenseManager.CurrentContext = new DesigntimeLicenseContext();
+            new BaseForm().SendEmail("sender@origin.test", "dana@example.test", "cc@example.test", "Form mail", "<p>from a form</p>");
+        }
+
+        [Fact]
+        public void SendEmailReachesTheMx()
+        {
+            using (var responder = new IXVIVEX.Tests.Net.DnsResponder(IXVIVEX.Tests.Net.LoopbackMail.DnsAddress))
+            using (var sink = new IXVIVEX.Tests.Net.SmtpSink(SinkAddress))
+            {
+                responder.Mx["example.test"] = new[] { new System.Collections.Generic.KeyValuePair<int, string>(10, SinkAddress) };
+                IXVIVEX.Tests.Net.LoopbackMail.RunInFreshDomain(SendFromAForm);
+
+                Assert.Equal(new[] { "dana@example.test", "cc@example.test" }, sink.Messages.Select(m => m.To.Single()));
+                Assert.Equal("sender@origin.test", sink.Messages[0].From);
+                Assert.Contains("Subject: Form mail", sink.Messages[0].Data);
+                Assert.Equal("<p>from a form</p>", IXVIVEX.Tests.Net.LoopbackMail.DecodeBody(sink.Messages[0].Data));
+            }
+        }
+    }
 }
