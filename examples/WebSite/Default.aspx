@@ -63,6 +63,7 @@
         </ix:RadioButtonList>
         <p><ix:AutoDescription ID="Words" runat="server" OnInit="Words_Init" /></p>
         <ix:TreeViewMenu ID="Tree" runat="server" OnLoad="Tree_Load" />
+        <asp:Button ID="TestButton" runat="server" Text="Test" OnClick="TestButton_Click" />
         <asp:ScriptManager ID="Scripts" runat="server" />
         <ix:FileUpload ID="Uploader" runat="server" FileUploadQueueMode="Session" UseIxvivexAgent="false" Width="600px" OnInit="Files_Init">
             <ServerFolder SubFolderFormat="yyyyMMdd" />
@@ -70,7 +71,6 @@
         </ix:FileUpload>
         <ix:FileUpload ID="Downloads" runat="server" UseIxvivexAgent="false" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
         <ix:FileUpload ID="AgentDownloads" runat="server" UseIxvivexAgent="true" IndividualFileClickMode="DownloadManager" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
-        <asp:Button ID="TestButton" runat="server" Text="Test" OnClick="TestButton_Click" />
     </form>
 </body>
 </html>

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml;
+using IXVIVEX.Common.Encryption;
+using Xunit;
+
+namespace IXVIVEX.Tests.WebControls
+{
+    /// <summary>The FileUpload controls of the sample site in a browser.</summary>
+    public class FileUploadTests : IClassFixture<Site>, IDisposable
+    {
+        const string SiteTripleDESKey = "Site-TripleDES-Key-0024";
+        readonly string url, upload, downloads = Path.Combine(Path.GetTempPath(), "ixvivex-downloads-" + Guid.NewGuid().ToString("N"));
+        readonly Browser browser;
+
+        public FileUploadTests(Site site)
+        {
+            url = site.Url + "Default.aspx";
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "IXVIVEX.sln"))) dir = Path.GetDirectoryName(dir);
+            upload = Path.Combine(dir, "examples", "WebSite", "upload");
+            browser = site.Browser;
+            Directory.CreateDirectory(downloads);
+            browser.Send("Page.setDownloadBehavior", new { behavior = "allow", downloadPath = downloads });
+        }
+
+        public void Dispose() => Directory.Delete(downloads, true);
+
+        /// <summary>Waits (10 s at most) for a downloaded file whose name ends so.</summary>
+        string Downloaded(string ending)
+        {
+            for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
+                foreach (string file in Directory.GetFiles(downloads))
+                    if (file.EndsWith(ending)) return file;
+            throw new TimeoutException("no download " + ending);
+        }
+
+        void SetFiles(string selector, params string[] files)
+        {
+            var input = (Dictionary<string, object>)browser.Send("Runtime.evaluate", new { expression = "document.querySelector(\"" + selector + "\")" })["result"];
+            browser.Send("DOM.setFileInputFiles", new { files, objectId = input["objectId"] });
+        }
+
+        void Click(string selector)
+        {
+            browser.Eval("document.querySelector('" + selector + "').scrollIntoView()");
+            browser.Mouse(selector);
+        }
+
+        string Row(string table, string name) => (string)browser.Eval("$('#" + table + " tbody tr:contains(" + name + ")').map(function(){return $(this).children().map(function(){return $(this).text();}).get().join('|');}).get().join()");
+
+        void Check(string table, params string[] names) => browser.Eval("$('#" + table + " tbody input').each(function(){this.checked = " +
+            "['" + string.Join("','", names) + "'].some(function(n){return this.value.indexOf(n) >= 0;}, this);}).length");
+
+        [Fact]
+        public void UploadsChunkedFilesWithinLimitsAndDownloadsThemByWebZipAndAgent()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), temp = Path.Combine(downloads, "in");
+            Directory.CreateDirectory(temp);
+            var random = new Random();
+            var bytes = new Dictionary<string, byte[]> { { tag + "a.bin", new byte[300000] }, { tag + "b.txt", new byte[450000] }, { tag + "big.bin", new byte[1500000] }, { tag + "bad.exe", new byte[10] } };
+            foreach (var file in bytes) { random.NextBytes(file.Value); File.WriteAllBytes(Path.Combine(temp, file.Key), file.Value); }
+            var uploaded = new List<string>();
+            try
+            {
+                browser.Go(url);
+                SetFiles("#Uploader_table input[type=file]", bytes.Keys.Select(name => Path.Combine(temp, name)).ToArray());
+                Assert.Equal("|" + tag + "big.bin|1.43 MB|File too large|Cancel", Row("Uploader_table", tag + "big.bin"));
+                Assert.Equal("|" + tag + "bad.exe|10 B|File type not allowed|Cancel", Row("Uploader_table", tag + "bad.exe"));
+                Click("#Uploader_table__btnStartUpload");
+                Assert.True(browser.WaitFor("$('#Uploader_table .progress-bar:contains(100%)').length == 2"));
+                Assert.Equal("|" + tag + "a.bin|292.97 KB|100%|Cancel", Row("Uploader_table", tag + "a.bin"));
+                Assert.Equal("|" + tag + "b.txt|439.45 KB|100%|Cancel", Row("Uploader_table", tag + "b.txt"));
+                uploaded.AddRange(Directory.GetFiles(upload, "*" + tag + "*", SearchOption.AllDirectories));
+                Assert.Equal(2, uploaded.Count);
+                foreach (string name in new[] { tag + "a.bin", tag + "b.txt" })
+                    Assert.Equal(bytes[name], File.ReadAllBytes(uploaded.Single(path => path.EndsWith("_" + name) && path.Contains(DateTime.Now.ToString("yyyyMMdd")))));
+
+                // the download lists, bound to the upload folder
+                browser.Go(url);
+                browser.Eval("$('#Downloads_table tbody a:contains(" + tag + "a.bin)')[0].click()");
+                Assert.Equal(bytes[tag + "a.bin"], File.ReadAllBytes(Downloaded(tag + "a.bin")));
+                Check("Downloads_table", tag);
+                Click("#Downloads_table__btnDownload");
+                string zipFile = Downloaded(".zip");
+                uploaded.Add(Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Zip", Path.GetFileName(zipFile)));
+                using (var zip = ZipFile.OpenRead(zipFile))
+                {
+                    Assert.Equal(2, zip.Entries.Count);
+                    foreach (var entry in zip.Entries)
+                        using (var stream = new MemoryStream()) { entry.Open().CopyTo(stream); Assert.Equal(bytes[entry.Name.Substring(37)], stream.ToArray()); }
+                }
+                Check("AgentDownloads_table", tag);
+                Click("#AgentDownloads_table__btnDownload");
+                Assert.True(browser.WaitFor("AgentDownloads_table.LastAgentJob"));
+                string job = Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Xml", browser.Eval("AgentDownloads_table.LastAgentJob.Guid") + ".xml");
+                uploaded.Add(job);
+                var xml = new XmlDocument();
+                xml.LoadXml(DES.GetDecryptTripleDES(File.ReadAllText(job), SiteTripleDESKey));
+                Assert.Equal("DownloadButton", xml.SelectSingleNode("//IXVIVEX/Agent/Sender").InnerText);
+                Assert.Equal(new[] { "a.bin|300000", "b.txt|450000" }, xml.SelectNodes("//IXVIVEX/Agent/Items/FileInfo").Cast<XmlNode>()
+                    .Select(node => node["FileName"].InnerText.Substring(37 + tag.Length) + "|" + node["FileSize"].InnerText).OrderBy(s => s));
+            }
+            finally
+            {
+                uploaded.ForEach(File.Delete);
+            }
+        }
+
+        [Fact]
+        public void ChunkWithoutAPreparedUploadIsRefusedAndNotWritten()
+        {
+            browser.Go(url);
+            string name = Guid.NewGuid().ToString("N");
+            var answer = (string)browser.Eval("(function(){var d=new FormData();d.append('fileGuid','" + name + "');d.append('blockIndex','1');d.append('FileNameFormat','Guid_FileName');" +
+                "d.append('UploadPath',Uploader_table.o.ServerFolder.UploadPath);d.append('SubFolderFormat','Empty');d.append('FileUploadQueueMode','Session');" +
+                "d.append('Slice',new Blob(['data']),'x.txt');return IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadStartUpload(d).value;})()");
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Empty(Directory.GetFiles(upload, name + "*", SearchOption.AllDirectories));
+        }
+    }
+}
