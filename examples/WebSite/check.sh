@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
-# Starts the sample site (run.sh) on $SITE_PORT (default 8089) and checks it answers as it should; stops it after.
+# Starts the sample site (run.sh) on $SITE_PORT (default: a free port) and checks it answers as it should; stops it after.
 set -e
-export SITE_PORT="${SITE_PORT:-8089}"
+export SITE_PORT="${SITE_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}"
 cd "$(dirname "$0")"
 U="http://127.0.0.1:$SITE_PORT"
 trap './run.sh stop' EXIT
