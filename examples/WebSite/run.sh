@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the sample site on http://127.0.0.1:$SITE_PORT/ (default 8080) under nginx + fastcgi-mono-server4,
-# in the background, and waits until it answers. "run.sh stop" stops the instance on that port.
+# in the background, and waits until it answers. "run.sh stop" stops the instance on that port (and removes its folder).
 # Each port has its own nginx conf, pid files, socket and logs under ${TMPDIR:-/tmp}/ixvivex-site-$SITE_PORT.
 set -e
 SITE="$(cd "$(dirname "$0")" && pwd)"
@@ -13,7 +13,7 @@ stop() {
     [ -f "$RUN/fastcgi.pid" ] && kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
     rm -f "$RUN/nginx.pid" "$RUN/fastcgi.pid" "$RUN/fcgi.sock"
 }
-if [ "$1" = "stop" ]; then stop; exit 0; fi
+if [ "$1" = "stop" ]; then stop; rm -rf "$RUN"; exit 0; fi
 stop
 mkdir -p "$RUN" "$SITE/bin" "$SITE/App_Data" "$SITE/upload"
 
