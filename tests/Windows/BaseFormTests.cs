@@ -14,9 +14,11 @@ using Xunit;
 namespace IXVIVEX.Tests.Windows
 {
     /// <summary>
-    /// BaseForm services as a program on it uses them. One class, so the licence context and the
-    /// licence file of one test never meet another test's.
+    /// BaseForm services as a program on it uses them. The licence context is one per AppDomain:
+    /// every class of this domain whose tests set it or need the check in force is in the
+    /// "Licence context" collection, so they never run at the same time.
     /// </summary>
+    [Collection("Licence context")]
     public class BaseFormTests
     {
         private static void AsDesigner(Action test)

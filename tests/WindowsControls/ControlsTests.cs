@@ -9,6 +9,7 @@ using C = IXVIVEX.Windows.Controls;
 
 namespace IXVIVEX.Tests.WindowsControls
 {
+    [Collection("Licence context")]
     public class ControlsTests
     {
         class PaintedTextBox : C.TextBox
