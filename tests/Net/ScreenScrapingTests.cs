@@ -96,6 +96,10 @@ namespace IXVIVEX.Tests.Net
             Assert.Equal(new[] { "Name", "Qty" }, new[] { dt.Columns[0].ColumnName, dt.Columns[1].ColumnName });
             Assert.Single(dt.Rows);
             Assert.Equal(new object[] { "Apple & Pear", "3" }, dt.Rows[0].ItemArray);
+            // A header that repeats a name still gives a table; the repeat gets a ColumnN name.
+            var twice = sc.ParseToDataTable("<table><tr><th>Qty</th><th>Qty</th></tr><tr><td>1</td><td>2</td></tr></table>");
+            Assert.Equal("Qty", twice.Columns[0].ColumnName);
+            Assert.Equal(new object[] { "1", "2" }, twice.Rows[0].ItemArray);
             Assert.Equal(2, sc.ParseToDataSet("<p>x</p>" + Table + "<!--" + Table + "-->" + Table).Tables.Count);
 
             const string html = "<p class=\"a\">one<br/>\r\n<b>two</b></p><script>var x = '<p>';</script>";

@@ -256,7 +256,7 @@ namespace IXVIVEX.Common.Net
         }
 
         /// <summary>
-        /// 행(tr)마다 DataRow 하나를 만듭니다. th만 있는 행은 열 이름이 되고, 열 이름이 없으면 Column1, Column2…가 됩니다.
+        /// 행(tr)마다 DataRow 하나를 만듭니다. th만 있는 행은 열 이름이 되고, 열 이름이 없거나 앞 열과 겹치면 Column1, Column2…가 됩니다.
         /// 셀 값은 태그를 지우고 HTML 엔터티를 푼 텍스트입니다.
         /// </summary>
         public DataTable ParseToDataTable(string tableHtml, bool withoutComment)
@@ -281,7 +281,7 @@ namespace IXVIVEX.Common.Net
                 if (header && dt.Rows.Count == 0 && dt.Columns.Count == 0)
                 {
                     foreach (string value in values)
-                        dt.Columns.Add(value);
+                        dt.Columns.Add(dt.Columns.Contains(value) ? "" : value);
                     continue;
                 }
 
