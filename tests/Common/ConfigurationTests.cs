@@ -11,7 +11,7 @@ namespace IXVIVEX.Tests.Common
     public class ConfigurationTests
     {
         [Fact]
-        public void AppConfigSectionGivesConnectionsKeysAndUploadSettings()
+        public void AppConfigSectionGivesConnectionsKeysUploadSettingsAndPlainText()
         {
             Settings settings = WinConfiguration.Settings;
             Assert.Equal(4, settings.Connections.Count);
@@ -20,12 +20,8 @@ namespace IXVIVEX.Tests.Common
             Assert.Equal("des-key8", settings.Cryptography[CryptographyType.DES].Value);
             Assert.Equal("IXVIVEX-TripleDES-Key-24", settings.Cryptography[CryptographyType.TripleDES].Value);
             Assert.Equal("~/Upload", settings.FileUpload.UploadDirectory);
-        }
 
-        [Fact]
-        public void EncryptedConnectionGivesPlainText()
-        {
-            Connection conn = WinConfiguration.Settings.Connections[1];
+            Connection conn = settings.Connections[1];
             Assert.True(conn.Encryption);
             Assert.Equal("Server=127.0.0.1;Database=test;Port=3306", conn.ConnectionStringPlainText);
         }
