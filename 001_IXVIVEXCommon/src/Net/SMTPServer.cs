@@ -190,8 +190,7 @@ namespace IXVIVEX.Common.Net
                 var objDns = new DNS();
                 // appSettings "DnsServer" names the DNS server for the MX look-ups; unset, DNS uses its fixed default.
                 // Outside a site it is read from the program's config file as WinConfiguration reads it.
-                var dnsServer = Miscellaneous.IsHosted ? null : WinConfiguration.File.AppSettings.Settings["DnsServer"];
-                objDns.DnsServer = Miscellaneous.IsHosted ? System.Configuration.ConfigurationManager.AppSettings["DnsServer"] : dnsServer?.Value;
+                objDns.DnsServer = Miscellaneous.IsHosted ? System.Configuration.ConfigurationManager.AppSettings["DnsServer"] : WinConfiguration.File.AppSettings.Settings["DnsServer"]?.Value;
                 objDns.TraceDnsLog = this.TraceSmtpLog;
 
                 // Each recipient gets up to three attempts. Only an SmtpException whose ErrorCode
