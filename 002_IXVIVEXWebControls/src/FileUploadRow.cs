@@ -15,23 +15,14 @@ namespace IXVIVEX.Web.Controls
         }
 
         /// <summary>
-        /// 지정된 인덱스, 데이터 항목, 종류 및 상태의 행을 만듭니다.
+        /// 지정된 종류의 행을 만듭니다. FileUpload는 행의 종류(RowType)만 읽습니다.
         /// </summary>
         public TableRow(int ItemIndex, object DataItem, DataControlRowType RowType, DataControlRowState RowState)
         {
-            this.ItemIndex = ItemIndex;
-            this.DataItem = DataItem;
             this.RowType = RowType;
-            this.RowState = RowState;
         }
 
-        public int ItemIndex { get; private set; }
-
-        public object DataItem { get; private set; }
-
         public DataControlRowType RowType { get; private set; }
-
-        public DataControlRowState RowState { get; private set; }
     }
 
     /// <summary>
