@@ -37,15 +37,11 @@ namespace AjaxPro
             {
                 throw new HttpException(404, "Ajax method not found: " + methodName);
             }
-            switch (attribute.RequireSessionState)
+            if (attribute.RequireSessionState == HttpSessionStateRequirement.ReadWrite)
             {
-                case HttpSessionStateRequirement.ReadWrite:
-                    return new AjaxSessionHandler(type, method);
-                case HttpSessionStateRequirement.Read:
-                    return new AjaxReadOnlySessionHandler(type, method);
-                default:
-                    return new AjaxMethodHandler(type, method);
+                return new AjaxSessionHandler(type, method);
             }
+            return new AjaxMethodHandler(type, method);
         }
 
         public void ReleaseHandler(IHttpHandler handler)
@@ -164,14 +160,6 @@ namespace AjaxPro
     internal class AjaxSessionHandler : AjaxMethodHandler, IRequiresSessionState
     {
         public AjaxSessionHandler(Type type, MethodInfo method) : base(type, method)
-        {
-        }
-    }
-
-    /// <summary>A method that reads session state.</summary>
-    internal class AjaxReadOnlySessionHandler : AjaxMethodHandler, IReadOnlySessionState
-    {
-        public AjaxReadOnlySessionHandler(Type type, MethodInfo method) : base(type, method)
         {
         }
     }

@@ -8,7 +8,6 @@ namespace AjaxPro
     public enum HttpSessionStateRequirement
     {
         None,
-        Read,
         ReadWrite
     }
 
