@@ -11,7 +11,10 @@ namespace IXVIVEX.Tests.Web
 {
     /// <summary>
     /// BasePage, MasterPage and BaseControl services in the test site, created as a designer does.
+    /// The licence context is one per AppDomain: SendEmailTests sets it in the same test site, so
+    /// this class shares its collection and the refusal test never meets the designer context.
     /// </summary>
+    [Collection(IXVIVEX.Tests.Net.LoopbackMail.Collection)]
     public class BasePageTests
     {
         internal static T Designed<T>() where T : new()
