@@ -48,7 +48,6 @@ namespace IXVIVEX.Tests.WindowsControls
                 Assert.Equal(HorizontalAlignment.Right, number.TextAlign);
 
                 // The empty box paints its watermark in the default colour (Silver).
-                //X
                 using (var bmp = empty.Paint())
                 {
                     var pixels = from x in Enumerable.Range(0, bmp.Width) from y in Enumerable.Range(0, bmp.Height) select bmp.GetPixel(x, y);

@@ -4,6 +4,8 @@ using C = IXVIVEX.Windows.Controls;
 
 namespace IXVIVEX.Tests.WindowsControls
 {
+    // With the other WinForms tests: libgdiplus crashes when two forms paint on parallel threads.
+    [Collection("Licence context")]
     public class DelegatePropertyTests
     {
         [Fact]
