@@ -151,8 +151,10 @@ namespace IXVIVEX.Tests.Windows
 
         static void SendFromAForm()
         {
+            LicenseContext previous = System.ComponentModel.LicenseManager.CurrentContext;
             System.ComponentModel.LicenseManager.CurrentContext = new DesigntimeLicenseContext();
-            new BaseForm().SendEmail("sender@origin.test", "dana@example.test", "cc@example.test", "Form mail", "<p>from a form</p>");
+            try { new BaseForm().SendEmail("sender@origin.test", "dana@example.test", "cc@example.test", "Form mail", "<p>from a form</p>"); }
+            finally { System.ComponentModel.LicenseManager.CurrentContext = previous; }
         }
 
         [Fact]
