@@ -26,7 +26,7 @@ namespace WinFormsSample
             var button = new IXVIVEX.Windows.Controls.Button { Text = "Error", Top = 230, Left = 10 };
             button.Click += (s, e) => Error(new InvalidOperationException("Sample error"));
             Controls.AddRange(new Control[] { textBox, comboBox, grid, button });
-            SetListItem(comboBox, table, "CODE", "NAME", true);
+            SetListItem(comboBox, table.Copy(), "CODE", "NAME", true);
         }
 
         [STAThread]
