@@ -105,7 +105,7 @@ namespace IXVIVEX.Tests.Net
             if (type == 15 && Mx.ContainsKey(name))
                 foreach (var mx in Mx[name])
                 {
-                    var data = new List<byte> { 0, (byte)mx.Key };
+                    var data = new List<byte> { (byte)(mx.Key >> 8), (byte)mx.Key };
                     foreach (string label in mx.Value.Split('.'))
                     {
                         data.Add((byte)label.Length);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using IXVIVEX.Common.Net;
@@ -24,7 +25,7 @@ namespace IXVIVEX.Tests.Net
         {
             using (var responder = new DnsResponder(Address))
             {
-                responder.Mx["example.test"] = new[] { Mx(20, "mx2.example.test"), Mx(5, "mx0.example.test"), Mx(10, "mx1.example.test") };
+                responder.Mx["example.test"] = new[] { Mx(300, "mx2.example.test"), Mx(5, "mx0.example.test"), Mx(50, "mx1.example.test") };
                 responder.A["mx1.example.test"] = "127.0.0.8";
                 var dns = new DNS { DnsServer = Address };
 
@@ -79,7 +80,7 @@ namespace IXVIVEX.Tests.Net
         {
             var mail = new EmailMessage { From = "sender@origin.test", Subject = "Retry", Body = "Sent on the third try." };
             mail.To.Add("dave@example.test");
-            new SMTPServer { EmailMessage = mail }.Send();
+            new SMTPServer { EmailMessage = mail, TraceSmtpLog = true }.Send();
         }
 
         [Fact]
@@ -89,7 +90,19 @@ namespace IXVIVEX.Tests.Net
             using (var sink = new SmtpSink(Address))
             {
                 responder.Mx["example.test"] = new[] { Mx(10, Address) };
-                LoopbackMail.RunInFreshDomain(SendOne);
+                // today's trace log is past 5 MB, so the trace goes on in the next file
+                string log = Path.Combine(System.Windows.Forms.Application.StartupPath, "log"), today = "SmtpTrace." + DateTime.Now.ToString("yyyyMMdd") + ".";
+                Directory.CreateDirectory(log);
+                File.WriteAllBytes(Path.Combine(log, today + "000000.log"), new byte[5242881]);
+                try
+                {
+                    LoopbackMail.RunInFreshDomain(SendOne);
+                    Assert.Contains("Smtp trace started", File.ReadAllText(Path.Combine(log, today + "000001.log")));
+                }
+                finally
+                {
+                    Array.ForEach(Directory.GetFiles(log, today + "*"), File.Delete);
+                }
 
                 Assert.Equal(3, responder.Queries);
                 Assert.Equal("dave@example.test", sink.Messages.Single().To.Single());

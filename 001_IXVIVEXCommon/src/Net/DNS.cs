@@ -92,10 +92,9 @@ namespace IXVIVEX.Common.Net
                     List<KeyValuePair<int, string>> lstRes = new List<KeyValuePair<int, string>>();
                     while (ancount > 0)
                     {
-                        // Skips name pointer, type, class, TTL and data length to reach the low
-                        // byte of the 16-bit preference; a preference above 255 would be read
-                        // wrong.
-                        int preference = ReadByte(stpos + 13);
+                        // Skips name pointer, type, class, TTL and data length to reach the
+                        // 16-bit preference.
+                        int preference = ReadByte(stpos + 12) * 256 + ReadByte(stpos + 13);
                         stpos += 14;
 
                         string Record = GetMXRecord(stpos, out stpos);

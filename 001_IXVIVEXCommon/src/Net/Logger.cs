@@ -38,7 +38,7 @@ namespace IXVIVEX.Common.Net
                 // Only today's files for this log type are kept; GetFiles ordering is relied on to
                 // put the highest index last, which holds while indexes stay zero-padded to six
                 // digits.
-                List<string> files = Directory.GetFiles(logDir, "*.log").Where(file => file.ToLower().EndsWith(".log") && file.ToLower().StartsWith(string.Format("{0}\\{1}.{2}.", logDir, type, System.DateTime.Now.ToString("yyyyMMdd")).ToLower())).ToList();
+                List<string> files = Directory.GetFiles(logDir, "*.log").Where(file => file.ToLower().EndsWith(".log") && file.ToLower().StartsWith(string.Format("{0}.{1}.", Path.Combine(logDir, type), System.DateTime.Now.ToString("yyyyMMdd")).ToLower())).ToList();
                 if (files.Count > 0)
                 {
                     string latestFile = files[files.Count - 1];
