@@ -143,7 +143,7 @@ namespace IXVIVEX.Windows.Controls
                 _value = value;
                 _progressBar.Value = value;
 
-                // The label text changes only here, so it follows assignments to Value.
+                // The label text changes here, so it follows assignments to Value and PerformStep.
                 if (_showStatusLabel)
                 {
                     // Ratio before rounding, for example 37 / 150 = 0.2467.
@@ -188,13 +188,15 @@ namespace IXVIVEX.Windows.Controls
         }
 
         /// <summary>
-        /// Forwards to the inner bar. The bare rethrow keeps the original stack trace.
+        /// Forwards to the inner bar, then passes its new value through Value for the label. The bare
+        /// rethrow keeps the original stack trace.
         /// </summary>
         public void PerformStep()
         {
             try
             {
                 this._progressBar.PerformStep();
+                this.Value = this._progressBar.Value;
             }
             catch
             {

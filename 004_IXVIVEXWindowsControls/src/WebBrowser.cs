@@ -239,7 +239,7 @@ namespace IXVIVEX.Windows.Controls {
                 foreach (Cookie c in CookieCollection)
                     _Cookies.Add (c.ToString ());
 
-                string _CookieString = string.Join ("&", _Cookies.ToArray ());
+                string _CookieString = string.Join ("; ", _Cookies.ToArray ());
                 CookieString = _CookieString;
             }
             catch {

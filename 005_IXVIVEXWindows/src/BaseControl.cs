@@ -1324,7 +1324,7 @@ namespace IXVIVEX.Windows
 				if (ListContainer.GetType().IsSubclassOf(typeof(System.Windows.Forms.ComboBox)) == true || ListContainer.GetType().IsSubclassOf(typeof(IXVIVEX.Windows.Controls.ComboBox)) == true
 					|| ListContainer.GetType() == typeof(System.Windows.Forms.ComboBox) || ListContainer.GetType() == typeof(IXVIVEX.Windows.Controls.ComboBox))
 				{
-					Controls.ComboBox _combo = (Controls.ComboBox)ListContainer;
+					System.Windows.Forms.ComboBox _combo = (System.Windows.Forms.ComboBox)ListContainer;
 
 					_combo.ValueMember = ValueMember;
 					_combo.DisplayMember = DisplayMember;
@@ -1353,7 +1353,7 @@ namespace IXVIVEX.Windows
 				if (ListContainer.GetType().IsSubclassOf(typeof(System.Windows.Forms.ComboBox)) == true || ListContainer.GetType().IsSubclassOf(typeof(IXVIVEX.Windows.Controls.ComboBox)) == true
 					|| ListContainer.GetType() == typeof(System.Windows.Forms.ComboBox) || ListContainer.GetType() == typeof(IXVIVEX.Windows.Controls.ComboBox))
 				{
-					Controls.ComboBox _combo = (Controls.ComboBox)ListContainer;
+					System.Windows.Forms.ComboBox _combo = (System.Windows.Forms.ComboBox)ListContainer;
 
 					_combo.ValueMember = ValueMember;
 					_combo.DisplayMember = DisplayMember;
@@ -1420,7 +1420,7 @@ namespace IXVIVEX.Windows
 				if (ListContainer.GetType().IsSubclassOf(typeof(System.Windows.Forms.ComboBox)) == true || ListContainer.GetType().IsSubclassOf(typeof(IXVIVEX.Windows.Controls.ComboBox)) == true
 					|| ListContainer.GetType() == typeof(System.Windows.Forms.ComboBox) || ListContainer.GetType() == typeof(IXVIVEX.Windows.Controls.ComboBox))
 				{
-					Controls.ComboBox _combo = (Controls.ComboBox)ListContainer;
+					System.Windows.Forms.ComboBox _combo = (System.Windows.Forms.ComboBox)ListContainer;
 
 					// Whatever the database, the result must carry TOTAL_CODE and CODE_NAME
 					// columns.
@@ -1483,7 +1483,7 @@ namespace IXVIVEX.Windows
 				if (ListContainer.GetType().IsSubclassOf(typeof(System.Windows.Forms.ComboBox)) == true || ListContainer.GetType().IsSubclassOf(typeof(IXVIVEX.Windows.Controls.ComboBox)) == true
 					|| ListContainer.GetType() == typeof(System.Windows.Forms.ComboBox) || ListContainer.GetType() == typeof(IXVIVEX.Windows.Controls.ComboBox))
 				{
-					Controls.ComboBox _combo = (Controls.ComboBox)ListContainer;
+					System.Windows.Forms.ComboBox _combo = (System.Windows.Forms.ComboBox)ListContainer;
 
 					_combo.ValueMember = "TOTAL_CODE";
 					_combo.DisplayMember = "CODE_NAME";

@@ -1751,10 +1751,10 @@ namespace IXVIVEX.Windows
                 switch (dacLib.DataBaseType)
                 {
                     case Common.DataBaseType.MySql:
-                        codeHelperTable = GetDataTable("CHP_AJAX_CODEHELPER", CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3);
+                        codeHelperTable = GetDataTable(Connection, "CHP_AJAX_CODEHELPER", CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3);
                         break;
                     case Common.DataBaseType.SQLite:
-                        codeHelperTable = GetDataTable("CHP_AJAX_CODEHELPER", CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3);
+                        codeHelperTable = GetDataTable(Connection, "CHP_AJAX_CODEHELPER", CodeHelperType, MainCode, "", Reserved1, Reserved2, Reserved3);
                         break;
                     case Common.DataBaseType.Oracle:
                         Dictionary<object, object> inputParams = new Dictionary<object, object>();
@@ -1765,7 +1765,7 @@ namespace IXVIVEX.Windows
                         inputParams.Add("I_RESERVED2", Reserved2);
                         inputParams.Add("I_RESERVED3", Reserved3);
 
-                        codeHelperTable = GetDataTable("PKG_IXVIVEX.CHP_AJAX_CODEHELPER", inputParams, "O_CODEHELPER");
+                        codeHelperTable = GetDataTable(Connection, "PKG_IXVIVEX.CHP_AJAX_CODEHELPER", inputParams, "O_CODEHELPER");
                         break;
                     default:
                         throw new ArgumentException(International.LanguageManager.GetString("Not_supported_database_type"));

@@ -74,6 +74,28 @@ namespace IXVIVEX.Tests.Windows
                 form.SetListItem(named, comboBox, form.GetDataTable(named, "SELECT id, name FROM code"), "id", "name", true);
                 var items = (DataTable)comboBox.DataSource;
                 Assert.Equal(new[] { "", "A" }, items.Rows.Cast<DataRow>().Select(r => r["id"].ToString()).ToArray());
+
+                // the code helper runs on the named MariaDB connection, not on the default SQLite one
+                var mariaDb = new Connection("MariaDB");
+                form.ExecuteNonQuery(mariaDb, "DROP PROCEDURE IF EXISTS CHP_AJAX_CODEHELPER");
+                form.ExecuteNonQuery(mariaDb, "CREATE PROCEDURE CHP_AJAX_CODEHELPER(IN p_type VARCHAR(20), IN p_main VARCHAR(20), IN p_query VARCHAR(20), "
+                    + "IN p_r1 VARCHAR(20), IN p_r2 VARCHAR(20), IN p_r3 VARCHAR(20)) SELECT CONCAT(p_type, '.', p_main) AS TOTAL_CODE, 'MariaDB' AS CODE_NAME");
+                form.SetListItem(mariaDb, comboBox, "BANK", "KR");
+                Assert.Equal("BANK.KR", ((DataTable)comboBox.DataSource).Rows.Cast<DataRow>().Single()["TOTAL_CODE"]);
+            });
+        }
+
+        [Fact]
+        public void BaseControlBindsAPlainComboBox()
+        {
+            AsDesigner(() =>
+            {
+                var table = new DataTable();
+                table.Columns.Add("id");
+                table.Rows.Add("A");
+                var comboBox = new ComboBox();
+                new BaseControl().SetListItem(comboBox, table, "id", "id", true);
+                Assert.Equal(new[] { "", "A" }, ((DataTable)comboBox.DataSource).Rows.Cast<DataRow>().Select(r => r["id"].ToString()));
             });
         }
 

@@ -120,6 +120,9 @@ namespace IXVIVEX.Tests.WindowsControls
                 bar.Value = 37;
                 Assert.Equal("37/150(25%)", bar.Controls.OfType<C.Label>().Single().Text);
                 Assert.Equal(37, bar.Value);
+                bar.Step = 10;
+                bar.PerformStep();
+                Assert.Equal("47/150(31%)", bar.Controls.OfType<C.Label>().Single().Text);
                 // The inner bar painted first still leaves room for the label and no more.
                 var inner = bar.Controls.OfType<System.Windows.Forms.ProgressBar>().Single();
                 inner.Refresh();
