@@ -564,7 +564,10 @@ namespace IXVIVEX.Web.Controls
                 ScriptManager.RegisterStartupScript(this.Page, GetType(), ClientID, this.ViewState["FileUploadDefaultScript"].ToString(), true);
             }
 
-            ScriptManager.RegisterStartupScript(this.Page, GetType(), this.ClientID + "_downloadFilesPush", this.ViewState["DownloadFilesPush"].ToString(), true);
+            if (dataBinding == true)
+            {
+                ScriptManager.RegisterStartupScript(this.Page, GetType(), this.ClientID + "_downloadFilesPush", this.ViewState["DownloadFilesPush"].ToString(), true);
+            }
 
             return index;
         }
@@ -1827,7 +1830,7 @@ namespace IXVIVEX.Web.Controls
                 var res = System.IO.File.ReadAllBytes(physicalPath);
 
                 HttpContext.Current.Response.Clear();
-                HttpContext.Current.Response.AddHeader("content-disposition", string.Format("attachment; filename=\"{0}\"; filename*=UTF-8''{0};", HttpContext.Current.Server.UrlEncode(file.FileName)));
+                HttpContext.Current.Response.AddHeader("content-disposition", string.Format("attachment; filename=\"{0}\"; filename*=UTF-8''{0};", Uri.EscapeDataString(file.FileName)));
                 HttpContext.Current.Response.AddHeader("Content-Length", res.Length.ToString());
                 HttpContext.Current.Response.ContentType = "application/octet-stream";
                 HttpContext.Current.Response.ContentEncoding = System.Text.Encoding.Unicode;

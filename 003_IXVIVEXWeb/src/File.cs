@@ -71,6 +71,14 @@ namespace IXVIVEX.Web
                     LogicalUploadPath += "/";
                 }
 
+                if (!FileUploadControl.HasFile)
+                {
+                    // ===============================
+                    // 업로드 하려는 파일이 없습니다.
+                    // ===============================
+                    throw new ArgumentException(LanguageManager.GetString("No_file_has_been_attached"));
+                }
+
                 if (!Common.WebConfiguration.Settings.FileUpload.AllowedFileTypes.ToLower().Contains(extension.Substring(1)))
                 {
                     // =========================================
@@ -81,14 +89,6 @@ namespace IXVIVEX.Web
 
                 string PhysicalUploadPath = HttpContext.Current.Server.MapPath(LogicalUploadPath);
 
-                if (!FileUploadControl.HasFile)
-                {
-                    // ===============================
-                    // 업로드 하려는 파일이 없습니다.
-                    // ===============================
-                    throw new ArgumentException(LanguageManager.GetString("No_file_has_been_attached"));
-                }
-                else
                 {
                     // On a collision the name switches from the unique ID to the original base
                     // name plus a counter. For example, "Report.PDF" is tried as "report(0).pdf",

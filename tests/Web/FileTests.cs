@@ -40,6 +40,10 @@ namespace IXVIVEX.Tests.Web
             response = site.Run(() => UploadPage.Post(),
                 "Default.aspx", "multipart/form-data; boundary=b", Body("run.exe", "MZ"));
             Assert.Equal(LanguageManager.GetString("You_cannot_upload_this_type_of_files"), response.Value);
+
+            response = site.Run(() => UploadPage.Post(),
+                "Default.aspx", "multipart/form-data; boundary=b", Body("", ""));
+            Assert.Equal(LanguageManager.GetString("No_file_has_been_attached"), response.Value);
         }
 
         private static string Refused(Action Call)

@@ -61,7 +61,7 @@ namespace IXVIVEX.Tests.WebControls
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8), temp = Path.Combine(downloads, "in");
             Directory.CreateDirectory(temp);
             var random = new Random();
-            var bytes = new Dictionary<string, byte[]> { { tag + "a.bin", new byte[300000] }, { tag + "b.txt", new byte[450000] }, { tag + "big.bin", new byte[1500000] }, { tag + "bad.exe", new byte[10] } };
+            var bytes = new Dictionary<string, byte[]> { { tag + "a b.bin", new byte[300000] }, { tag + "b.txt", new byte[450000] }, { tag + "big.bin", new byte[1500000] }, { tag + "bad.exe", new byte[10] } };
             foreach (var file in bytes) { random.NextBytes(file.Value); File.WriteAllBytes(Path.Combine(temp, file.Key), file.Value); }
             var uploaded = new List<string>();
             try
@@ -72,17 +72,20 @@ namespace IXVIVEX.Tests.WebControls
                 Assert.Equal("|" + tag + "bad.exe|10 B|File type not allowed|Cancel", Row("Uploader_table", tag + "bad.exe"));
                 Click("#Uploader_table__btnStartUpload");
                 Assert.True(browser.WaitFor("$('#Uploader_table .progress-bar:contains(100%)').length == 2"));
-                Assert.Equal("|" + tag + "a.bin|292.97 KB|100%|Cancel", Row("Uploader_table", tag + "a.bin"));
+                Assert.Equal("|" + tag + "a b.bin|292.97 KB|100%|Cancel", Row("Uploader_table", tag + "a b.bin"));
                 Assert.Equal("|" + tag + "b.txt|439.45 KB|100%|Cancel", Row("Uploader_table", tag + "b.txt"));
                 uploaded.AddRange(Directory.GetFiles(upload, "*" + tag + "*", SearchOption.AllDirectories));
                 Assert.Equal(2, uploaded.Count);
-                foreach (string name in new[] { tag + "a.bin", tag + "b.txt" })
+                foreach (string name in new[] { tag + "a b.bin", tag + "b.txt" })
                     Assert.Equal(bytes[name], File.ReadAllBytes(uploaded.Single(path => path.EndsWith("_" + name) && path.Contains(DateTime.Now.ToString("yyyyMMdd")))));
 
-                // the download lists, bound to the upload folder
-                browser.Go(url);
-                browser.Eval("$('#Downloads_table tbody a:contains(" + tag + "a.bin)')[0].click()");
-                Assert.Equal(bytes[tag + "a.bin"], File.ReadAllBytes(Downloaded(tag + "a.bin")));
+                // the download lists, bound to the upload folder again on a postback (a name with a space keeps it)
+                browser.Eval("window.left = true");
+                Click("#TestButton");
+                Assert.True(browser.WaitFor("!window.left && document.readyState == 'complete'"));
+                browser.Eval("$('#Downloads_table tbody a:contains(" + tag + "a b.bin)')[0].click()");
+                Assert.Equal(bytes[tag + "a b.bin"], File.ReadAllBytes(Downloaded(tag + "a b.bin")));
+                browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
                 Check("Downloads_table", tag);
                 Click("#Downloads_table__btnDownload");
                 string zipFile = Downloaded(".zip");
@@ -101,7 +104,7 @@ namespace IXVIVEX.Tests.WebControls
                 var xml = new XmlDocument();
                 xml.LoadXml(DES.GetDecryptTripleDES(File.ReadAllText(job), SiteTripleDESKey));
                 Assert.Equal("DownloadButton", xml.SelectSingleNode("//IXVIVEX/Agent/Sender").InnerText);
-                Assert.Equal(new[] { "a.bin|300000", "b.txt|450000" }, xml.SelectNodes("//IXVIVEX/Agent/Items/FileInfo").Cast<XmlNode>()
+                Assert.Equal(new[] { "a b.bin|300000", "b.txt|450000" }, xml.SelectNodes("//IXVIVEX/Agent/Items/FileInfo").Cast<XmlNode>()
                     .Select(node => node["FileName"].InnerText.Substring(37 + tag.Length) + "|" + node["FileSize"].InnerText).OrderBy(s => s));
             }
             finally
