@@ -1906,10 +1906,10 @@ namespace IXVIVEX.Web.Controls
                         var fun = type.GetMethod("ConvertToPdf");
                         var obj = Activator.CreateInstance(type);
 
-                        object[] objArr = { uploadPath, file.FileWebUrl.Replace(ServerUrl, "") };
+                        object[] objArr = { uploadPath, ConvertBase64ToNormal(file.FileWebUrl).Replace(ServerUrl, "") };
                         var result = fun.Invoke(obj, objArr);
                         var resultPath = GetFileWebUrl(result.ToString());
-                        file.FileWebUrl = resultPath;
+                        file.FileWebUrl = ConvertNormalToBase64(resultPath);
                     }
                     catch
                     {

@@ -71,6 +71,7 @@
         </ix:FileUpload>
         <ix:FileUpload ID="Downloads" runat="server" UseIxvivexAgent="false" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
         <ix:FileUpload ID="AgentDownloads" runat="server" UseIxvivexAgent="true" IndividualFileClickMode="DownloadManager" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
+        <ix:FileUpload ID="DocViewer" runat="server" UseIxvivexAgent="true" IndividualFileClickMode="DocumentViewer" Width="600px" OnInit="Files_Init" OnLoad="Downloads_Load" />
     </form>
 </body>
 </html>

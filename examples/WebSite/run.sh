@@ -17,12 +17,14 @@ if [ "$1" = "stop" ]; then stop; rm -rf "$RUN"; exit 0; fi
 stop
 mkdir -p "$RUN" "$SITE/bin" "$SITE/App_Data" "$SITE/upload"
 
-# bin/: the built assemblies (IXVIVEX.Web.Controls brings IXVIVEX.Web and IXVIVEX.Common)
+# bin/: the built assemblies (IXVIVEX.Web.Controls brings IXVIVEX.Web and IXVIVEX.Common), and the
+# IXVIVEX.OpenOffice stand-in that the document viewer loads by name
 # (one build at a time when several instances start together)
 (
     flock 9
     dotnet build "$ROOT/002_IXVIVEXWebControls/IXVIVEX.Web.Controls.csproj" -nologo -v q
-    cp -u "$ROOT"/002_IXVIVEXWebControls/bin/Debug/net48/*.dll "$SITE/bin/"
+    dotnet build "$ROOT/stubs/IXVIVEX.OpenOffice/IXVIVEX.OpenOffice.csproj" -nologo -v q
+    cp -u "$ROOT"/002_IXVIVEXWebControls/bin/Debug/net48/*.dll "$ROOT"/stubs/IXVIVEX.OpenOffice/bin/Debug/net48/IXVIVEX.OpenOffice.dll "$SITE/bin/"
 ) 9> "${TMPDIR:-/tmp}/ixvivex-site-build.lock"
 
 cat > "$RUN/nginx.conf" <<CONF

@@ -114,6 +114,41 @@ namespace IXVIVEX.Tests.WebControls
         }
 
         [Fact]
+        public void DocumentViewerGetsThePdfOrTheDocumentConvertedToPdf()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), pdf = Path.Combine(upload, tag + ".pdf"), text = Path.Combine(downloads, tag + ".txt");
+            string converted = Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Pdf");
+            var made = new List<string> { pdf, Path.Combine(upload, tag + ".docx") };
+            File.WriteAllText(pdf, "%PDF-1.4 " + tag);
+            File.WriteAllText(text, "Quarterly report " + tag);
+            // a real .docx, made from the text by LibreOffice
+            using (var soffice = System.Diagnostics.Process.Start("soffice", "-env:UserInstallation=file://" + downloads + "/profile --headless --convert-to docx --outdir " + upload + " " + text)) soffice.WaitForExit();
+            try
+            {
+                browser.Go(url);
+                browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
+                foreach (string name in new[] { tag + ".pdf", tag + ".docx" })
+                {
+                    browser.Eval("DocViewer_table.LastAgentJob = null; $('#DocViewer_table tbody a:contains(" + name + ")')[0].click()");
+                    Assert.True(Enumerable.Range(0, 6).Any(i => browser.WaitFor("DocViewer_table.LastAgentJob"))); // LibreOffice may take a while
+                    Assert.Null(browser.Eval("window.alerted"));
+                    string job = Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Xml", browser.Eval("DocViewer_table.LastAgentJob.Guid") + ".xml");
+                    made.Add(job);
+                    var xml = new XmlDocument();
+                    xml.LoadXml(DES.GetDecryptTripleDES(File.ReadAllText(job), SiteTripleDESKey));
+                    byte[] served = new System.Net.WebClient().DownloadData(xml.SelectSingleNode("//IXVIVEX/Agent/FileInfo/FileWebUrl").InnerText);
+                    if (name.EndsWith(".pdf")) Assert.Equal(File.ReadAllBytes(pdf), served);
+                    else Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(served, 0, 4));
+                }
+            }
+            finally
+            {
+                made.ForEach(File.Delete);
+                if (Directory.Exists(converted)) Directory.Delete(converted, true);
+            }
+        }
+
+        [Fact]
         public void ChunkWithoutAPreparedUploadIsRefusedAndNotWritten()
         {
             browser.Go(url);
