@@ -44,11 +44,9 @@ namespace IXVIVEX.Tests.WebControls
             browser.Send("DOM.setFileInputFiles", new { files, objectId = input["objectId"] });
         }
 
-        void Click(string selector)
-        {
-            browser.Eval("document.querySelector('" + selector + "').scrollIntoView()");
-            browser.Mouse(selector);
-        }
+        // a script click: once the page has opened the agent's ixvivex-agent: link, headless chromium
+        // no longer delivers mouse events to later pages
+        void Click(string selector) => browser.Eval("document.querySelector('" + selector + "').click()");
 
         string Row(string table, string name) => (string)browser.Eval("$('#" + table + " tbody tr:contains(" + name + ")').map(function(){return $(this).children().map(function(){return $(this).text();}).get().join('|');}).get().join()");
 
