@@ -48,6 +48,8 @@ namespace IXVIVEX.Tests.WebControls
         // no longer delivers mouse events to later pages
         void Click(string selector) => browser.Eval("document.querySelector('" + selector + "').click()");
 
+        void CatchAlerts() => browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
+
         string Row(string table, string name) => (string)browser.Eval("$('#" + table + " tbody tr:contains(" + name + ")').map(function(){return $(this).children().map(function(){return $(this).text();}).get().join('|');}).get().join()");
 
         void Check(string table, params string[] names) => browser.Eval("$('#" + table + " tbody input').each(function(){this.checked = " +
@@ -83,7 +85,7 @@ namespace IXVIVEX.Tests.WebControls
                 Assert.True(browser.WaitFor("!window.left && document.readyState == 'complete'"));
                 browser.Eval("$('#Downloads_table tbody a:contains(" + tag + "a b.bin)')[0].click()");
                 Assert.Equal(bytes[tag + "a b.bin"], File.ReadAllBytes(Downloaded(tag + "a b.bin")));
-                browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
+                CatchAlerts();
                 Check("Downloads_table", tag);
                 Click("#Downloads_table__btnDownload");
                 string zipFile = Downloaded(".zip");
@@ -115,7 +117,7 @@ namespace IXVIVEX.Tests.WebControls
         public void DocumentViewerGetsThePdfOrTheDocumentConvertedToPdf()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8), pdf = Path.Combine(upload, tag + ".pdf"), text = Path.Combine(downloads, tag + ".txt");
-            string converted = Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Pdf");
+            string day = Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd")), converted = Path.Combine(day, "Pdf");
             var made = new List<string> { pdf, Path.Combine(upload, tag + ".docx") };
             File.WriteAllText(pdf, "%PDF-1.4 " + tag);
             File.WriteAllText(text, "Quarterly report " + tag);
@@ -124,13 +126,13 @@ namespace IXVIVEX.Tests.WebControls
             try
             {
                 browser.Go(url);
-                browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
+                CatchAlerts();
                 foreach (string name in new[] { tag + ".pdf", tag + ".docx" })
                 {
                     browser.Eval("DocViewer_table.LastAgentJob = null; $('#DocViewer_table tbody a:contains(" + name + ")')[0].click()");
                     Assert.True(Enumerable.Range(0, 6).Any(i => browser.WaitFor("DocViewer_table.LastAgentJob"))); // LibreOffice may take a while
                     Assert.Null(browser.Eval("window.alerted"));
-                    string job = Path.Combine(upload, "_Temp", DateTime.Now.ToString("yyyyMMdd"), "Xml", browser.Eval("DocViewer_table.LastAgentJob.Guid") + ".xml");
+                    string job = Path.Combine(day, "Xml", browser.Eval("DocViewer_table.LastAgentJob.Guid") + ".xml");
                     made.Add(job);
                     var xml = new XmlDocument();
                     xml.LoadXml(DES.GetDecryptTripleDES(File.ReadAllText(job), SiteTripleDESKey));
