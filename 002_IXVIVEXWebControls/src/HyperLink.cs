@@ -86,6 +86,9 @@ namespace IXVIVEX.Web.Controls
         /// </summary>
         public override void RenderControl(HtmlTextWriter writer)
         {
+            // A hidden control writes nothing, as base.RenderControl would.
+            if (!this.Visible) return;
+
             // The id must keep the ClientID + "_Container" form so that it matches ContainerID.
             // The span is closed at the end on every path.
             writer.Write(String.Format("<span id=\"{0}_Container\">", this.ClientID));

@@ -134,6 +134,9 @@ namespace IXVIVEX.Web.Controls
         /// </summary>
         public override void RenderControl(HtmlTextWriter writer)
         {
+            // A hidden control writes nothing, as base.RenderControl would.
+            if (!this.Visible) return;
+
             writer.Write(String.Format("<span id=\"{0}_Container\">", this.ClientID));
             if (this.ShowDot)
             {

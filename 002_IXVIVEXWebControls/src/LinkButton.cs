@@ -84,6 +84,9 @@ namespace IXVIVEX.Web.Controls
         /// </summary>
         public override void RenderControl(HtmlTextWriter writer)
         {
+            // A hidden control writes nothing, as base.RenderControl would.
+            if (!this.Visible) return;
+
             // The id follows the ClientID + "_Container" form that ContainerID returns. The
             // closing tag is written last whatever the flags are.
             writer.Write(String.Format("<span id=\"{0}_Container\">", this.ClientID));

@@ -287,6 +287,9 @@ namespace IXVIVEX.Web.Controls
         /// <param name="writer">출력에 사용할 HtmlTextWriter입니다. 상속 클래스에서 이를 오버라이드함으로써 컨트롤 내용을 출력에 쓰는 데 사용되는 HtmlTextWriter를 수신합니다.</param> 
         public override void RenderControl(HtmlTextWriter writer)
         {
+            // A hidden control writes nothing, as base.RenderControl would.
+            if (!this.Visible) return;
+
             ClientScriptManager ClientScript = Page.ClientScript;
             string className = "bn_TextBox";
             string clientEvent = string.Empty;

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Web.UI;
+using IXVIVEX.Web.Controls;
 using Xunit;
 
 namespace IXVIVEX.Tests.WebControls
@@ -42,6 +44,30 @@ namespace IXVIVEX.Tests.WebControls
         {
             Browser.Dispose();
             Run("stop");
+        }
+    }
+
+    /// <summary>The sample site's text controls rendered on a bare page, without the site.</summary>
+    public class TextControlTests
+    {
+        static string Render(Control control)
+        {
+            new Page { EnableEventValidation = false }.Controls.Add(control);
+            var text = new StringWriter();
+            control.RenderControl(new HtmlTextWriter(text));
+            return text.ToString();
+        }
+
+        [Fact]
+        public void HiddenTextControlsWriteNothing()
+        {
+            var controls = new System.Web.UI.WebControls.WebControl[] { new Label { Compulsory = true }, new HyperLink { Compulsory = true },
+                new LinkButton { Compulsory = true }, new TextBox { Compulsory = true } };
+            foreach (var control in controls)
+            {
+                control.Visible = false;
+                Assert.Equal("", Render(control));
+            }
         }
     }
 
