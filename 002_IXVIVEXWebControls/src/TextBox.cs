@@ -21,8 +21,6 @@ namespace IXVIVEX.Web.Controls
     ToolboxBitmap(typeof(TextBox), "TextBox.TextBox.bmp")]
     public class TextBox : System.Web.UI.WebControls.TextBox
     {
-        private ImeMode _imeMode;
-
         /// <summary>
         /// TextBox 생성자
         /// </summary>
@@ -91,7 +89,12 @@ namespace IXVIVEX.Web.Controls
         [DefaultValue(HorizontalAlignment.Inherit),
         Category("IXVIVEX Framework"),
         Description("수평 정렬상태를 가져오거나 저장합니다.")]
-        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public HorizontalAlignment HorizontalAlignment
+        {
+            // Kept in ViewState with ImeMode, whose setter sets it, so the alignment survives postback too.
+            get { return ViewState["HorizontalAlignment"] == null ? HorizontalAlignment.Inherit : (HorizontalAlignment)ViewState["HorizontalAlignment"]; }
+            set { ViewState["HorizontalAlignment"] = value; }
+        }
 
         /// <summary>
         /// 텍스트박스의 입력 속성을 가져오거나 저장합니다.
@@ -101,16 +104,17 @@ namespace IXVIVEX.Web.Controls
         Description("텍스트박스의 입력 속성을 가져오거나 저장합니다.")]
         public ImeMode ImeMode
         {
+            // Kept in ViewState like Value, so a mode set in code survives postback.
             get
             {
-                return _imeMode;
+                return ViewState["ImeMode"] == null ? ImeMode.Default : (ImeMode)ViewState["ImeMode"];
             }
 
             // Integer and Decimal force right alignment and every other mode resets it to Inherit.
             // A custom HorizontalAlignment must therefore be set after ImeMode, or it is lost.
             set
             {
-                _imeMode = value;
+                ViewState["ImeMode"] = value;
 
                 switch (value)
                 {
@@ -194,7 +198,7 @@ namespace IXVIVEX.Web.Controls
 
                 // Integer and Decimal strip the commas that the client-side MakeComma inserts, so
                 // "1,234,567" reads back as "1234567". The setter stores the value unchanged.
-                switch (_imeMode)
+                switch (ImeMode)
                 {
                     case ImeMode.Integer:
                         value = base.Text.Replace(",", "");
@@ -344,7 +348,7 @@ namespace IXVIVEX.Web.Controls
             #endregion
 
             #region ImeMode
-            switch (_imeMode)
+            switch (ImeMode)
             {
                 case ImeMode.Alphabet:
                     className += " ime-disabled";
@@ -389,7 +393,7 @@ namespace IXVIVEX.Web.Controls
             clientEvent += "$(\"#" + this.ClientID + "\")";
             // The enum member name is sent as-is into client script (for example
             // "ImeMode.Integer"), so renaming an ImeMode member changes the client call.
-            clientEvent += ".Validate(ImeMode." + _imeMode.ToString() + ");";
+            clientEvent += ".Validate(ImeMode." + ImeMode.ToString() + ");";
             #endregion
 
             #region LetterCase

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Web.UI;
 using IXVIVEX.Web.Controls;
 using Xunit;
@@ -58,6 +59,9 @@ namespace IXVIVEX.Tests.WebControls
             return text.ToString();
         }
 
+        static object Call(Control control, string method, params object[] arguments) =>
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, arguments);
+
         [Fact]
         public void HiddenTextControlsWriteNothing()
         {
@@ -68,6 +72,20 @@ namespace IXVIVEX.Tests.WebControls
                 control.Visible = false;
                 Assert.Equal("", Render(control));
             }
+        }
+
+        [Fact]
+        public void ImeModeSetInCodeOutlastsThePostBack()
+        {
+            // the first request sets the mode in code; the postback builds the box anew from the markup and the view state
+            var first = new TextBox();
+            Call(first, "TrackViewState");
+            first.ImeMode = ImeMode.Integer;
+            var posted = new TextBox();
+            Call(posted, "LoadViewState", Call(first, "SaveViewState"));
+            posted.Text = "1,234,567";
+            Assert.Equal("1234567", posted.Text);
+            Assert.Contains("class=\"bn_TextBox r ime-disabled\"", Render(posted));
         }
     }
 
