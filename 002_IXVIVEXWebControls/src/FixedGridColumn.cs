@@ -102,9 +102,7 @@ namespace IXVIVEX.Web.Controls {
         [NotifyParentProperty(true)]
         [RefreshProperties(RefreshProperties.Repaint)]
         public string DataDateField {
-           // DatePickerField has no constructor loop, so despite the attributes Enabled starts
-           // false and this stays null until set. The attributes only steer designer
-           // serialization.
+           // The constructor applies the attributes, so this starts as "" and Enabled as true.
            get; set;
         }
 
@@ -112,6 +110,14 @@ namespace IXVIVEX.Web.Controls {
         /// DatePickerField 클래스의 새 인스턴스를 초기화합니다.
         /// </summary>
         public DatePickerField() {
+            // As in CheckBoxField, every property is given its DefaultValue, so Enabled starts
+            // true, the value the designer omits as default.
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this)) {
+                DefaultValueAttribute attribute = (DefaultValueAttribute)property.Attributes[typeof(DefaultValueAttribute)];
+                if (attribute != null) {
+                    property.SetValue(this, attribute.Value);
+                }
+            }
         }
     }
 
