@@ -83,8 +83,9 @@ namespace IXVIVEX.Web.Controls
         }
 
         /// <summary>
-        /// Each part is written only when it is set, joined with ", ". Width 16px, Height 16px and
-        /// ImageUrl "a.png" give "16px, 16px, a.png", the form ConvertFrom reads back.
+        /// Each part is written only when it is set, but both ", " separators always are. Width 16px,
+        /// Height 16px and ImageUrl "a.png" give "16px, 16px, a.png", and no Height gives
+        /// "16px, , a.png": the three parts ConvertFrom reads back.
         /// </summary>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destType)
         {
@@ -97,11 +98,13 @@ namespace IXVIVEX.Web.Controls
                 if (!imageSet.Width.IsEmpty)
                     returnValue += imageSet.Width.ToString();
 
+                returnValue += ", ";
                 if (!imageSet.Height.IsEmpty)
-                    returnValue += ", " + imageSet.Height.ToString();
+                    returnValue += imageSet.Height.ToString();
 
-                if (imageSet.ImageUrl != "")
-                    returnValue += ", " + imageSet.ImageUrl;
+                returnValue += ", ";
+                if (!String.IsNullOrEmpty(imageSet.ImageUrl))
+                    returnValue += imageSet.ImageUrl;
 
                 return returnValue;
             }
