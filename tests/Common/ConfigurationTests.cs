@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using IXVIVEX.Common;
 using IXVIVEX.Common.Configuration;
 using IXVIVEX.Common.Encryption;
@@ -37,6 +38,20 @@ namespace IXVIVEX.Tests.Common
                 Assert.Equal(plain, DES.GetDecryptTripleDES(DES.GetEncryptTripleDES(plain)));
             }
             Assert.NotEqual(DES.GetEncryptDES("x", "k1"), DES.GetEncryptDES("x", "k2"));
+        }
+
+        [Fact]
+        public void DesCallsOnTwoThreadsKeepTheirOwnKeys()
+        {
+            Func<string, Task> roundTrips = key => Task.Run(() =>
+            {
+                for (int i = 0; i < 3000; i++)
+                {
+                    Assert.Equal("value " + i, DES.GetDecryptDES(DES.GetEncryptDES("value " + i, key), key));
+                    Assert.Equal("value " + i, DES.GetDecryptTripleDES(DES.GetEncryptTripleDES("value " + i, key), key));
+                }
+            });
+            Task.WaitAll(roundTrips("first-key-for-the-test-1"), roundTrips("second-key-for-the-test2"));
         }
 
         [Fact]

@@ -10,10 +10,11 @@ namespace IXVIVEX.Common.Encryption
     public class DES
     {
         #region Member Variable Declarations
-        private static byte[] IV_192;
-        private static byte[] IV_64;
-        private static byte[] KEY_192;
-        private static byte[] KEY_64;   
+        // One copy per thread: each call sets the key/IV and uses them on its own thread.
+        [ThreadStatic] private static byte[] IV_192;
+        [ThreadStatic] private static byte[] IV_64;
+        [ThreadStatic] private static byte[] KEY_192;
+        [ThreadStatic] private static byte[] KEY_64;   
         #endregion
         #region Static Methods (Private)
 
