@@ -44,7 +44,15 @@ namespace IXVIVEX.Tests.Common
                 File.WriteAllBytes(docx, bytes);
                 Assert.Equal(FileType.DOCX, MagicNumber.GetFileType(docx));
 
-                Assert.Equal(FileType.PNG, MagicNumber.GetFileType(Write(dir, "a.png", new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A })));
+                string png = Write(dir, "a.png", new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
+                Assert.Equal(FileType.PNG, MagicNumber.GetFileType(png));
+                // A file that another program holds open for writing is still read.
+                using (new FileStream(png, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+                    Assert.Equal(FileType.PNG, MagicNumber.GetFileType(png));
+                // A compound file that is no DOC, XLS or PPT is HWP only when named so; a mail message is not.
+                byte[] compound = new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }.Concat(new byte[1024]).ToArray();
+                Assert.Equal(FileType.HWP, MagicNumber.GetFileType(Write(dir, "a.hwp", compound)));
+                Assert.Equal(FileType.NA, MagicNumber.GetFileType(Write(dir, "mail.msg", compound)));
                 Assert.Equal(FileType.JPG, MagicNumber.GetFileType(Write(dir, "a.jpg", new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0x4A, 0x46, 0x49, 0x46, 0, 1 })));
                 Assert.Equal(FileType.GIF, MagicNumber.GetFileType(Write(dir, "a.gif", Encoding.ASCII.GetBytes("GIF89a"))));
                 Assert.Equal(FileType.PDF, MagicNumber.GetFileType(Write(dir, "a.pdf", Encoding.ASCII.GetBytes("%PDF-1.4\n"))));

@@ -42,7 +42,7 @@ namespace IXVIVEX.Common.Encoding
             byte[] fileBytes = new byte[bytesToRead];
 
             // Read First 1024 Bytes of the File
-            using (System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.FileStream(FilePath, System.IO.FileMode.Open)))
+            using (System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.FileStream(FilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite)))
             {
                 // A file shorter than 1024 bytes gets a buffer exactly its length, so signature
                 // checks past its end throw rather than compare against zero padding. A
@@ -140,7 +140,7 @@ namespace IXVIVEX.Common.Encoding
                 byte[] bMkv = new byte[] { Convert.ToByte("1A", 16), Convert.ToByte("45", 16), Convert.ToByte("DF", 16), Convert.ToByte("A3", 16) };
                 // This is the same 8 bytes as bDoc. Every compound file is caught by the earlier
                 // checks or falls to them, so the HWP test further down can only be reached by
-                // bytes that failed all the DOC, XLS and PPT tests.
+                // bytes that failed all the DOC, XLS and PPT tests; there the extension decides.
                 byte[] bHwp = new byte[] { Convert.ToByte("D0", 16), Convert.ToByte("CF", 16), Convert.ToByte("11", 16), Convert.ToByte("E0", 16), Convert.ToByte("A1", 16), Convert.ToByte("B1", 16), Convert.ToByte("1A", 16), Convert.ToByte("E1", 16) };
                 byte[] bWmv = new byte[] { Convert.ToByte("30", 16), Convert.ToByte("26", 16), Convert.ToByte("B2", 16), Convert.ToByte("75", 16), Convert.ToByte("8E", 16), Convert.ToByte("66", 16), Convert.ToByte("CF", 16), Convert.ToByte("11", 16), Convert.ToByte("A6", 16), Convert.ToByte("D9", 16), Convert.ToByte("00", 16), Convert.ToByte("AA", 16), Convert.ToByte("00", 16), Convert.ToByte("62", 16), Convert.ToByte("CE", 16), Convert.ToByte("6C", 16) };
                 byte[] bEnc = new byte[] { Convert.ToByte("0F", 16), Convert.ToByte("3E", 16), Convert.ToByte("2F", 16), Convert.ToByte("98", 16), Convert.ToByte("FD", 16), Convert.ToByte("94", 16), Convert.ToByte("75", 16), Convert.ToByte("76", 16), Convert.ToByte("86", 16), Convert.ToByte("60", 16), Convert.ToByte("C2", 16), Convert.ToByte("E2", 16), Convert.ToByte("B8", 16), Convert.ToByte("25", 16), Convert.ToByte("EB", 16), Convert.ToByte("E0", 16) };
@@ -327,7 +327,7 @@ namespace IXVIVEX.Common.Encoding
                 else if (IsByteArrayEqual(FileBytes, 0, 4, bMkv))
                     return FileType.MKV;
                 // .HWP
-                else if (IsByteArrayEqual(FileBytes, 0, 8, bHwp))
+                else if (IsByteArrayEqual(FileBytes, 0, 8, bHwp) && new System.IO.FileInfo(FilePath).Extension.ToLower() == ".hwp")
                     return FileType.HWP;
                 // .Microsoft Audio/Video 문서 포맷
                 else if (IsByteArrayEqual(FileBytes, 0, 16, bWmv))
