@@ -106,9 +106,11 @@ namespace IXVIVEX.Common.Database
             get { return _Command.CommandText; }
             set
             {
-                // Setting the text through this property also switches the command to plain SQL.
+                // Setting the text through this property also switches the command to plain SQL
+                // and drops the parameters a procedure call left.
                 _Command.CommandText = value;
                 _Command.CommandType = CommandType.Text;
+                _Command.Parameters.Clear();
             }
         }
         #endregion
@@ -322,7 +324,7 @@ namespace IXVIVEX.Common.Database
                 // Command Text 생성
                 CommandText = _strQuery;
 
-                // The property also resets the type to plain text; Parameters stay as left.
+                // The property also resets the type to plain text and clears the parameters.
                 result = _Command.ExecuteNonQuery();
             }
             catch (OracleException ex)
@@ -380,10 +382,8 @@ namespace IXVIVEX.Common.Database
             try
             {
                 // Command Text 생성
-                _Command.CommandText = _strQuery;
-                // This overload resets the type to plain text; parameters from an earlier call are
-                // still attached.
-                _Command.CommandType = CommandType.Text;
+                CommandText = _strQuery;
+                // The property also resets the type to plain text and clears the parameters.
 
                 OracleDataAdapter oda = new OracleDataAdapter(_Command);
                 DataTable table = new DataTable();
@@ -446,7 +446,7 @@ namespace IXVIVEX.Common.Database
                 // Command Text 생성
                 CommandText = _strQuery;
 
-                // The property also resets the type to plain text; Parameters stay as left.
+                // The property also resets the type to plain text and clears the parameters.
                 OracleDataAdapter oda = new OracleDataAdapter(_Command);
                 DataSet ds = new DataSet();
 
