@@ -90,6 +90,28 @@ namespace IXVIVEX.Tests.Database
         }
 
         [Fact]
+        public void RawFieldsComeBackAsHexText()
+        {
+            WithConfiguredKey(() =>
+            {
+                // SAP gives a RAW (BYTE) field, such as a GUID, as hex text.
+                RfcStandInSystem.AddFunction("Z_KEYS_READ", (function, destination) =>
+                {
+                    var guid = new RfcElement(new RfcElementMetadata("GUID", RfcDataType.BYTE), "0A1B2C3D4E5F60718293A4B5C6D7E8F9");
+                    function.SetValue("E_KEY", new RfcStructure("ZKEY", guid));
+                    ((RfcTable)function.GetValue("T_KEYS")).Add(new RfcStructure("ZKEY", guid));
+                },
+                    new RfcElementMetadata("I_KUNNR", RfcDataType.CHAR),
+                    new RfcElementMetadata("E_KEY", RfcDataType.STRUCTURE, RfcDirection.EXPORT),
+                    new RfcElementMetadata("T_KEYS", RfcDataType.TABLE, RfcDirection.TABLES));
+                DataSet ds = Sap().GetDataSet("Z_KEYS_READ", new Dictionary<object, object> { { "I_KUNNR", "C100" } });
+
+                Assert.Equal("0A1B2C3D4E5F60718293A4B5C6D7E8F9", ds.Tables["ZKEY"].Rows[0]["GUID"]);
+                Assert.Equal("0A1B2C3D4E5F60718293A4B5C6D7E8F9", ds.Tables["T_KEYS"].Rows[0]["GUID"]);
+            });
+        }
+
+        [Fact]
         public void FailuresComeBackAsArgumentExceptionsAndReleaseTheDestination()
         {
             WithConfiguredKey(() =>

@@ -390,12 +390,11 @@ namespace IXVIVEX.Common.Database
                 {
                     Type dataType;
 
-                    // NUM and BYTE map to decimal, INT, INT1, INT2 and INT4 to int, FLOAT to
-                    // decimal, and every other type to string.
+                    // NUM maps to decimal, INT, INT1, INT2 and INT4 to int, FLOAT to decimal, and
+                    // every other type, BYTE (hex text) too, to string.
                     switch (rfcTable[0][i].Metadata.DataType)
                     {
                         case RfcDataType.NUM:
-                        case RfcDataType.BYTE:
                             dataType = typeof(decimal);
                             break;
                         case RfcDataType.INT: dataType = typeof(int); break;
@@ -454,7 +453,6 @@ namespace IXVIVEX.Common.Database
                     switch (rfcStructure[i].Metadata.DataType)
                     {
                         case RfcDataType.NUM:
-                        case RfcDataType.BYTE:
                             dataType = typeof(decimal);
                             break;
                         case RfcDataType.INT: dataType = typeof(int); break;
