@@ -339,11 +339,11 @@ namespace IXVIVEX.Common.Database
 
             for (int i = 0; i < words.Length; i++)
             {
-                // Takes the first word that contains the key anywhere, compared
-                // case-insensitively; the "KEY=" prefix is then removed case-sensitively. Example:
+                // Takes the first word that starts with "KEY=", compared case-insensitively; the
+                // "KEY=" prefix is then removed case-sensitively. Example:
                 // in "ASHOST=host1 SYSNR=20", key "SYSNR" yields "20". A missing key yields an
                 // empty string.
-                if (words[i].ToLower().IndexOf(_strItem.ToLower()) >= 0)
+                if (words[i].ToLower().StartsWith(_strItem.ToLower() + "="))
                 {
                     result = words[i].Replace(_strItem + "=", "");
                     break;

@@ -69,7 +69,7 @@ namespace IXVIVEX.Common.Database
         /// <value>
         /// The connection time out.
         /// </value>
-        public int ConnectionTimeOut { get; set; }
+        public int ConnectionTimeOut { get; set; } = 30;
 
         /// <summary>
         /// Gets the state of the connection.
@@ -122,8 +122,8 @@ namespace IXVIVEX.Common.Database
             this._Command.Connection = this._Conn;
 
             // Despite its name, this sets the command timeout in seconds, not the connection's.
-            // Because 30 is the SqlCommand default, only other values are copied, including 0 when
-            // the property is never set. Set it before Open, since later changes are not applied.
+            // Because 30 is the SqlCommand default (and the property's), only other values are
+            // copied. Set it before Open, since later changes are not applied.
             if (this.ConnectionTimeOut != 30)
             {
                 this._Command.CommandTimeout = this.ConnectionTimeOut;

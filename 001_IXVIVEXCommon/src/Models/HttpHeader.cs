@@ -42,7 +42,7 @@ namespace IXVIVEX.Common.Models
                 }
                 else
                 {
-                    throw new Exception(string.Format("해당 키는 이미 컬렉션에 존재합니다. Key: {0}, Value: {1} ", Key, _value.ToString()));
+                    throw new Exception(string.Format("해당 키는 이미 컬렉션에 존재합니다. Key: {0}, Value: {1} ", Key, _value));
                 }
             }
         }
