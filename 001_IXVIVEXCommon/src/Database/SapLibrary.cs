@@ -339,11 +339,11 @@ namespace IXVIVEX.Common.Database
 
             for (int i = 0; i < words.Length; i++)
             {
-                // Takes the first word that contains the key anywhere, compared
-                // case-insensitively; the "KEY=" prefix is then removed case-sensitively. Example:
+                // Takes the first word that starts with "KEY=", compared case-insensitively; the
+                // "KEY=" prefix is then removed case-sensitively. Example:
                 // in "ASHOST=host1 SYSNR=20", key "SYSNR" yields "20". A missing key yields an
                 // empty string.
-                if (words[i].ToLower().IndexOf(_strItem.ToLower()) >= 0)
+                if (words[i].ToLower().StartsWith(_strItem.ToLower() + "="))
                 {
                     result = words[i].Replace(_strItem + "=", "");
                     break;
@@ -390,12 +390,11 @@ namespace IXVIVEX.Common.Database
                 {
                     Type dataType;
 
-                    // NUM and BYTE map to decimal, INT, INT1, INT2 and INT4 to int, FLOAT to
-                    // decimal, and every other type to string.
+                    // NUM maps to decimal, INT, INT1, INT2 and INT4 to int, FLOAT to decimal, and
+                    // every other type, BYTE (hex text) too, to string.
                     switch (rfcTable[0][i].Metadata.DataType)
                     {
                         case RfcDataType.NUM:
-                        case RfcDataType.BYTE:
                             dataType = typeof(decimal);
                             break;
                         case RfcDataType.INT: dataType = typeof(int); break;
@@ -454,7 +453,6 @@ namespace IXVIVEX.Common.Database
                     switch (rfcStructure[i].Metadata.DataType)
                     {
                         case RfcDataType.NUM:
-                        case RfcDataType.BYTE:
                             dataType = typeof(decimal);
                             break;
                         case RfcDataType.INT: dataType = typeof(int); break;
