@@ -44,6 +44,8 @@ namespace IXVIVEX.Tests.Net
 
             mail = new EmailMessage { From = "sender@origin.test", Subject = "Plain", Body = "Just text.", MessageType = EmailMessage.EmailType.Text };
             mail.To.Add("carol@example.test");
+            mail.Cc.Add("dave@example.test");
+            mail.Cc.Add("Erin <erin@example.test>");
             new SMTPServer { EmailMessage = mail }.Send();
         }
 
@@ -56,23 +58,25 @@ namespace IXVIVEX.Tests.Net
                 responder.Mx["example.test"] = new[] { Mx(20, "backup.example.test"), Mx(10, Address) };
                 LoopbackMail.RunInFreshDomain(SendHtmlAndText);
 
-                Assert.Equal(new[] { "alice@example.test", "bob@example.test", "carol@example.test" }, sink.Messages.Select(m => m.To.Single()));
+                Assert.Equal(new[] { "alice@example.test", "bob@example.test", "carol@example.test", "dave@example.test", "erin@example.test" }, sink.Messages.Select(m => m.To.Single()));
                 foreach (var received in sink.Messages.Take(2))
                 {
                     Assert.Equal("sender@origin.test", received.From);
-                    Assert.Contains("Subject: Quarterly report\r\nTo: alice@example.test\r\nTo: Bob <bob@example.test>\r\nFrom: Sender <sender@origin.test>\r\n", received.Data);
+                    Assert.Contains("Subject: Quarterly report\r\nTo: alice@example.test,\r\n Bob <bob@example.test>\r\nFrom: Sender <sender@origin.test>\r\n", received.Data);
                     Assert.Contains("Content-Type: text/html", received.Data);
                     Assert.Equal(HtmlBody, LoopbackMail.DecodeBody(received.Data));
                     Assert.All(received.Data.Split('\n'), line => Assert.True(line.Length <= 998));
                     Assert.EndsWith("\r\n--" + Regex.Match(received.Data, "boundary=(\\S+)").Groups[1].Value + "--", received.Data);
                 }
 
+                Assert.Contains("To: carol@example.test\r\nCc: dave@example.test,\r\n Erin <erin@example.test>\r\nFrom: sender@origin.test\r\n", sink.Messages[2].Data);
+                Assert.Matches(@"\r\nDate: \d{1,2} [A-Z][a-z]{2} \d{4} \d\d:\d\d:\d\d [+-]\d{4}\r\n", sink.Messages[2].Data);
                 Assert.Contains("Content-Type: text/plain", sink.Messages[2].Data);
                 Assert.Equal("Just text.", LoopbackMail.DecodeBody(sink.Messages[2].Data));
 
                 var ex = Assert.Throws<SmtpException>(() => new SMTPServer { EmailMessage = new EmailMessage { From = "sender@origin.test", Subject = "s", Body = "b" } }.Send());
                 Assert.Equal(LanguageManager.GetString("You_have_to_specify_email_receiver_s_address"), ex.Message);
-                Assert.Equal(3, sink.Messages.Count);
+                Assert.Equal(5, sink.Messages.Count);
             }
         }
 

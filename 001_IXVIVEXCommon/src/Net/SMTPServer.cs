@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Sockets;
 using System.Globalization;
 using System.Text;
@@ -130,19 +131,21 @@ namespace IXVIVEX.Common.Net
                 // Bcc addresses never appear.
                 string strEmailMessage = "Subject: " + this.ConvertToEncodedText(this.EmailMessage.Subject) + "\r\n";
 
-                foreach (string strEmailAddress in this.EmailMessage.To)
-                    strEmailMessage += "To: " + this.ConvertToEmailAddress(strEmailAddress) + "\r\n";
+                // One To and one Cc field; each further address goes on a folded line of its own,
+                // which keeps a long list within the SMTP line-length limit.
+                strEmailMessage += "To: " + string.Join(",\r\n ", this.EmailMessage.To.Cast<string>().Select(this.ConvertToEmailAddress)) + "\r\n";
 
-                foreach (string strEmailAddress in this.EmailMessage.Cc)
-                    strEmailMessage += "Cc: " + this.ConvertToEmailAddress(strEmailAddress) + "\r\n";
+                if (this.EmailMessage.Cc.Count > 0)
+                    strEmailMessage += "Cc: " + string.Join(",\r\n ", this.EmailMessage.Cc.Cast<string>().Select(this.ConvertToEmailAddress)) + "\r\n";
 
                 strEmailMessage += "From: " + this.ConvertToEmailAddress(this.EmailMessage.From) + "\r\n";
 
                 // The en-US culture keeps the month abbreviation in English whatever the thread
                 // culture is.
                 DateTimeFormatInfo dfi = new CultureInfo("en-US", false).DateTimeFormat;
-                //                     5 May 09 11:59:51                                               
-                strEmailMessage += "Date: " + DateTime.Now.ToString("d MMM yy HH:mm:ss", dfi)             + "\r\n";
+                // e.g. 5 May 2009 11:59:51 +0900: the offset loses the colon that zzz writes.
+                string strDate = DateTimeOffset.Now.ToString("d MMM yyyy HH:mm:ss zzz", dfi);
+                strEmailMessage += "Date: " + strDate.Remove(strDate.Length - 3, 1) + "\r\n";
 
                 strEmailMessage += string.Format("Message-ID: <{0}@mail.sender.example>\r\n", System.Guid.NewGuid().ToString());
                 strEmailMessage += "MIME-Version: 1.0\r\n";
