@@ -147,6 +147,8 @@ namespace IXVIVEX.Tests.Net
     public sealed class SmtpSink : IDisposable
     {
         public readonly List<ReceivedMail> Messages = new List<ReceivedMail>();
+        /// <summary>When set, the first line of a two-line greeting, sent in a packet of its own.</summary>
+        public string GreetingFirstLine;
         readonly TcpListener _listener;
 
         public SmtpSink(string address)
@@ -170,6 +172,11 @@ namespace IXVIVEX.Tests.Net
             var reader = new StreamReader(stream, Encoding.ASCII);
             var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
             var mail = new ReceivedMail();
+            if (GreetingFirstLine != null)
+            {
+                writer.WriteLine(GreetingFirstLine);
+                Thread.Sleep(200);
+            }
             writer.WriteLine("220 sink ready");
             for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
             {

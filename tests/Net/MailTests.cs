@@ -80,6 +80,19 @@ namespace IXVIVEX.Tests.Net
             }
         }
 
+        [Fact]
+        public void SendReadsAGreetingThatComesInTwoPackets()
+        {
+            using (var responder = new DnsResponder(Address))
+            using (var sink = new SmtpSink(Address) { GreetingFirstLine = "220-sink.example.test" })
+            {
+                responder.Mx["example.test"] = new[] { Mx(10, Address) };
+                LoopbackMail.RunInFreshDomain(SendHtmlAndText);
+
+                Assert.Equal(5, sink.Messages.Count);
+            }
+        }
+
         static void SendOne()
         {
             var mail = new EmailMessage { From = "sender@origin.test", Subject = "Retry", Body = "Sent on the third try." };

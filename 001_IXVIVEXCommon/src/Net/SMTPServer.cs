@@ -537,9 +537,9 @@ namespace IXVIVEX.Common.Net
         }
 
         /// <summary>
-        /// Performs a single Read of at most 1024 bytes with a three-minute timeout. A longer
-        /// reply, or one split across packets, comes back only in part. The remaining bytes stay on
-        /// the stream and are read as the next step's reply.
+        /// Reads, 1024 bytes at most at a time with a three-minute timeout, until the reply's last
+        /// line has come: the line whose fourth character is a space (or that holds the code
+        /// alone). So a multi-line reply, or one split across packets, is returned whole.
         /// </summary>
         private string Response(TcpClient client)
         {
@@ -549,11 +549,11 @@ namespace IXVIVEX.Common.Net
             NetworkStream stream = client.GetStream();
             stream.ReadTimeout = 180000;
 
-            int nSize = stream.Read(buffer, 0, buffer.Length);
-            if (nSize > 0)
-                return asen.GetString(buffer, 0, nSize);
-            else
-                return "";
+            string strReply = string.Empty;
+            int nSize;
+            while (!Regex.IsMatch(strReply, @"(^|\n)\d{3}( .*)?\r\n$") && (nSize = stream.Read(buffer, 0, buffer.Length)) > 0)
+                strReply += asen.GetString(buffer, 0, nSize);
+            return strReply;
         }
 
         private string ConvertToEmailAddress(string _strValue)
