@@ -199,6 +199,8 @@ namespace IXVIVEX.Tests.Net
                 else if (line == "QUIT")
                 {
                     writer.WriteLine("221 bye");
+                    // the next connection is served only once the client has closed this one
+                    reader.ReadLine();
                     return;
                 }
                 writer.WriteLine("250 ok");

@@ -421,12 +421,13 @@ namespace IXVIVEX.Common.Net
         /// </summary>
         private void SendRfcProtocol(string _strServer, string _strFrom, string _strTo, string _strEmailMessage)
         {
+            TcpClient client = null;
             try
             {
                 string strMessage = string.Empty;
                 string strRecv = string.Empty;
 
-                var client = new TcpClient();
+                client = new TcpClient();
 
                 if (this.TraceSmtpLog) { this.logContent = string.Format("\r\n   Trying to connect to {0} at port 25......", _strServer); Logger.WriteLog(logContent); }
                 client.Connect(_strServer, 25);
@@ -512,6 +513,7 @@ namespace IXVIVEX.Common.Net
             }
             finally
             {
+                client?.Close();
                 if (this.TraceSmtpLog)
                 {
                     this.logContent = string.Format("\r\n[{0}] Smtp trace finished==============================", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ms.ffffff"));
