@@ -27,9 +27,10 @@ namespace IXVIVEX.Common.Net
         public ArrayList Lookup(string DomainName, RecordType RecordType)
         {
             ArrayList results = new ArrayList();
+            UdpClient dns = null;
             try
             {
-                UdpClient dns = new UdpClient(string.IsNullOrEmpty(DnsServer) ? "168.126.63.1" : DnsServer, 53);
+                dns = new UdpClient(string.IsNullOrEmpty(DnsServer) ? "168.126.63.1" : DnsServer, 53);
                 dns.Client.ReceiveTimeout = 5000;
 
                 List<byte> lstReq = new List<byte>();
@@ -142,6 +143,10 @@ namespace IXVIVEX.Common.Net
             catch
             {
                 throw;
+            }
+            finally
+            {
+                dns?.Close();
             }
             return results;
         }
