@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Sockets;
 using System.Globalization;
 using System.Text;
@@ -130,19 +131,21 @@ namespace IXVIVEX.Common.Net
                 // Bcc addresses never appear.
                 string strEmailMessage = "Subject: " + this.ConvertToEncodedText(this.EmailMessage.Subject) + "\r\n";
 
-                foreach (string strEmailAddress in this.EmailMessage.To)
-                    strEmailMessage += "To: " + this.ConvertToEmailAddress(strEmailAddress) + "\r\n";
+                // One To and one Cc field; each further address goes on a folded line of its own,
+                // which keeps a long list within the SMTP line-length limit.
+                strEmailMessage += "To: " + string.Join(",\r\n ", this.EmailMessage.To.Cast<string>().Select(this.ConvertToEmailAddress)) + "\r\n";
 
-                foreach (string strEmailAddress in this.EmailMessage.Cc)
-                    strEmailMessage += "Cc: " + this.ConvertToEmailAddress(strEmailAddress) + "\r\n";
+                if (this.EmailMessage.Cc.Count > 0)
+                    strEmailMessage += "Cc: " + string.Join(",\r\n ", this.EmailMessage.Cc.Cast<string>().Select(this.ConvertToEmailAddress)) + "\r\n";
 
                 strEmailMessage += "From: " + this.ConvertToEmailAddress(this.EmailMessage.From) + "\r\n";
 
                 // The en-US culture keeps the month abbreviation in English whatever the thread
                 // culture is.
                 DateTimeFormatInfo dfi = new CultureInfo("en-US", false).DateTimeFormat;
-                //                     5 May 09 11:59:51                                               
-                strEmailMessage += "Date: " + DateTime.Now.ToString("d MMM yy HH:mm:ss", dfi)             + "\r\n";
+                // e.g. 5 May 2009 11:59:51 +0900: the offset loses the colon that zzz writes.
+                string strDate = DateTimeOffset.Now.ToString("d MMM yyyy HH:mm:ss zzz", dfi);
+                strEmailMessage += "Date: " + strDate.Remove(strDate.Length - 3, 1) + "\r\n";
 
                 strEmailMessage += string.Format("Message-ID: <{0}@mail.sender.example>\r\n", System.Guid.NewGuid().ToString());
                 strEmailMessage += "MIME-Version: 1.0\r\n";
@@ -418,12 +421,13 @@ namespace IXVIVEX.Common.Net
         /// </summary>
         private void SendRfcProtocol(string _strServer, string _strFrom, string _strTo, string _strEmailMessage)
         {
+            TcpClient client = null;
             try
             {
                 string strMessage = string.Empty;
                 string strRecv = string.Empty;
 
-                var client = new TcpClient();
+                client = new TcpClient();
 
                 if (this.TraceSmtpLog) { this.logContent = string.Format("\r\n   Trying to connect to {0} at port 25......", _strServer); Logger.WriteLog(logContent); }
                 client.Connect(_strServer, 25);
@@ -509,6 +513,7 @@ namespace IXVIVEX.Common.Net
             }
             finally
             {
+                client?.Close();
                 if (this.TraceSmtpLog)
                 {
                     this.logContent = string.Format("\r\n[{0}] Smtp trace finished==============================", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ms.ffffff"));
@@ -534,9 +539,9 @@ namespace IXVIVEX.Common.Net
         }
 
         /// <summary>
-        /// Performs a single Read of at most 1024 bytes with a three-minute timeout. A longer
-        /// reply, or one split across packets, comes back only in part. The remaining bytes stay on
-        /// the stream and are read as the next step's reply.
+        /// Reads, 1024 bytes at most at a time with a three-minute timeout, until the reply's last
+        /// line has come: the line whose fourth character is a space (or that holds the code
+        /// alone). So a multi-line reply, or one split across packets, is returned whole.
         /// </summary>
         private string Response(TcpClient client)
         {
@@ -546,11 +551,11 @@ namespace IXVIVEX.Common.Net
             NetworkStream stream = client.GetStream();
             stream.ReadTimeout = 180000;
 
-            int nSize = stream.Read(buffer, 0, buffer.Length);
-            if (nSize > 0)
-                return asen.GetString(buffer, 0, nSize);
-            else
-                return "";
+            string strReply = string.Empty;
+            int nSize;
+            while (!Regex.IsMatch(strReply, @"(^|\n)\d{3}( .*)?\r\n$") && (nSize = stream.Read(buffer, 0, buffer.Length)) > 0)
+                strReply += asen.GetString(buffer, 0, nSize);
+            return strReply;
         }
 
         private string ConvertToEmailAddress(string _strValue)
