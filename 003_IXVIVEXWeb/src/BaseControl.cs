@@ -1891,14 +1891,16 @@ namespace IXVIVEX.Web
         }
 
         /// <summary>
-        /// CR and LF are replaced by the two-character texts \r and \n before encryption. The
-        /// decrypt methods reverse this, so multi-line values come back with their line breaks.
+        /// A backslash is doubled and CR and LF are replaced by the two-character texts \r and \n
+        /// before encryption. The decrypt methods reverse this, so multi-line values come back with
+        /// their line breaks.
         /// </summary>
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
             string RetValue = string.Empty;
 
             //개행문자 변환
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -1915,6 +1917,7 @@ namespace IXVIVEX.Web
             string RetValue = string.Empty;
 
             //개행문자 변환
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -1932,6 +1935,7 @@ namespace IXVIVEX.Web
         {
             string RetValue = string.Empty;
             //개행문자 변환
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -1948,6 +1952,7 @@ namespace IXVIVEX.Web
             string RetValue = string.Empty;
 
             //개행문자 변환
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -1959,9 +1964,9 @@ namespace IXVIVEX.Web
         }
 
         /// <summary>
-        /// The decrypted text gets \r and \n turned back into CR and LF. A value whose original
-        /// text contained a literal backslash-r or backslash-n also comes back with real line
-        /// breaks, because encryption does not escape the backslash itself.
+        /// The decrypted text gets \r and \n turned back into CR and LF and a doubled backslash
+        /// into one, in a single pass, so a literal backslash-r or backslash-n in the original
+        /// text comes back unchanged.
         /// </summary>
         public string GetDecryptRSAPublicPath(string PublicKeyPath, string Value)
         {
@@ -1974,8 +1979,7 @@ namespace IXVIVEX.Web
             byte[] DEPublicText = Convert.FromBase64String(Value);
             byte[] DecryptValue = rsa.DecryptPublic(DEPublicText);
 
-            return System.Text.Encoding.UTF8.GetString(DecryptValue)
-                                .Replace(@"\r", "\r").Replace(@"\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
 
         public string GetDecryptRSAPublicString(string PublicKeyString, string Value)
@@ -1987,8 +1991,7 @@ namespace IXVIVEX.Web
             byte[] DEPublicText = Convert.FromBase64String(Value);
             byte[] DecryptValue = rsa.DecryptPublic(DEPublicText);
 
-            return System.Text.Encoding.UTF8.GetString(DecryptValue)
-                        .Replace(@"\r", "\r").Replace(@"\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
 
         /// <summary>
@@ -2004,8 +2007,7 @@ namespace IXVIVEX.Web
             byte[] DEPublicText = Convert.FromBase64String(Value);
             byte[] DecryptValue = rsa.DecryptPrivate(DEPublicText);
 
-            return System.Text.Encoding.UTF8.GetString(DecryptValue)
-                                .Replace(@"\r", "\r").Replace(@"\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
 
         public string GetDecryptRSAPrivateString(string PrivateKeyString, string Value)
@@ -2017,8 +2019,7 @@ namespace IXVIVEX.Web
             byte[] DEPublicText = Convert.FromBase64String(Value);
             byte[] DecryptValue = rsa.DecryptPrivate(DEPublicText);
 
-            return System.Text.Encoding.UTF8.GetString(DecryptValue)
-                                .Replace(@"\r", "\r").Replace(@"\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
         #endregion RSA
 

@@ -2654,9 +2654,11 @@ namespace IXVIVEX.Web
         {
             string result = string.Empty;
 
-            // Carriage returns and line feeds become the two-character sequences backslash-r and
-            // backslash-n before encryption. Decryption reverses this, so "a\nb" (3 characters) is
-            // encrypted as the 4-character text a\nb and comes back with a real line break.
+            // A backslash is doubled, then carriage returns and line feeds become the two-character
+            // sequences backslash-r and backslash-n before encryption. Decryption reverses this, so
+            // "a\nb" (3 characters) is encrypted as the 4-character text a\nb and comes back with a
+            // real line break, and a literal backslash-n comes back as it was.
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -2685,6 +2687,7 @@ namespace IXVIVEX.Web
 
             // Same newline escaping as the path-based overload, so a decrypt through any of the
             // four decrypt methods restores the line breaks.
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -2708,6 +2711,7 @@ namespace IXVIVEX.Web
 
             // Encrypting with the private key pairs with GetDecryptRSAPublicPath or
             // GetDecryptRSAPublicString, which decrypt with the public key.
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -2729,6 +2733,7 @@ namespace IXVIVEX.Web
         {
             string result = string.Empty;
 
+            Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
             Value = Value.Replace("\n", @"\n");
 
@@ -2756,9 +2761,9 @@ namespace IXVIVEX.Web
             // FormatException before any decryption.
             Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
             byte[] dec = rsa.DecryptPublic(parray);                                    // 암호문 복호화
-            // Undoes the escaping done before encryption: backslash-r and backslash-n sequences
-            // become real line breaks again.
-            result = System.Text.Encoding.UTF8.GetString(dec).Replace(@"\r", "\r").Replace(@"\n", "\n"); // Byte to String
+            // Undoes the escaping done before encryption in one pass: backslash-r and backslash-n
+            // sequences become real line breaks again and a doubled backslash becomes one.
+            result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
         }
@@ -2777,7 +2782,7 @@ namespace IXVIVEX.Web
             rsa.LoadPublicFromXmlString(PublicKeyString);                                  // 공개키 할당
             Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
             byte[] dec = rsa.DecryptPublic(parray);                                    // 암호문 복호화
-            result = System.Text.Encoding.UTF8.GetString(dec).Replace(@"\r", "\r").Replace(@"\n", "\n"); // Byte to String
+            result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
         }
@@ -2797,7 +2802,7 @@ namespace IXVIVEX.Web
             Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
             // Decrypts with the private key; pairs with the public-key encrypt methods.
             byte[] dec = rsa.DecryptPrivate(parray);                                    // 암호문 복호화
-            result = System.Text.Encoding.UTF8.GetString(dec).Replace(@"\r", "\r").Replace(@"\n", "\n"); // Byte to String
+            result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
         }
@@ -2816,7 +2821,7 @@ namespace IXVIVEX.Web
             rsa.LoadPrivateFromXmlString(PrivateKeyString);                                  // 비공개키 할당
             Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
             byte[] dec = rsa.DecryptPrivate(parray);                                    // 암호문 복호화
-            result = System.Text.Encoding.UTF8.GetString(dec).Replace(@"\r", "\r").Replace(@"\n", "\n"); // Byte to String
+            result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
         }

@@ -1642,6 +1642,7 @@ namespace IXVIVEX.Web
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
             // 개행 및 줄바꿈 문자를 아스키코드로 변경.
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n","\\n");
 
@@ -1660,6 +1661,7 @@ namespace IXVIVEX.Web
         public string GetEncryptRSAPublicString(string PublicKeyString, string Value)
         {
             // 개행 및 줄바꿈 문자를 아스키코드로 변경.
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -1678,6 +1680,7 @@ namespace IXVIVEX.Web
         public string GetEncryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
             // 개행 및 줄바꿈 문자를 아스키코드로 변경.
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -1697,6 +1700,7 @@ namespace IXVIVEX.Web
         public string GetEncryptRSAPrivateString(string PrivateKeyString, string Value)
         {
             // 개행 및 줄바꿈 문자를 아스키코드로 변경.
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -1721,7 +1725,7 @@ namespace IXVIVEX.Web
             var _planByte = rsa.DecryptPublic(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return Encoding.UTF8.GetString(_planByte).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -1738,7 +1742,7 @@ namespace IXVIVEX.Web
             var _planByte = rsa.DecryptPublic(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return Encoding.UTF8.GetString(_planByte).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -1755,7 +1759,7 @@ namespace IXVIVEX.Web
             var _planByte = rsa.DecryptPrivate(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return Encoding.UTF8.GetString(_planByte).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -1772,7 +1776,7 @@ namespace IXVIVEX.Web
             var _planByte = rsa.DecryptPrivate(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return Encoding.UTF8.GetString(_planByte).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         #endregion

@@ -1925,10 +1925,11 @@ namespace IXVIVEX.Windows
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
             string _retVal = string.Empty;
-            // Line breaks are turned into two-character escapes before encrypting. For example,
-            // "a\r\nb" (4 characters) becomes a, backslash, r, backslash, n, b (6 characters). The
-            // decrypt methods reverse this. Value must not be null, because Replace is called on
-            // it first.
+            // A backslash is doubled and line breaks are turned into two-character escapes before
+            // encrypting. For example, "a\r\nb" (4 characters) becomes a, backslash, r, backslash,
+            // n, b (6 characters). The decrypt methods reverse this. Value must not be null,
+            // because Replace is called on it first.
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -1953,6 +1954,7 @@ namespace IXVIVEX.Windows
         public string GetEncryptRSAPublicString(string PublicKeyString, string Value)
         {
             string _retVal = string.Empty;
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -1973,6 +1975,7 @@ namespace IXVIVEX.Windows
         public string GetEncryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
             string _retVal = string.Empty;
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -1993,6 +1996,7 @@ namespace IXVIVEX.Windows
         public string GetEncryptRSAPrivateString(string PrivateKeyString, string Value)
         {
             string _retVal = string.Empty;
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -2023,10 +2027,10 @@ namespace IXVIVEX.Windows
 
             var decryptBytes = rsa.DecryptPublic(sourceBytes);
 
-            // This undoes the escaping done before encryption. Every backslash-r and backslash-n
-            // pair in the decrypted text becomes a line break, including pairs that were already
-            // in the original text, so such text does not come back unchanged.
-            return System.Text.Encoding.UTF8.GetString(decryptBytes).Replace("\\r", "\r").Replace("\\n", "\n");
+            // This undoes the escaping done before encryption in one pass: a backslash-r or
+            // backslash-n pair becomes a line break and a doubled backslash becomes one, so a
+            // backslash-r or backslash-n already in the original text comes back unchanged.
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(decryptBytes), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -2046,7 +2050,7 @@ namespace IXVIVEX.Windows
 
             var decryptBytes = rsa.DecryptPublic(sourceBytes);
 
-            return System.Text.Encoding.UTF8.GetString(decryptBytes).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(decryptBytes), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -2066,7 +2070,7 @@ namespace IXVIVEX.Windows
 
             var decryptBytes = rsa.DecryptPrivate(sourceBytes);
 
-            return System.Text.Encoding.UTF8.GetString(decryptBytes).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(decryptBytes), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -2086,7 +2090,7 @@ namespace IXVIVEX.Windows
 
             var decryptBytes = rsa.DecryptPrivate(sourceBytes);
 
-            return System.Text.Encoding.UTF8.GetString(decryptBytes).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(decryptBytes), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         #endregion

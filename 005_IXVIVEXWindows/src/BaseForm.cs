@@ -2177,6 +2177,8 @@ namespace IXVIVEX.Windows
         /// <returns></returns>
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
+            Value = Value.Replace("\\", "\\\\");
+
             rsa = new Common.Encryption.RSA();
             rsa.LoadPublicFromXmlPath(PublicKeyPath);
             // The value is encrypted as UTF-8 bytes and returned as Base64. The matching decrypt
@@ -2194,10 +2196,11 @@ namespace IXVIVEX.Windows
         /// <returns></returns>
         public string GetEncryptRSAPublicString(string PublicKeyString, string Value)
         {
-            // Carriage returns and line feeds are turned into the two-character text sequences
-            // backslash-r and backslash-n before encryption. For example, "a\nb" (3 characters)
-            // becomes "a\\nb" (4 characters). The decrypt methods turn these sequences back into
-            // real line breaks.
+            // A backslash is doubled, then carriage returns and line feeds are turned into the
+            // two-character text sequences backslash-r and backslash-n before encryption. For
+            // example, "a\nb" (3 characters) becomes "a\\nb" (4 characters). The decrypt methods turn
+            // these sequences back into real line breaks.
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -2216,6 +2219,7 @@ namespace IXVIVEX.Windows
         /// <returns></returns>
         public string GetEncryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -2234,6 +2238,7 @@ namespace IXVIVEX.Windows
         /// <returns></returns>
         public string GetEncryptRSAPrivateString(string PrivateKeyString, string Value)
         {
+            Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
 
@@ -2259,10 +2264,10 @@ namespace IXVIVEX.Windows
             // FormatException before any decryption happens.
             var data = Convert.FromBase64String(Value);
             var decData = rsa.DecryptPublic(data);
-            // The sequence is UTF-8 decoding first, then backslash-r back to a carriage return,
-            // then backslash-n back to a line feed. This reverses the escaping done by the encrypt
-            // methods.
-            return Encoding.UTF8.GetString(decData).Replace("\\r", "\r").Replace("\\n", "\n");
+            // UTF-8 decoding first, then in one pass backslash-r back to a carriage return,
+            // backslash-n back to a line feed and a doubled backslash back to one. This reverses
+            // the escaping done by the encrypt methods.
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(decData), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
 
@@ -2279,7 +2284,7 @@ namespace IXVIVEX.Windows
 
             var data = Convert.FromBase64String(Value);
             var decData = rsa.DecryptPublic(data);
-            return Encoding.UTF8.GetString(decData).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(decData), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
 
@@ -2296,7 +2301,7 @@ namespace IXVIVEX.Windows
 
             var data = Convert.FromBase64String(Value);
             var decData = rsa.DecryptPrivate(data);
-            return Encoding.UTF8.GetString(decData).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(decData), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
 
@@ -2313,7 +2318,7 @@ namespace IXVIVEX.Windows
 
             var data = Convert.FromBase64String(Value);
             var decData = rsa.DecryptPrivate(data);
-            return Encoding.UTF8.GetString(decData).Replace("\\r", "\r").Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(decData), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
 

@@ -117,5 +117,28 @@ namespace IXVIVEX.Tests.Web
             Assert.Equal("line 1CRLFline 2", values[4]);
             Assert.Contains("InvalidOperationException", values[5]);
         }
+
+        /// <summary>
+        /// The RSA helpers of BasePage, MasterPage and BaseControl give back text holding a
+        /// backslash before r or n (a Windows path) as it was, beside real line breaks.
+        /// </summary>
+        [Fact]
+        public void RsaHelpersKeepABackslashBeforeROrN()
+        {
+            const string text = @"C:\new\report.txt" + "\r\n" + @"\\server\rates";
+            string result = TestSite.Site.Run(() =>
+            {
+                var page = Designed<BasePage>();
+                var master = Designed<MasterPage>();
+                var control = Designed<BaseControl>();
+                page.CreateRSAKeys();
+                master.CreateRSAKeys();
+                control.CreateRSAKeys();
+                return string.Join("|", page.GetDecryptRSAPrivateString(page.RSAPrivateKey, page.GetEncryptRSAPublicString(page.RSAPublicKey, text)),
+                    master.GetDecryptRSAPrivateString(master.RSAPrivateKey, master.GetEncryptRSAPublicString(master.RSAPublicKey, text)),
+                    control.GetDecryptRSAPrivateString(control.RSAPrivateKey, control.GetEncryptRSAPublicString(control.RSAPublicKey, text)));
+            }).Value;
+            Assert.Equal(new[] { text, text, text }, result.Split('|'));
+        }
     }
 }

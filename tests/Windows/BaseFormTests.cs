@@ -123,6 +123,35 @@ namespace IXVIVEX.Tests.Windows
             });
         }
 
+        /// <summary>
+        /// The RSA helpers of BaseForm and BaseControl give back text holding a backslash before r
+        /// or n (a Windows path) as it was, beside real line breaks.
+        /// </summary>
+        [Fact]
+        public void RsaHelpersKeepABackslashBeforeROrN()
+        {
+            AsDesigner(() =>
+            {
+                const string text = @"C:\new\report.txt" + "\r\n" + @"\\server\rates";
+                var form = new BaseForm();
+                form.CreateRSAKeys();
+                string keyPath = Path.GetTempFileName();
+                File.WriteAllText(keyPath, form.RSAPublicKey);
+                try
+                {
+                    Assert.Equal(text, form.GetDecryptRSAPrivateString(form.RSAPrivateKey, form.GetEncryptRSAPublicString(form.RSAPublicKey, text)));
+                    Assert.Equal(text, form.GetDecryptRSAPrivateString(form.RSAPrivateKey, form.GetEncryptRSAPublicPath(keyPath, text)));
+                }
+                finally
+                {
+                    File.Delete(keyPath);
+                }
+                var control = new BaseControl();
+                control.CreateRSAKeys();
+                Assert.Equal(text, control.GetDecryptRSAPrivateString(control.RSAPrivateKey, control.GetEncryptRSAPublicString(control.RSAPublicKey, text)));
+            });
+        }
+
         [Fact]
         public void ErrorOpensTheReportDialogAndTwoClicksRaiseErrorReported()
         {
