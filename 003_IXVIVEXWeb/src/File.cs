@@ -19,14 +19,14 @@ namespace IXVIVEX.Web
     public class File
     {
         /// <summary>
-        /// These are static, so they are shared by every request in the application. They hold the
-        /// results of the most recent successful Upload and must be read right after the call.
+        /// These are kept in the current request's HttpContext.Items, so each request sees only its
+        /// own results. They hold the results of the most recent successful Upload in the request.
         /// </summary>
-        public static string LogicalDirectory { get; set; }
-        public static string PhysicalDirectory { get; set; }
-        public static string OrginalFileName { get; set; }
-        public static string UploadedFileName { get; set; }
-        public static int UploadedFileSize { get; set; }
+        public static string LogicalDirectory { get { return (string)HttpContext.Current.Items["IXVIVEX.Web.File.LogicalDirectory"]; } set { HttpContext.Current.Items["IXVIVEX.Web.File.LogicalDirectory"] = value; } }
+        public static string PhysicalDirectory { get { return (string)HttpContext.Current.Items["IXVIVEX.Web.File.PhysicalDirectory"]; } set { HttpContext.Current.Items["IXVIVEX.Web.File.PhysicalDirectory"] = value; } }
+        public static string OrginalFileName { get { return (string)HttpContext.Current.Items["IXVIVEX.Web.File.OrginalFileName"]; } set { HttpContext.Current.Items["IXVIVEX.Web.File.OrginalFileName"] = value; } }
+        public static string UploadedFileName { get { return (string)HttpContext.Current.Items["IXVIVEX.Web.File.UploadedFileName"]; } set { HttpContext.Current.Items["IXVIVEX.Web.File.UploadedFileName"] = value; } }
+        public static int UploadedFileSize { get { return (int?)HttpContext.Current.Items["IXVIVEX.Web.File.UploadedFileSize"] ?? 0; } set { HttpContext.Current.Items["IXVIVEX.Web.File.UploadedFileSize"] = value; } }
 
         /// <summary>
         /// Uses the UploadDirectory from configuration as the virtual target path.
@@ -52,8 +52,7 @@ namespace IXVIVEX.Web
             {
                 int i = 0; string uniqueID = Miscellaneous.UniqueID;
                 // This is lower-cased so it matches the lower-cased allowed-types list. A file
-                // name without an extension gives an empty string here, and Substring(1) below
-                // would then throw.
+                // name without an extension gives an empty string here, which matches no entry.
                 string extension = Path.GetExtension(FileUploadControl.FileName).ToLower();
 
                 if (string.IsNullOrEmpty(LogicalUploadPath))
@@ -79,7 +78,7 @@ namespace IXVIVEX.Web
                     throw new ArgumentException(LanguageManager.GetString("No_file_has_been_attached"));
                 }
 
-                if (!Common.WebConfiguration.Settings.FileUpload.AllowedFileTypes.ToLower().Contains(extension.Substring(1)))
+                if (Array.IndexOf(Common.WebConfiguration.Settings.FileUpload.AllowedFileTypes.ToLower().Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries), extension.TrimStart('.')) < 0)
                 {
                     // =========================================
                     // 이 형식의 파일을 업로드를 할 수 없습니다.
@@ -103,8 +102,8 @@ namespace IXVIVEX.Web
                         while (System.IO.File.Exists(PhysicalUploadPath + uniqueID + extension));
                     }
 
-                    // The static result properties are set only after SaveAs succeeds, so a failed
-                    // save leaves the previous values in place.
+                    // The result properties are set only after SaveAs succeeds, so a failed save
+                    // leaves the previous values in place.
                     FileUploadControl.PostedFile.SaveAs(PhysicalUploadPath + uniqueID + extension);
                     LogicalDirectory = LogicalUploadPath;
                     PhysicalDirectory = PhysicalUploadPath;
@@ -199,7 +198,7 @@ namespace IXVIVEX.Web
 
                 // The extension check runs only after the existence checks, so a missing file and
                 // a disallowed type produce different errors.
-                if (!Common.WebConfiguration.Settings.FileUpload.AllowedFileTypes.ToLower().Contains(fileInfo.Extension.ToLower().Substring(1)))
+                if (Array.IndexOf(Common.WebConfiguration.Settings.FileUpload.AllowedFileTypes.ToLower().Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries), fileInfo.Extension.ToLower().TrimStart('.')) < 0)
                 {
                     // ===========================================
                     // 이 형식의 파일을 다운로드를 할 수 없습니다.

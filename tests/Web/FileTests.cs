@@ -17,6 +17,7 @@ namespace IXVIVEX.Tests.Web
             Directory.CreateDirectory(Path.Combine(site.Root, "files"));
             File.WriteAllText(Path.Combine(site.Root, "files", "report 1.txt"), "report body");
             File.WriteAllText(Path.Combine(site.Root, "files", "run.exe"), "MZ");
+            File.WriteAllText(Path.Combine(site.Root, "files", "notes.xt"), "part of txt");
 
             var response = site.Run(() => { IXVIVEX.Web.File.Download("~/files/report 1.txt"); return null; });
             Assert.Equal("report body", Encoding.UTF8.GetString(response.Output.ToArray()));
@@ -25,6 +26,9 @@ namespace IXVIVEX.Tests.Web
             Assert.StartsWith("application/octet-stream;", response.Headers["Content-Type"]);
 
             response = site.Run(() => Refused(() => IXVIVEX.Web.File.Download("~/files/", "run.exe")));
+            Assert.Equal(LanguageManager.GetString("You_cannot_download_this_type_of_files"), response.Value);
+            // "xt" is only a part of the allowed "txt"
+            response = site.Run(() => Refused(() => IXVIVEX.Web.File.Download("~/files/", "notes.xt")));
             Assert.Equal(LanguageManager.GetString("You_cannot_download_this_type_of_files"), response.Value);
         }
 
@@ -36,9 +40,14 @@ namespace IXVIVEX.Tests.Web
                 "Default.aspx", "multipart/form-data; boundary=b", Body("notes.txt", "uploaded text"));
             Assert.EndsWith(".txt", response.Value);
             Assert.Equal("uploaded text", File.ReadAllText(Path.Combine(site.Root, "Upload", response.Value)));
+            // the result belongs to that request: another request has no uploaded file
+            Assert.Null(site.Run(() => IXVIVEX.Web.File.UploadedFileName).Value);
 
             response = site.Run(() => UploadPage.Post(),
                 "Default.aspx", "multipart/form-data; boundary=b", Body("run.exe", "MZ"));
+            Assert.Equal(LanguageManager.GetString("You_cannot_upload_this_type_of_files"), response.Value);
+            response = site.Run(() => UploadPage.Post(),
+                "Default.aspx", "multipart/form-data; boundary=b", Body("notes.tx", "part of txt"));
             Assert.Equal(LanguageManager.GetString("You_cannot_upload_this_type_of_files"), response.Value);
 
             response = site.Run(() => UploadPage.Post(),
