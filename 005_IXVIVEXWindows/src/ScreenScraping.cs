@@ -194,7 +194,9 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                return _sc.PostHtml(Url, PostData, Encode, ProxyServer, Referer, ref CookieCollection, ref CookieContainer);
+                HttpHeader<string> httpHeaders = new HttpHeader<string>();
+                foreach (KeyValuePair<string, string> header in Headers ?? new Dictionary<string, string>()) httpHeaders.Items[header.Key] = header.Value;
+                return _sc.PostHtml(Url, PostData, Encode, ProxyServer, Referer, httpHeaders, ref CookieCollection, ref CookieContainer);
             }
             catch
             {

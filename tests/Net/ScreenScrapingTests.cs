@@ -13,7 +13,7 @@ namespace IXVIVEX.Tests.Net
     {
         const string Table = "<table><tr><th>Name</th><th>Qty</th></tr><!-- <tr><td>old</td><td>0</td></tr> --><tr><td>Apple &amp; Pear</td><td><b>3</b></td></tr></table>";
 
-        // Answers /login with a cookie and a table, /echo with the cookie, referer and form fields it got, anything else 404.
+        // Answers /login with a cookie and a table, /header with its X-Test header, /echo with the cookie, referer and form fields it got, anything else 404.
         static HttpListener Serve(string prefix)
         {
             var listener = new HttpListener();
@@ -34,6 +34,10 @@ namespace IXVIVEX.Tests.Net
                         {
                             c.Response.AppendHeader("Set-Cookie", "sid=abc; Path=/");
                             body = "<html><body>" + Table + "</body></html>";
+                        }
+                        else if (c.Request.Url.AbsolutePath == "/header")
+                        {
+                            body = "X-Test=" + c.Request.Headers["X-Test"];
                         }
                         else
                         {
@@ -80,6 +84,28 @@ namespace IXVIVEX.Tests.Net
                 var missing = sc.GetHtml(site + "missing");
                 Assert.Equal(HttpStatusCode.NotFound, missing.Status);
                 Assert.Equal("nope", missing.Html);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        /// <summary>
+        /// The Windows ScreenScraping's PostHtml with headers sends them.
+        /// </summary>
+        [Fact]
+        public void WindowsPostHtmlSendsTheGivenHeaders()
+        {
+            const string site = "http://127.0.0.1:8071/";
+            var listener = Serve(site);
+            try
+            {
+                CookieCollection cookies = null;
+                CookieContainer jar = null;
+                var post = new IXVIVEX.Windows.ScreenScraping().PostHtml(site + "header", new Dictionary<string, string> { { "q", "1" } }, Encoding.UTF8, null, null,
+                    new Dictionary<string, string> { { "X-Test", "sent" } }, ref cookies, ref jar);
+                Assert.Equal("X-Test=sent", post.Html);
             }
             finally
             {

@@ -101,10 +101,15 @@ namespace IXVIVEX.Common.Net
         /// </summary>
         public WebResponse PostHtml(string Url, Dictionary<string, string> PostData, System.Text.Encoding Encode, WebProxyServer ProxyServer, string Referer, ref CookieCollection CookieCollection, ref CookieContainer CookieContainer)
         {
+            return PostHtml(Url, PostData, Encode, ProxyServer, Referer, null, ref CookieCollection, ref CookieContainer);
+        }
+
+        public WebResponse PostHtml(string Url, Dictionary<string, string> PostData, System.Text.Encoding Encode, WebProxyServer ProxyServer, string Referer, HttpHeader<string> Headers, ref CookieCollection CookieCollection, ref CookieContainer CookieContainer)
+        {
             System.Text.Encoding encoding = Encode ?? System.Text.Encoding.UTF8;
             string postData = EncodePostData(new List<string>(PostData.Keys).ToArray(), new List<string>(PostData.Values).ToArray(), encoding.WebName);
 
-            return Request(Url, "POST", encoding.GetBytes(postData), Encode, ProxyServer, Referer, null, ref CookieCollection, ref CookieContainer);
+            return Request(Url, "POST", encoding.GetBytes(postData), Encode, ProxyServer, Referer, Headers, ref CookieCollection, ref CookieContainer);
         }
         #endregion
 
