@@ -99,9 +99,9 @@ namespace IXVIVEX.Windows
 				}
 				else
 				{
-                    // These stay disabled from here on, so a second click cannot send the report
-                    // twice. If the call below throws, the message box shows and the form stays
-                    // open with them still disabled.
+                    // These stay disabled while the report is sent, so a second click cannot send
+                    // the report twice. If the call below throws, the message box shows and they are
+                    // enabled again, so the user can retry or cancel.
                     _btnReport.Enabled = _btnCancel.Enabled = _txtCause.Enabled = _lvAttachedFiles.Enabled = _btnAttachFiles.Enabled = false;
 
 					// 현재 첨부된 파일들의 리스트를 구한다.
@@ -115,6 +115,7 @@ namespace IXVIVEX.Windows
 			catch (Exception ex)
 			{
 				System.Windows.Forms.MessageBox.Show(ex.Message);
+				_btnReport.Enabled = _btnCancel.Enabled = _txtCause.Enabled = _lvAttachedFiles.Enabled = _btnAttachFiles.Enabled = true;
 			}
 		}
 
@@ -159,6 +160,8 @@ namespace IXVIVEX.Windows
 				{
 					_lvAttachedFiles.Items.Remove(item);
 				}
+
+				_files.Text = string.Format("첨부파일 : {0:N0}개", _lvAttachedFiles.Items.Count);
 			}
 			catch(Exception ex)
 			{
