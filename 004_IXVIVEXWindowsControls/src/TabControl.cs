@@ -97,7 +97,9 @@ namespace IXVIVEX.Windows.Controls
             if (ShowCloseButton)
             {
                 Point p = e.Location;
-                for (int i = 0; i < TabCount; i++)
+                // Starts at 1 like OnSelectedIndexChanged: the first page shows no close image
+                // and is never closed, so CloseTab always has a neighbour to select.
+                for (int i = 1; i < TabCount; i++)
                 {
                     // The hit box is the 10×10 square 2 pixels in from the tab's top-left. For
                     // example, tab rect (0,0,80,20) gives x and y from 2 to 11.

@@ -138,6 +138,12 @@ namespace IXVIVEX.Tests.WindowsControls
                 var r = tabs.GetTabRect(1);
                 tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
                 Assert.Equal(new[] { "one", "three" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                // The first tab draws no close image, so a click on its corner leaves it, also as the only tab.
+                tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
+                r = tabs.GetTabRect(0);
+                tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
+                Assert.Equal(new[] { "one" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal(-1, tabs.TabPages[0].ImageIndex);
                 return 0;
             }));
         }
