@@ -349,13 +349,17 @@ namespace IXVIVEX.Windows.Controls
             {
                 switch (_imeMode)
                 {
+                    // A whole part that decimal cannot read (empty before a dot, or past 28
+                    // digits) is kept as typed.
                     case ImeMode.Integer:  // #,#
                         string[] strInt = Text.Split('.');
-                        _strValue = string.Format("{0:N0}", Convert.ToInt32(strInt[0]));
+                        decimal _int;
+                        _strValue = decimal.TryParse(strInt[0], out _int) ? string.Format("{0:N0}", _int) : strInt[0];
                         break;
                     case ImeMode.Decimal: // #,#.##
                         string[] strDeci = Text.Split('.');
-                        _strValue = string.Format("{0:N0}", Convert.ToInt32(strDeci[0]));
+                        decimal _deci;
+                        _strValue = decimal.TryParse(strDeci[0], out _deci) ? string.Format("{0:N0}", _deci) : strDeci[0];
                         if (strDeci.Length > 1)
                         {
                             _strValue += string.Format(".{0}", strDeci[1]);

@@ -47,6 +47,20 @@ namespace IXVIVEX.Tests.WindowsControls
                 Assert.Equal("1234567.5", number.Text);
                 Assert.Equal(HorizontalAlignment.Right, number.TextAlign);
 
+                // Leaving the box formats a whole part past Int32 and keeps a decimal typed from its dot.
+                Action<C.ImeMode, string> leave = (mode, typed) =>
+                {
+                    number.ImeMode = C.ImeMode.Default;
+                    number.Text = typed;
+                    number.ImeMode = mode;
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, new object[] { EventArgs.Empty });
+                    number.SelectAll();
+                };
+                leave(C.ImeMode.Integer, "12345678901");
+                Assert.Equal("12,345,678,901", number.SelectedText);
+                leave(C.ImeMode.Decimal, ".5");
+                Assert.Equal(".5", number.SelectedText);
+
                 // The empty box paints its watermark in the default colour (Silver).
                 using (var bmp = empty.Paint())
                 {
