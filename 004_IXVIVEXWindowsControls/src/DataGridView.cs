@@ -885,14 +885,14 @@ namespace IXVIVEX.Windows.Controls
                         {
                             foreach (DataGridViewColumn _bandColumn in _bandInfo.Columns)
                             {
-                                this.InvalidateColumn(_bandColumn.DisplayIndex);
+                                this.InvalidateColumn(_bandColumn.Index);
                             }
                         });
                     else
                     {
                         foreach (DataGridViewColumn _bandColumn in _bandInfo.Columns)
                         {
-                            this.InvalidateColumn(_bandColumn.DisplayIndex);
+                            this.InvalidateColumn(_bandColumn.Index);
                         }
                     }
                 }
@@ -990,7 +990,7 @@ namespace IXVIVEX.Windows.Controls
 
                 foreach (DataGridViewBandColumn _band in this.Bands)
                 {
-                    if (_band.HasColumn(e.ColumnIndex))
+                    if (e.ColumnIndex >= 0 && _band.HasColumn(this.Columns[e.ColumnIndex].DisplayIndex))
                     {
                         _isBandColumn = true;
 

@@ -100,6 +100,21 @@ namespace IXVIVEX.Tests.WindowsControls
                     Assert.NotEqual(grid.GridColor.ToArgb(), bmp.GetPixel(g.X + g.Width / 2, y).ToArgb());
                 }
 
+                // A band over N takes the top of N's header (not of the check box column's, whose
+                // Index N's DisplayIndex equals), while G's header keeps its plain colour there.
+                var band = new C.DataGridView.DataGridViewBandColumn { HeaderText = "band" };
+                band.Columns.Add(grid.Columns["N"]);
+                grid.AddBand(band);
+                grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
+                grid.ColumnHeadersHeight = 50;
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    var g = grid.GetCellDisplayRectangle(grid.Columns["G"].Index, -1, true);
+                    var n = grid.GetCellDisplayRectangle(grid.Columns["N"].Index, -1, true);
+                    Assert.NotEqual(bmp.GetPixel(g.X + 4, g.Y + 4).ToArgb(), bmp.GetPixel(n.X + 4, n.Y + 4).ToArgb());
+                }
+
                 // Clicking the header check box checks every row.
                 var header = grid.Controls.OfType<C.CheckBox>().Single();
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(header, new object[] { EventArgs.Empty });
