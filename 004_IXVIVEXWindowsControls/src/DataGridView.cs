@@ -209,8 +209,8 @@ namespace IXVIVEX.Windows.Controls
             {
                 // This branch requires the value to be a DataTable. It adds a bool "__CHK" data
                 // column that defaults to false, so every row gets a checkbox cell bound to the
-                // table.
-                if (this.ShowHeaderCheckBox == true)
+                // table. A null value clears the grid through the other branch.
+                if (this.ShowHeaderCheckBox == true && value != null)
                 {
                     DataTable _dt = (System.Data.DataTable)value;
                     // The data column is added only once, so binding the same table again does not
@@ -226,15 +226,16 @@ namespace IXVIVEX.Windows.Controls
                     if (this.Columns.Contains("__CHK"))
                     {
                         // With DelegateProperty set, grid changes are marshalled through Invoke
-                        // onto the thread that owns the control handle.
+                        // onto the thread that owns the control handle. SafeInvoke runs them at
+                        // once when no Invoke is needed, as before the handle exists.
                         if (DelegateProperty)
-                            Invoke(new Action(() => { this.Columns.Remove("__CHK"); }));
+                            Invoker.SafeInvoke(this, () => { this.Columns.Remove("__CHK"); }, true);
                         else
                             this.Columns.Remove("__CHK");
                     }
 
                     if (DelegateProperty)
-                        Invoke(new Action(() => { base.DataSource = _dt; }));
+                        Invoker.SafeInvoke(this, () => { base.DataSource = _dt; }, true);
                     else
                         base.DataSource = _dt;
 
@@ -246,7 +247,7 @@ namespace IXVIVEX.Windows.Controls
                     if (this.ReadOnly == true)
                     {
                         if (DelegateProperty)
-                            Invoke(new Action(() => { this.ReadOnly = false; }));
+                            Invoker.SafeInvoke(this, () => { this.ReadOnly = false; }, true);
                         else
                             this.ReadOnly = false;
                     }
@@ -254,7 +255,7 @@ namespace IXVIVEX.Windows.Controls
                     // The header checkbox is detached first and added again further down, so
                     // repeated binding leaves one instance among the child controls.
                     if (DelegateProperty)
-                        Invoke(new Action(() => { this.Controls.Remove(__CHK); }));
+                        Invoker.SafeInvoke(this, () => { this.Controls.Remove(__CHK); }, true);
                     else
                         this.Controls.Remove(__CHK);
 
@@ -273,7 +274,7 @@ namespace IXVIVEX.Windows.Controls
 
                         // Display index 0 puts the checkbox column first, directly after the row
                         // headers, next to where the header checkbox is placed.
-                        Invoke(new Action(() => { this.Columns["__CHK"].DisplayIndex = 0; }));
+                        Invoker.SafeInvoke(this, () => { this.Columns["__CHK"].DisplayIndex = 0; }, true);
                     }
                     else
                     {
@@ -285,8 +286,8 @@ namespace IXVIVEX.Windows.Controls
                         _chkColumn.Name = "__CHK";
                         _chkColumn.HeaderText = "";
 
-                        Invoke(new Action(() => { this.Columns.Add(_chkColumn); }));
-                        Invoke(new Action(() => { this.Columns["__CHK"].DisplayIndex = 0; }));
+                        Invoker.SafeInvoke(this, () => { this.Columns.Add(_chkColumn); }, true);
+                        Invoker.SafeInvoke(this, () => { this.Columns["__CHK"].DisplayIndex = 0; }, true);
                     }
 
                     __CHK.DelegateProperty = true;
@@ -298,21 +299,21 @@ namespace IXVIVEX.Windows.Controls
                     var _header = this.GetCellDisplayRectangle(-1, -1, true);
                     __CHK.Size = new Size(18, 18);
                     __CHK.Location = new Point(_header.Location.X + _header.Width + 3, _header.Location.Y + 3);
-                    Invoke(new Action(() => { this.Controls.Add(__CHK); }));
+                    Invoker.SafeInvoke(this, () => { this.Controls.Add(__CHK); }, true);
                     __CHK.Click += __CHK_Click;
 
                     // This restores the ReadOnly value saved before setup.
                     if (DelegateProperty)
-                        Invoke(new Action(() => { this.ReadOnly = _previousReadOnly; }));
+                        Invoker.SafeInvoke(this, () => { this.ReadOnly = _previousReadOnly; }, true);
                     else
                         this.ReadOnly = _previousReadOnly;
                 }
                 else
                 {
-                    // Without the header checkbox, any data source type is passed through
-                    // unchanged.
+                    // Without the header checkbox, any data source type (or null) is passed
+                    // through unchanged.
                     if (DelegateProperty)
-                        Invoke(new Action(() => { base.DataSource = value; }));
+                        Invoker.SafeInvoke(this, () => { base.DataSource = value; }, true);
                     else
                         base.DataSource = value;
                 }
@@ -1065,7 +1066,8 @@ namespace IXVIVEX.Windows.Controls
             // This draws one rectangle for each run of consecutive displayed rows whose raw value
             // in the data column and formatted cell text are both equal. Rows of 5, 5, 7 give a
             // two-row block followed by a single block. It requires each row to be bound to a
-            // DataRowView whose table has a column with the grid column's name.
+            // DataRowView whose table has a column with the grid column's name; other rows (the
+            // new row, sources other than a DataTable) are skipped and OnCellPainting paints them.
             if (this.Rows.Count < 1)
                 return;
             Rectangle DataGridViewRow = this.GetColumnDisplayRectangle(dispColIndex, true);
@@ -1083,7 +1085,7 @@ namespace IXVIVEX.Windows.Controls
                 var row = Rows[i];
                 var drView = row.DataBoundItem as DataRowView;
 
-                if (row.Displayed)
+                if (row.Displayed && drView != null)
                 {
                     cellString = drView[dataColName].ToString();
                     currentString = row.Cells[dispColIndex].FormattedValue.ToString();
@@ -1096,7 +1098,7 @@ namespace IXVIVEX.Windows.Controls
 
                         // A run stops at the first row that is not displayed, so a block never
                         // reaches past the visible area.
-                        if (!row.Displayed)
+                        if (!row.Displayed || drView == null)
                             break;
 
                         previousString = drView[dataColName].ToString();
@@ -1168,8 +1170,8 @@ namespace IXVIVEX.Windows.Controls
             PaintBandedColumn(e);
             // Data cells of merged columns are not painted here at all. OnPaint draws them
             // afterwards as merged blocks, and painting them here would show the separate cells
-            // underneath.
-            if (this.MergeColumns.Count > 0 && e.RowIndex >= 0)
+            // underneath. Rows without a DataRowView are not merged and are painted as usual.
+            if (this.MergeColumns.Count > 0 && e.RowIndex >= 0 && this.Rows[e.RowIndex].DataBoundItem is DataRowView)
             {
                 foreach (DataGridViewColumn mergeColumn in MergeColumns)
                 {
@@ -1358,10 +1360,11 @@ namespace IXVIVEX.Windows.Controls
             {
                 if (_isDataBindingCompleted)
                 {
-                    DataTable _dt = (DataTable)this.DataSource;
+                    DataTable _dt = this.DataSource as DataTable;
 
-                    // Renumbering runs only once the grid has at least as many rows as the table.
-                    if (_dt.Rows.Count <= Rows.Count)
+                    // Renumbering runs only for a DataTable source, once the grid has at least as
+                    // many rows as the table.
+                    if (_dt != null && _dt.Rows.Count <= Rows.Count)
                     {
                         for (int i = 0; i < _dt.Rows.Count; i++)
                         {

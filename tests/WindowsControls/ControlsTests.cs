@@ -132,6 +132,50 @@ namespace IXVIVEX.Tests.WindowsControls
             }));
         }
 
+        public class Item { public string G { get; set; } }
+
+        [Fact]
+        public void DataGridViewBindsBeforeHandleClearsAndTakesLists()
+        {
+            var form = new Form { Width = 400, Height = 300 };
+            var grid = new C.DataGridView { AutoGenerateColumns = true, ShowHeaderCheckBox = true };
+            form.Controls.Add(grid);
+            var table = new DataTable();
+            table.Columns.Add("G");
+            table.Rows.Add("a");
+            // Bound as in a form's constructor, before the grid has a handle.
+            grid.DataSource = table;
+            UiThread.Run(form, f => UiThread.OnUi(form, () =>
+            {
+                Assert.True(grid.Columns.Contains("__CHK"));
+                Assert.Single(grid.Controls.OfType<C.CheckBox>());
+
+                // Null clears the grid, which then takes rows by hand; a list then binds and merges
+                // (with the new row shown).
+                grid.DataSource = null;
+                Assert.Empty(grid.Rows.Cast<DataGridViewRow>());
+                grid.Columns.Add("X", "X");
+                grid.Rows.Add("x");
+                Assert.Equal("x", grid.Rows[0].Cells["X"].Value);
+                grid.Columns.Clear();
+                grid.ShowHeaderCheckBox = false;
+                grid.AllowUserToAddRows = true;
+                var list = new System.ComponentModel.BindingList<Item> { new Item { G = "a" }, new Item { G = "a" } };
+                grid.DataSource = list;
+                grid.AddMerge(grid.Columns["G"]);
+                list.Add(new Item { G = "b" });
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    // The list's rows are not merged: their G cells are painted as usual.
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    var a = grid.GetCellDisplayRectangle(grid.Columns["G"].Index, 1, true);
+                    Assert.Contains(from x in Enumerable.Range(a.X, a.Width) from y in Enumerable.Range(a.Y, a.Height) select bmp.GetPixel(x, y), p => p.R < 128);
+                }
+                Assert.Equal(4, grid.Rows.Count);
+                return 0;
+            }));
+        }
+
         [Fact]
         public void ProgressBarDateTimePickerAndTabControlWork()
         {
