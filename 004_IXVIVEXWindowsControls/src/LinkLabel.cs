@@ -26,8 +26,8 @@ namespace IXVIVEX.Windows.Controls
         public bool DelegateProperty { get; set; }
 
         /// <summary>
-        /// Uses Invoke, which blocks and needs the handle to exist, unlike the SafeInvoke members
-        /// below.
+        /// Uses SafeInvoke with forceSynchronous, which blocks like Invoke off the UI thread and sets
+        /// at once before the handle exists, unlike the queued SafeInvoke members below.
         /// </summary>
         public new bool Enabled
         {
@@ -36,10 +36,10 @@ namespace IXVIVEX.Windows.Controls
             {
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         base.Enabled = value;
-                    }));
+                    }, true);
                 }
                 else
                 {

@@ -36,5 +36,15 @@ namespace IXVIVEX.Tests.WindowsControls
                 Assert.False(UiThread.OnUi(button, () => button.Enabled));
             });
         }
+
+        [Fact]
+        public void LinkLabelEnabledSetBeforeHandle()
+        {
+            using (var link = new C.LinkLabel { DelegateProperty = true })
+            {
+                link.Enabled = false;
+                Assert.False(link.Enabled);
+            }
+        }
     }
 }
