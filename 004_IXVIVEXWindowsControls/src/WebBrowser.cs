@@ -269,7 +269,7 @@ namespace IXVIVEX.Windows.Controls {
         /// <param name="PageUrl">Url값</param>
         public void SetCookies (string CookieStrings, string PageUrl) {
             try {
-                // Every non-blank segment must contain "=", because Substring is given the IndexOf
+                // Only segments that contain "=" are read, because Substring is given the IndexOf
                 // result.
                 string[] CookieArr = CookieStrings.Split (';');
 
@@ -285,8 +285,9 @@ namespace IXVIVEX.Windows.Controls {
                 for (int i = 0; i < CookieArr.Length; i++) {
                     Cookie _Cookie = new Cookie ();
                     CookieStr = CookieArr[i];
-                    // Blank segments, such as the one after a trailing ";", are skipped.
-                    if (CookieStr.Trim () != string.Empty) {
+                    // Blank segments, such as the one after a trailing ";", and segments without "="
+                    // (a cookie set without value) are skipped.
+                    if (CookieStr.Contains ("=")) {
                         CookieStr = CookieStr.Trim ();
                         int equalIndex = CookieStr.IndexOf ("=");
 

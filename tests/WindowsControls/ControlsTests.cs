@@ -222,6 +222,16 @@ namespace IXVIVEX.Tests.WindowsControls
         }
 
         [Fact]
+        public void WebBrowserSkipsCookieWithoutValue()
+        {
+            using (var browser = new C.WebBrowser())
+            {
+                browser.SetCookies("flag; ", "http://example.org/");
+                Assert.Equal(0, browser.CookieCollection.Count);
+            }
+        }
+
+        [Fact]
         public void LicenceCheckRefusesWithoutLicenceFile()
         {
             var check = typeof(C.TextBox).Assembly.GetType("IXVIVEX.Windows.Controls.LicenseManager").GetMethod("ValidateLicense");
