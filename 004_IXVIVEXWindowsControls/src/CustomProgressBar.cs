@@ -174,16 +174,21 @@ namespace IXVIVEX.Windows.Controls
                 {
                     // Reuses the brush until the colour changes.
                     if (brush == null || brush.Color != this.ForeColor)
+                    {
+                        if (brush != null)
+                            brush.Dispose();
                         brush = new SolidBrush(this.ForeColor);
+                    }
 
                     Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
 
                     if (ProgressBarRenderer.IsSupported)
                         ProgressBarRenderer.DrawHorizontalBar(e.Graphics, rec);
 
-                    // Fill width is the bar width scaled by Value/Maximum, less 4 for the 2 px
-                    // inset on each side. Example: width 200, Value 50, Maximum 100 gives 96.
-                    rec.Width = (Maximum == 0 ? 0 : (int)(rec.Width * ((double)Value / Maximum)) - 4);   //<------ 0 divide exception
+                    // Fill width is the bar width scaled by (Value - Minimum)/(Maximum - Minimum),
+                    // less 4 for the 2 px inset on each side. Example: width 200, Value 50,
+                    // Minimum 0, Maximum 100 gives 96.
+                    rec.Width = (Maximum == Minimum ? 0 : (int)(rec.Width * ((double)(Value - Minimum) / (Maximum - Minimum))) - 4);   //<------ 0 divide exception
                     rec.Height = rec.Height - 4;
                     e.Graphics.FillRectangle(brush, 2, 2, rec.Width, rec.Height);
                 }
@@ -222,6 +227,17 @@ namespace IXVIVEX.Windows.Controls
             }
 
             base.OnPaint(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _font.Dispose();
+                if (brush != null)
+                    brush.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

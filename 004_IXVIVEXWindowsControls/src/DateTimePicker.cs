@@ -443,6 +443,9 @@ namespace IXVIVEX.Windows.Controls
             {
                 components.Dispose();
             }
+            // The PictureBox does not dispose its image, the marker bitmap made in the constructor.
+            if (disposing && _pcb.Image != null)
+                _pcb.Image.Dispose();
             base.Dispose(disposing);
         }
 

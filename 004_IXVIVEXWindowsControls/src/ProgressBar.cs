@@ -205,6 +205,14 @@ namespace IXVIVEX.Windows.Controls
         }
 
         #region Override member functions
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            // After base.Dispose, which disposes the label that uses the font.
+            if (disposing)
+                _font.Dispose();
+        }
+
         private void ResizeInnerControl()
         {
             // The inner bar sizes itself from ParentControlWidth when it paints, which may come

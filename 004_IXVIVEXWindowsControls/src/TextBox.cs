@@ -285,6 +285,8 @@ namespace IXVIVEX.Windows.Controls
             Rectangle re = new Rectangle(new Point(0, 0), this.Size);
 
             args.Graphics.DrawString(waterMarkTextEnabled ? WaterMarkText : Text, myNewFont, brush, re);
+            myNewFont.Dispose();
+            brush.Dispose();
 
             base.OnPaint(args);
 
@@ -294,6 +296,7 @@ namespace IXVIVEX.Windows.Controls
                 // Drawn 5 pixels from the right edge, so a width of 120 with an 8-pixel image
                 // gives x = 107.
                 args.Graphics.DrawImage((Image)b, new Point(this.Width - b.Width - 5, 0));
+                b.Dispose();
             }
         }
 
