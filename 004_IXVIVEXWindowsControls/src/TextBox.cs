@@ -285,6 +285,8 @@ namespace IXVIVEX.Windows.Controls
             Rectangle re = new Rectangle(new Point(0, 0), this.Size);
 
             args.Graphics.DrawString(waterMarkTextEnabled ? WaterMarkText : Text, myNewFont, brush, re);
+            myNewFont.Dispose();
+            brush.Dispose();
 
             base.OnPaint(args);
 
@@ -294,6 +296,7 @@ namespace IXVIVEX.Windows.Controls
                 // Drawn 5 pixels from the right edge, so a width of 120 with an 8-pixel image
                 // gives x = 107.
                 args.Graphics.DrawImage((Image)b, new Point(this.Width - b.Width - 5, 0));
+                b.Dispose();
             }
         }
 
@@ -349,13 +352,17 @@ namespace IXVIVEX.Windows.Controls
             {
                 switch (_imeMode)
                 {
+                    // A whole part that decimal cannot read (empty before a dot, or past 28
+                    // digits) is kept as typed.
                     case ImeMode.Integer:  // #,#
                         string[] strInt = Text.Split('.');
-                        _strValue = string.Format("{0:N0}", Convert.ToInt32(strInt[0]));
+                        decimal _int;
+                        _strValue = decimal.TryParse(strInt[0], out _int) ? string.Format("{0:N0}", _int) : strInt[0];
                         break;
                     case ImeMode.Decimal: // #,#.##
                         string[] strDeci = Text.Split('.');
-                        _strValue = string.Format("{0:N0}", Convert.ToInt32(strDeci[0]));
+                        decimal _deci;
+                        _strValue = decimal.TryParse(strDeci[0], out _deci) ? string.Format("{0:N0}", _deci) : strDeci[0];
                         if (strDeci.Length > 1)
                         {
                             _strValue += string.Format(".{0}", strDeci[1]);

@@ -47,6 +47,20 @@ namespace IXVIVEX.Tests.WindowsControls
                 Assert.Equal("1234567.5", number.Text);
                 Assert.Equal(HorizontalAlignment.Right, number.TextAlign);
 
+                // Leaving the box formats a whole part past Int32 and keeps a decimal typed from its dot.
+                Action<C.ImeMode, string> leave = (mode, typed) =>
+                {
+                    number.ImeMode = C.ImeMode.Default;
+                    number.Text = typed;
+                    number.ImeMode = mode;
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, new object[] { EventArgs.Empty });
+                    number.SelectAll();
+                };
+                leave(C.ImeMode.Integer, "12345678901");
+                Assert.Equal("12,345,678,901", number.SelectedText);
+                leave(C.ImeMode.Decimal, ".5");
+                Assert.Equal(".5", number.SelectedText);
+
                 // The empty box paints its watermark in the default colour (Silver).
                 using (var bmp = empty.Paint())
                 {
@@ -86,6 +100,21 @@ namespace IXVIVEX.Tests.WindowsControls
                     Assert.NotEqual(grid.GridColor.ToArgb(), bmp.GetPixel(g.X + g.Width / 2, y).ToArgb());
                 }
 
+                // A band over N takes the top of N's header (not of the check box column's, whose
+                // Index N's DisplayIndex equals), while G's header keeps its plain colour there.
+                var band = new C.DataGridView.DataGridViewBandColumn { HeaderText = "band" };
+                band.Columns.Add(grid.Columns["N"]);
+                grid.AddBand(band);
+                grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
+                grid.ColumnHeadersHeight = 50;
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    var g = grid.GetCellDisplayRectangle(grid.Columns["G"].Index, -1, true);
+                    var n = grid.GetCellDisplayRectangle(grid.Columns["N"].Index, -1, true);
+                    Assert.NotEqual(bmp.GetPixel(g.X + 4, g.Y + 4).ToArgb(), bmp.GetPixel(n.X + 4, n.Y + 4).ToArgb());
+                }
+
                 // Clicking the header check box checks every row.
                 var header = grid.Controls.OfType<C.CheckBox>().Single();
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(header, new object[] { EventArgs.Empty });
@@ -99,6 +128,50 @@ namespace IXVIVEX.Tests.WindowsControls
                 Assert.Equal(new object[] { "a", "a", "b" }, copied.Rows.Cast<DataRow>().Select(r => r["G"]));
                 copied.Rows[0]["G"] = "z";
                 Assert.Equal("a", table.Rows[0]["G"]);
+                return 0;
+            }));
+        }
+
+        public class Item { public string G { get; set; } }
+
+        [Fact]
+        public void DataGridViewBindsBeforeHandleClearsAndTakesLists()
+        {
+            var form = new Form { Width = 400, Height = 300 };
+            var grid = new C.DataGridView { AutoGenerateColumns = true, ShowHeaderCheckBox = true };
+            form.Controls.Add(grid);
+            var table = new DataTable();
+            table.Columns.Add("G");
+            table.Rows.Add("a");
+            // Bound as in a form's constructor, before the grid has a handle.
+            grid.DataSource = table;
+            UiThread.Run(form, f => UiThread.OnUi(form, () =>
+            {
+                Assert.True(grid.Columns.Contains("__CHK"));
+                Assert.Single(grid.Controls.OfType<C.CheckBox>());
+
+                // Null clears the grid, which then takes rows by hand; a list then binds and merges
+                // (with the new row shown).
+                grid.DataSource = null;
+                Assert.Empty(grid.Rows.Cast<DataGridViewRow>());
+                grid.Columns.Add("X", "X");
+                grid.Rows.Add("x");
+                Assert.Equal("x", grid.Rows[0].Cells["X"].Value);
+                grid.Columns.Clear();
+                grid.ShowHeaderCheckBox = false;
+                grid.AllowUserToAddRows = true;
+                var list = new System.ComponentModel.BindingList<Item> { new Item { G = "a" }, new Item { G = "a" } };
+                grid.DataSource = list;
+                grid.AddMerge(grid.Columns["G"]);
+                list.Add(new Item { G = "b" });
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    // The list's rows are not merged: their G cells are painted as usual.
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    var a = grid.GetCellDisplayRectangle(grid.Columns["G"].Index, 1, true);
+                    Assert.Contains(from x in Enumerable.Range(a.X, a.Width) from y in Enumerable.Range(a.Y, a.Height) select bmp.GetPixel(x, y), p => p.R < 128);
+                }
+                Assert.Equal(4, grid.Rows.Count);
                 return 0;
             }));
         }
@@ -138,8 +211,24 @@ namespace IXVIVEX.Tests.WindowsControls
                 var r = tabs.GetTabRect(1);
                 tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
                 Assert.Equal(new[] { "one", "three" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                // The first tab draws no close image, so a click on its corner leaves it, also as the only tab.
+                tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
+                r = tabs.GetTabRect(0);
+                tabs.ClickAt(new Point(r.X + 5, r.Y + 5));
+                Assert.Equal(new[] { "one" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal(-1, tabs.TabPages[0].ImageIndex);
                 return 0;
             }));
+        }
+
+        [Fact]
+        public void WebBrowserSkipsCookieWithoutValue()
+        {
+            using (var browser = new C.WebBrowser())
+            {
+                browser.SetCookies("flag; ", "http://example.org/");
+                Assert.Equal(0, browser.CookieCollection.Count);
+            }
         }
 
         [Fact]
