@@ -56,11 +56,11 @@ namespace IXVIVEX.Windows.Controls
                 if (DelegateProperty)
                 {
                     // Invoke blocks until the change is applied, so a Value set next sees the new
-                    // range. It needs the handle to exist.
-                    this.Invoke(new MethodInvoker(delegate
+                    // range. Before the handle exists it is set at once.
+                    this.SafeInvoke(delegate
                     {
                         base.Maximum = value;
-                    }));
+                    }, true);
                 }
                 else
                 {
@@ -76,10 +76,10 @@ namespace IXVIVEX.Windows.Controls
             {
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         base.Minimum = value;
-                    }));
+                    }, true);
                 }
                 else
                 {
@@ -95,10 +95,10 @@ namespace IXVIVEX.Windows.Controls
             {
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         base.Step = value;
-                    }));
+                    }, true);
                 }
                 else
                 {
@@ -118,10 +118,10 @@ namespace IXVIVEX.Windows.Controls
                     // the exception propagates unchanged.
                     if (DelegateProperty)
                     {
-                        this.Invoke(new MethodInvoker(delegate
+                        this.SafeInvoke(delegate
                         {
                             base.Value = value;
-                        }));
+                        }, true);
                     }
                     else
                     {

@@ -882,13 +882,13 @@ namespace IXVIVEX.Windows.Controls
                 foreach (DataGridViewBandColumn _bandInfo in this.Bands)
                 {
                     if (this.DelegateProperty)
-                        this.Invoke((MethodInvoker)delegate
+                        this.SafeInvoke(delegate
                         {
                             foreach (DataGridViewColumn _bandColumn in _bandInfo.Columns)
                             {
                                 this.InvalidateColumn(_bandColumn.Index);
                             }
-                        });
+                        }, true);
                     else
                     {
                         foreach (DataGridViewColumn _bandColumn in _bandInfo.Columns)
@@ -1203,7 +1203,7 @@ namespace IXVIVEX.Windows.Controls
             if (!this.DesignMode)
             {
                 if (DelegateProperty)
-                    this.Invoke(new Action(() => { base.OnColumnWidthChanged(e); }));
+                    this.SafeInvoke(() => { base.OnColumnWidthChanged(e); }, true);
                 else
                     base.OnColumnWidthChanged(e);
 

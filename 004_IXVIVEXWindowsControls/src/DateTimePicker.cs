@@ -137,14 +137,14 @@ namespace IXVIVEX.Windows.Controls
             {
                 bool _retValue = false;
 
-                // Uses Invoke rather than SafeInvoke because the getter must wait for the value.
-                // Invoke needs the picker's handle to exist already.
+                // SafeInvoke with forceSynchronous, because the getter must wait for the value; before
+                // the handle exists it reads at once.
                 if (DelegateProperty)
                 {
-                    _dtp.Invoke(new MethodInvoker(delegate
+                    _dtp.SafeInvoke(delegate
                     {
                         _retValue = _dtp.Checked;
-                    }));
+                    }, true);
                 }
                 else
                 {

@@ -33,13 +33,13 @@ namespace IXVIVEX.Windows.Controls
             get { return base.Enabled; }
             set
             {
-                // Invoke blocks until done and needs the handle to exist.
+                // SafeInvoke with forceSynchronous blocks until done; before the handle exists it runs at once.
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         base.Enabled = value;
-                    }));
+                    }, true);
                 }
                 else
                 {
@@ -60,10 +60,10 @@ namespace IXVIVEX.Windows.Controls
                 // thread.
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         _checkedItems = base.CheckedItems;
-                    }));
+                    }, true);
 
                     return _checkedItems;
                 }
@@ -82,10 +82,10 @@ namespace IXVIVEX.Windows.Controls
                 // Same marshalling rule as CheckedItems.
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         _selectedItems = base.SelectedItems;
-                    }));
+                    }, true);
 
                     return _selectedItems;
                 }

@@ -91,14 +91,14 @@ namespace IXVIVEX.Windows.Controls
             }
             set
             {
-                // Uses Invoke, so it blocks and needs the handle, unlike Enabled and Visible,
-                // which queue through SafeInvoke.
+                // Blocks through SafeInvoke with forceSynchronous (at once before the handle exists),
+                // unlike Enabled and Visible, which queue through SafeInvoke.
                 if (DelegateProperty)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    this.SafeInvoke(delegate
                     {
                         base.Text = value;
-                    }));
+                    }, true);
                 }
                 else
                 {

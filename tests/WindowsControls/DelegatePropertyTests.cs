@@ -38,12 +38,23 @@ namespace IXVIVEX.Tests.WindowsControls
         }
 
         [Fact]
-        public void LinkLabelEnabledSetBeforeHandle()
+        public void PropertiesSetBeforeHandle()
         {
             using (var link = new C.LinkLabel { DelegateProperty = true })
+            using (var bar = new C.ProgressBar { DelegateProperty = true })
+            using (var list = new C.ListView { DelegateProperty = true })
+            using (var panel = new C.Panel { DelegateProperty = true })
             {
                 link.Enabled = false;
+                bar.Maximum = 50;
+                bar.Value = 20;
+                list.Enabled = false;
+                panel.Text = "set";
                 Assert.False(link.Enabled);
+                Assert.Equal(20, bar.Value);
+                Assert.Equal(0, list.CheckedItems.Count);
+                Assert.False(list.Enabled);
+                Assert.Equal("set", panel.Text);
             }
         }
     }
