@@ -90,6 +90,9 @@ namespace IXVIVEX.Web.Controls
         /// <param name="writer">HtmlTextWriter에 출력하여 HTML 코드</param> 
         public override void RenderControl(HtmlTextWriter writer)
         {
+            // A hidden control writes nothing, as base.RenderControl would.
+            if (!this.Visible) return;
+
             // Null style and opacity settings fall back to defaults at render time. The defaults
             // are written back into the properties.
             if (QuestionCSS == null) { QuestionCSS = "ixvivex_autodescription"; }

@@ -66,7 +66,7 @@ namespace IXVIVEX.Tests.WebControls
         public void HiddenTextControlsWriteNothing()
         {
             var controls = new System.Web.UI.WebControls.WebControl[] { new Label { Compulsory = true }, new HyperLink { Compulsory = true },
-                new LinkButton { Compulsory = true }, new TextBox { Compulsory = true } };
+                new LinkButton { Compulsory = true }, new TextBox { Compulsory = true }, new AutoDescription() };
             foreach (var control in controls)
             {
                 control.Visible = false;
