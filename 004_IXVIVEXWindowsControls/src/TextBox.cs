@@ -174,17 +174,17 @@ namespace IXVIVEX.Windows.Controls
                     switch (_imeMode)
                     {
                         // Only the part before the first dot is kept, so "1234567.89" shows as
-                        // "1,234,567". Convert.ToInt32 throws FormatException for a non-numeric or
-                        // empty whole part, and OverflowException beyond 2,147,483,647.
+                        // "1,234,567". Convert.ToDecimal throws FormatException for a non-numeric or
+                        // empty whole part.
                         case ImeMode.Integer:  // #,#
                             string[] strInt = value.Split('.');
-                            _strValue = string.Format("{0:N0}", Convert.ToInt32(strInt[0]));
+                            _strValue = string.Format("{0:N0}", Convert.ToDecimal(strInt[0]));
                             break;
                         // The fraction is appended as given, not rounded, so "1234.567" shows as
                         // "1,234.567".
                         case ImeMode.Decimal: // #,#.##
                             string[] strDeci = value.Split('.');
-                            _strValue = string.Format("{0:N0}", Convert.ToInt32(strDeci[0]));
+                            _strValue = string.Format("{0:N0}", Convert.ToDecimal(strDeci[0]));
                             if (strDeci.Length > 1)
                             {
                                 _strValue += string.Format(".{0}", strDeci[1]);

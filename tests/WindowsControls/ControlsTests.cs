@@ -46,6 +46,9 @@ namespace IXVIVEX.Tests.WindowsControls
                 Assert.Equal("1,234,567.5", number.SelectedText);
                 Assert.Equal("1234567.5", number.Text);
                 Assert.Equal(HorizontalAlignment.Right, number.TextAlign);
+                number.Text = "12345678901.5";
+                number.SelectAll();
+                Assert.Equal("12,345,678,901.5", number.SelectedText);
 
                 // Leaving the box formats a whole part past Int32 and keeps a decimal typed from its dot.
                 Action<C.ImeMode, string> leave = (mode, typed) =>
