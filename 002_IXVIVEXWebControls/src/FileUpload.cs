@@ -1668,6 +1668,12 @@ namespace IXVIVEX.Web.Controls
                         foreach (var file in files)
                         {
                             string originPath = ConvertBase64ToNormal(file.PhysicalFilePath);
+
+                            if (IsPathInFolder(originPath, SetProperPath(uploadPath, true)) == false)
+                            {
+                                throw new ArgumentException(string.Format("다운로드할 파일이 업로드 폴더에 있지 않습니다: {0}", file.FileName));
+                            }
+
                             zip.CreateEntryFromFile(originPath, file.FileName, System.IO.Compression.CompressionLevel.Optimal);
                         }
                     }
@@ -1811,6 +1817,13 @@ namespace IXVIVEX.Web.Controls
 
             try
             {
+                string uploadPath = HttpContext.Current.Request["UploadPath"];
+
+                if (string.IsNullOrEmpty(uploadPath) == true)
+                {
+                    throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString("UPLOAD_PATH_CANNOT_BE_EMPTY"));
+                }
+
                 string json_data = HttpContext.Current.Request["json_data"];
                 json_data = ConvertBase64ToNormal(json_data);
                 var file = _js.Deserialize<DownloadFile>(json_data);
@@ -1825,6 +1838,11 @@ namespace IXVIVEX.Web.Controls
                 else
                 {
                     physicalPath = ConvertBase64ToNormal(file.PhysicalFilePath);
+                }
+
+                if (IsPathInFolder(physicalPath, SetProperPath(ConvertBase64ToNormal(uploadPath), true)) == false)
+                {
+                    throw new ArgumentException(string.Format("다운로드할 파일이 업로드 폴더에 있지 않습니다: {0}", file.FileName));
                 }
 
                 var res = System.IO.File.ReadAllBytes(physicalPath);
@@ -1994,9 +2012,8 @@ namespace IXVIVEX.Web.Controls
         }
 
         /// <summary>
-        /// 입력 받은 문자열을 Base64로 암호화 처리해서 반환합니다.
+        /// 입력 받은 문자열을 Base64로 암호화 처리해서 반환합니다. Ajax 메서드가 아닙니다: 클라이언트가 업로드 폴더와 파일 경로를 암호화할 수 있으면 안 됩니다.
         /// </summary>
-        [AjaxMethod()]
         public string AjaxEncrypt(string data)
         {
             BaseResult jpO = new BaseResult()

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Xml;
 using IXVIVEX.Common.Encryption;
 using Xunit;
@@ -47,6 +50,11 @@ namespace IXVIVEX.Tests.WebControls
         // a script click: once the page has opened the agent's ixvivex-agent: link, headless chromium
         // no longer delivers mouse events to later pages
         void Click(string selector) => browser.Eval("document.querySelector('" + selector + "').click()");
+
+        string Ajax(string method) => url.Replace("Default.aspx", "ajaxpro/IXVIVEX.Web.Controls.FileUpload,IXVIVEX.Web.Controls.ashx?method=" + method);
+
+        // what the control hands the page: the site's TripleDES text in Base64
+        static string Token(string plain) => Convert.ToBase64String(Encoding.UTF8.GetBytes(DES.GetEncryptTripleDES(plain, SiteTripleDESKey)));
 
         void CatchAlerts() => browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
 
@@ -158,6 +166,22 @@ namespace IXVIVEX.Tests.WebControls
                 "d.append('Slice',new Blob(['data']),'x.txt');return IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadStartUpload(d).value;})()");
             Assert.Contains("\"Error\":true", answer);
             Assert.Empty(Directory.GetFiles(upload, name + "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void FilesOutsideTheUploadFolderAreNotServedAndTheClientGetsNothingEncrypted()
+        {
+            browser.Go(url);
+            string outside = Path.Combine(downloads, "outside.txt"), uploadPath = (string)browser.Eval("Downloads_table.o.ServerFolder.UploadPath");
+            File.WriteAllText(outside, "not in the upload folder");
+            string file = "{\"FileName\":\"outside.txt\",\"PhysicalFilePath\":\"" + Token(outside) + "\"}";
+            using (var client = new WebClient())
+            {
+                Assert.Empty(client.UploadValues(Ajax("AjaxDownloadFileByWeb"), new NameValueCollection { { "UploadPath", uploadPath }, { "json_data", Token(file) } }));
+                Assert.Empty(client.UploadValues(Ajax("AjaxDownloadFilesByZip"), new NameValueCollection { { "UploadPath", uploadPath }, { "json_data", "[" + file + "]" } }));
+                var refused = Assert.Throws<WebException>(() => client.UploadValues(Ajax("AjaxEncrypt"), new NameValueCollection { { "data", outside } }));
+                Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)refused.Response).StatusCode);
+            }
         }
     }
 }
