@@ -412,6 +412,7 @@ namespace IXVIVEX.Web.Controls
                 newPermittedExtensions = string.Format("[{0}]", newPermittedExtensions);
 
                 json += ",PermittedExtensions: " + newPermittedExtensions;
+                json += ",Token:'" + this.ConvertNormalToBase64(_js.Serialize(this.Limit)) + "'";
 
                 json += "}";
                 json += ",DownloadManager:{";
@@ -1254,6 +1255,23 @@ namespace IXVIVEX.Web.Controls
                 string currentQueueMode = HttpContext.Current.Request["FileUploadQueueMode"];
 
                 jpO.Guid = fileGuid;
+
+                // 컨트롤의 제한 (Limit.Token): 파일 수와 전체 용량은 같은 Token으로, 곧 그 페이지에서 준비한 파일로 셉니다.
+                string limitToken = HttpContext.Current.Request["Limit"];
+                var limit = _js.Deserialize<FileUploadLimits>(ConvertBase64ToNormal(limitToken));
+                var permitted = limit.PermittedExtensions.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(x => "." + x.TrimStart('.').ToLower());
+                long[] sent = (long[])HttpContext.Current.Session[limitToken] ?? new long[2];
+                string why = permitted.Any() && permitted.Contains(System.IO.Path.GetExtension(fileName).ToLower()) == false ? "NOT_PERMITTED_EXTENSION"
+                    : limit.IndividualFileLength > 0 && Convert.ToInt64(fileSize) > limit.IndividualFileLength * (1L << (10 * (int)limit.IndividualFileUnit)) ? "EXCEEDED_FILE_SIZE"
+                    : sent[0] >= limit.TotalFilesCount ? "EXCEEDED_FILE_COUNT"
+                    : limit.TotalFilesLength > 0 && sent[1] + Convert.ToInt64(fileSize) > limit.TotalFilesLength * (1L << (10 * (int)limit.TotalFilesUnit)) ? "EXCEEDED_TOTAL_SIZE" : null;
+
+                if (why != null)
+                {
+                    throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString(why));
+                }
+
+                HttpContext.Current.Session[limitToken] = new long[] { sent[0] + 1, sent[1] + Convert.ToInt64(fileSize) };
                 FileUploadQueueMode qMode = (FileUploadQueueMode)Enum.Parse(typeof(FileUploadQueueMode), currentQueueMode, true);
 
                 if (qMode == FileUploadQueueMode.Session)
@@ -1451,6 +1469,12 @@ namespace IXVIVEX.Web.Controls
                         {
                             isException = true;
                             throw new ArgumentException(string.Format("업로드할 파일명이 올바르지 않습니다: {0}", fileName));
+                        }
+
+                        if ((System.IO.File.Exists(savePath) ? new System.IO.FileInfo(savePath).Length : 0) + bytesBlock.Length > data.FileSize)
+                        {
+                            isException = true;
+                            throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString("EXCEEDED_FILE_SIZE"));
                         }
 
                         jpO.PhysicalFilePath = savePath;

@@ -56,6 +56,13 @@ namespace IXVIVEX.Tests.WebControls
         // what the control hands the page: the site's TripleDES text in Base64
         static string Token(string plain) => Convert.ToBase64String(Encoding.UTF8.GetBytes(DES.GetEncryptTripleDES(plain, SiteTripleDESKey)));
 
+        // AjaxFileUploadPrepare, then AjaxFileUploadStartUpload with one chunk unless chunk is null, as FileUpload.min.js sends them; the answers joined by |
+        string Send(string table, string guid, string fileName, long fileSize, string chunk, string fileNameFormat = "Guid_FileName") => (string)browser.Eval("(function(){" +
+            "var f=function(v){var d=new FormData();for(var k in v)d.append(k,v[k]);d.append('fileGuid','" + guid + "');d.append('FileUploadQueueMode','Session');return d;};" +
+            "var a=IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadPrepare(f({fileName:'" + fileName + "',fileSize:" + fileSize + ",blocksCount:1,Limit:" + table + ".o.Limit.Token})).value;" +
+            (chunk == null ? "return a;" : "return a+'|'+IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadStartUpload(f({blockIndex:1,FileNameFormat:'" + fileNameFormat + "'," +
+            "UploadPath:" + table + ".o.ServerFolder.UploadPath,SubFolderFormat:'Empty',Slice:new Blob(['" + chunk + "'])})).value;") + "})()");
+
         void CatchAlerts() => browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
 
         string Row(string table, string name) => (string)browser.Eval("$('#" + table + " tbody tr:contains(" + name + ")').map(function(){return $(this).children().map(function(){return $(this).text();}).get().join('|');}).get().join()");
@@ -182,6 +189,27 @@ namespace IXVIVEX.Tests.WebControls
                 var refused = Assert.Throws<WebException>(() => client.UploadValues(Ajax("AjaxEncrypt"), new NameValueCollection { { "data", outside } }));
                 Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)refused.Response).StatusCode);
             }
+        }
+
+        [Fact]
+        public void TheServerRefusesWhatTheUploadersLimitsRefuse()
+        {
+            browser.Go(url);
+            // Uploader: txt,bin,jpg,png,pdf,zip; 1 MB a file, 2 MB and 5 files in all
+            Func<string, long, string> prepare = (name, size) => Send("Uploader_table", Guid.NewGuid().ToString(), name, size, null);
+            Assert.Contains("NOT_PERMITTED_EXTENSION", prepare("a.exe", 10));
+            Assert.Contains("EXCEEDED_FILE_SIZE", prepare("a.bin", 1100000));
+            Assert.Contains("\"Error\":false", prepare("a.bin", 1000000));
+            Assert.Contains("\"Error\":false", prepare("b.bin", 1000000));
+            Assert.Contains("EXCEEDED_TOTAL_SIZE", prepare("c.bin", 100000));
+            Assert.Contains("\"Error\":false", prepare("c.txt", 10));
+            Assert.Contains("\"Error\":false", prepare("d.txt", 10));
+            Assert.Contains("\"Error\":false", prepare("e.txt", 10));
+            Assert.Contains("EXCEEDED_FILE_COUNT", prepare("f.txt", 10));
+            // a chunk longer than the prepared file
+            string guid = Guid.NewGuid().ToString();
+            Assert.Contains("EXCEEDED_FILE_SIZE", Send("Downloads_table", guid, "g.txt", 2, "data").Split('|')[1]);
+            Assert.Empty(Directory.GetFiles(upload, guid + "*", SearchOption.AllDirectories));
         }
     }
 }
