@@ -530,8 +530,8 @@ namespace IXVIVEX.Web.Controls
 
                 if (dataBinding == true)
                 {
-                    var _fileInfo = string.Format("FileGuid: \"{0}\", FileName: \"{1}\", FileWebUrl: \"{2}\", PhysicalFilePath: \"{3}\", FileSize: {4}", DataBinder.GetPropertyValue(ie.Current, this.DataField.FileGuid, null),
-                        DataBinder.GetPropertyValue(ie.Current, this.DataField.FileName, null), ConvertNormalToBase64(GetFileWebUrl(DataBinder.GetPropertyValue(ie.Current, this.DataField.LogicalFilePath, null))), ConvertNormalToBase64(SetProperPath(DataBinder.GetPropertyValue(ie.Current, this.DataField.PhysicalFilePath, null), true)), DataBinder.GetPropertyValue(ie.Current, this.DataField.FileSize, null));
+                    var _fileInfo = string.Format("FileGuid: \"{0}\", FileName: \"{1}\", FileWebUrl: \"{2}\", PhysicalFilePath: \"{3}\", FileSize: {4}", HttpUtility.JavaScriptStringEncode(DataBinder.GetPropertyValue(ie.Current, this.DataField.FileGuid, null)),
+                        HttpUtility.JavaScriptStringEncode(DataBinder.GetPropertyValue(ie.Current, this.DataField.FileName, null)), ConvertNormalToBase64(GetFileWebUrl(DataBinder.GetPropertyValue(ie.Current, this.DataField.LogicalFilePath, null))), ConvertNormalToBase64(SetProperPath(DataBinder.GetPropertyValue(ie.Current, this.DataField.PhysicalFilePath, null), true)), DataBinder.GetPropertyValue(ie.Current, this.DataField.FileSize, null));
 
                     downloadFiles += string.Format("{0}.FilesToDownload.push", this.ClientID);
                     downloadFiles += "({ " + _fileInfo + " });";
@@ -899,21 +899,21 @@ namespace IXVIVEX.Web.Controls
 
                             if (this.UseIxvivexAgent == false)
                             {
-                                linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                             }
                             else
                             {
                                 if (this.IndividualFileClickMode == IndividualFileClickMode.DocumentViewer)
                                 {
-                                    linktool = string.Format("<a href=\"javascript:{0}.ViewDocument('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                    linktool = string.Format("<a href=\"javascript:{0}.ViewDocument('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                                 }
                                 else if (this.IndividualFileClickMode == IndividualFileClickMode.DownloadManager)
                                 {
-                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByDownloadManager('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByDownloadManager('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                                 }
                                 else if (this.IndividualFileClickMode == IndividualFileClickMode.DirectDownload)
                                 {
-                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                                 }
                             }
 

@@ -211,5 +211,22 @@ namespace IXVIVEX.Tests.WebControls
             Assert.Contains("EXCEEDED_FILE_SIZE", Send("Downloads_table", guid, "g.txt", 2, "data").Split('|')[1]);
             Assert.Empty(Directory.GetFiles(upload, guid + "*", SearchOption.AllDirectories));
         }
+
+        [Fact]
+        public void StoredFileNameWithAQuoteAndMarkupShowsAsWritten()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), name = tag + "\"<i>x.txt", path = Path.Combine(upload, name);
+            File.WriteAllText(path, tag);
+            try
+            {
+                browser.Go(url);
+                Assert.Equal(name, browser.Eval("$('#Downloads_table tbody td.file_name a:contains(" + tag + ")').text()"));
+                Assert.Equal(name, browser.Eval("Downloads_table.FilesToDownload.map(function(f){return f.FileName;}).filter(function(n){return n.indexOf('" + tag + "') == 0;}).join()"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
