@@ -1417,7 +1417,7 @@ namespace IXVIVEX.Web.Controls
                         else if (fileNameFormat == "FileName_Guid")
                         {
                             System.IO.FileInfo fi = new System.IO.FileInfo(data.FileName);
-                            fileName = string.Format("{0}_{1}{2}", fi.Name.Replace(fi.Extension, ""), fileGuid, fi.Extension);
+                            fileName = string.Format("{0}_{1}{2}", System.IO.Path.GetFileNameWithoutExtension(fi.Name), fileGuid, fi.Extension);
                         }
                         else if (fileNameFormat == "Guid")
                         {

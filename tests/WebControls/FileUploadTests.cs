@@ -228,5 +228,21 @@ namespace IXVIVEX.Tests.WebControls
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void FileNameThenGuidSavesANameWithoutExtension()
+        {
+            browser.Go(url);
+            string guid = Guid.NewGuid().ToString(), saved = Path.Combine(upload, "README_" + guid);
+            try
+            {
+                Assert.DoesNotContain("\"Error\":true", Send("Downloads_table", guid, "README", 4, "data", "FileName_Guid"));
+                Assert.Equal("data", File.ReadAllText(saved));
+            }
+            finally
+            {
+                File.Delete(saved);
+            }
+        }
     }
 }
