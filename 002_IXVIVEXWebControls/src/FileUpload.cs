@@ -541,7 +541,7 @@ namespace IXVIVEX.Web.Controls
                 index += 1;
             }
 
-            if (!string.IsNullOrEmpty(downloadFiles))
+            if (dataBinding == true)
             {
                 this.ViewState["DownloadFiles"] = downloadFiles;
             }

@@ -244,5 +244,21 @@ namespace IXVIVEX.Tests.WebControls
                 File.Delete(saved);
             }
         }
+
+        [Fact]
+        public void RebindingAnEmptyListPushesNoEarlierFiles()
+        {
+            // the download lists are bound to the upload folder's files on every load
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), path = Path.Combine(upload, tag + ".txt");
+            string count = "Downloads_table.FilesToDownload.filter(function(f){return f.FileName.indexOf('" + tag + "') == 0;}).length";
+            File.WriteAllText(path, tag);
+            browser.Go(url);
+            File.Delete(path);
+            Assert.Equal(1, browser.Eval(count));
+            browser.Eval("window.left = true");
+            Click("#TestButton");
+            Assert.True(browser.WaitFor("!window.left && document.readyState == 'complete'"));
+            Assert.Equal(0, browser.Eval(count));
+        }
     }
 }
