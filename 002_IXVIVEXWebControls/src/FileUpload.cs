@@ -310,7 +310,8 @@ namespace IXVIVEX.Web.Controls
         {
             get
             {
-                return string.Format("http://{0}{1}", HttpContext.Current.Request.ServerVariables["SERVER_NAME"], HttpContext.Current.Request.ServerVariables["SERVER_PORT"] != "80" ? ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] : "");
+                string scheme = HttpContext.Current.Request.IsSecureConnection ? "https" : "http";
+                return string.Format("{0}://{1}{2}", scheme, HttpContext.Current.Request.ServerVariables["SERVER_NAME"], HttpContext.Current.Request.ServerVariables["SERVER_PORT"] != (scheme == "https" ? "443" : "80") ? ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] : "");
             }
         }
 
