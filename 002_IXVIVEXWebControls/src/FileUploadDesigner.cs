@@ -40,9 +40,13 @@ namespace IXVIVEX.Web.Controls
             // folder path. If it does not, GetManifestResourceStream returns null and the
             // StreamReader constructor throws.
             string stylesFileName       = "IXVIVEX.Web.Controls.FileUpload.FileUpload.css";
-            Stream executingAssemblyDir = Assembly.GetExecutingAssembly().GetManifestResourceStream(stylesFileName);
-            StreamReader streamReader   = new StreamReader(executingAssemblyDir);
-            string strStyles            = streamReader.ReadToEnd();
+            string strStyles;
+
+            using (Stream executingAssemblyDir = Assembly.GetExecutingAssembly().GetManifestResourceStream(stylesFileName))
+            using (StreamReader streamReader   = new StreamReader(executingAssemblyDir))
+            {
+                strStyles = streamReader.ReadToEnd();
+            }
 
             // The markup is built up in html. After the table is closed, the stylesheet text is
             // placed ahead of it inside a style element, so the preview carries its own styling.
