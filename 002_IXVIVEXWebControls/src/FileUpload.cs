@@ -310,7 +310,8 @@ namespace IXVIVEX.Web.Controls
         {
             get
             {
-                return string.Format("http://{0}{1}", HttpContext.Current.Request.ServerVariables["SERVER_NAME"], HttpContext.Current.Request.ServerVariables["SERVER_PORT"] != "80" ? ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] : "");
+                string scheme = HttpContext.Current.Request.IsSecureConnection ? "https" : "http";
+                return string.Format("{0}://{1}{2}", scheme, HttpContext.Current.Request.ServerVariables["SERVER_NAME"], HttpContext.Current.Request.ServerVariables["SERVER_PORT"] != (scheme == "https" ? "443" : "80") ? ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] : "");
             }
         }
 
@@ -412,6 +413,7 @@ namespace IXVIVEX.Web.Controls
                 newPermittedExtensions = string.Format("[{0}]", newPermittedExtensions);
 
                 json += ",PermittedExtensions: " + newPermittedExtensions;
+                json += ",Token:'" + this.ConvertNormalToBase64(_js.Serialize(this.Limit)) + "'";
 
                 json += "}";
                 json += ",DownloadManager:{";
@@ -529,8 +531,8 @@ namespace IXVIVEX.Web.Controls
 
                 if (dataBinding == true)
                 {
-                    var _fileInfo = string.Format("FileGuid: \"{0}\", FileName: \"{1}\", FileWebUrl: \"{2}\", PhysicalFilePath: \"{3}\", FileSize: {4}", DataBinder.GetPropertyValue(ie.Current, this.DataField.FileGuid, null),
-                        DataBinder.GetPropertyValue(ie.Current, this.DataField.FileName, null), ConvertNormalToBase64(GetFileWebUrl(DataBinder.GetPropertyValue(ie.Current, this.DataField.LogicalFilePath, null))), ConvertNormalToBase64(SetProperPath(DataBinder.GetPropertyValue(ie.Current, this.DataField.PhysicalFilePath, null), true)), DataBinder.GetPropertyValue(ie.Current, this.DataField.FileSize, null));
+                    var _fileInfo = string.Format("FileGuid: \"{0}\", FileName: \"{1}\", FileWebUrl: \"{2}\", PhysicalFilePath: \"{3}\", FileSize: {4}", HttpUtility.JavaScriptStringEncode(DataBinder.GetPropertyValue(ie.Current, this.DataField.FileGuid, null)),
+                        HttpUtility.JavaScriptStringEncode(DataBinder.GetPropertyValue(ie.Current, this.DataField.FileName, null)), ConvertNormalToBase64(GetFileWebUrl(DataBinder.GetPropertyValue(ie.Current, this.DataField.LogicalFilePath, null))), ConvertNormalToBase64(SetProperPath(DataBinder.GetPropertyValue(ie.Current, this.DataField.PhysicalFilePath, null), true)), DataBinder.GetPropertyValue(ie.Current, this.DataField.FileSize, null));
 
                     downloadFiles += string.Format("{0}.FilesToDownload.push", this.ClientID);
                     downloadFiles += "({ " + _fileInfo + " });";
@@ -540,7 +542,7 @@ namespace IXVIVEX.Web.Controls
                 index += 1;
             }
 
-            if (!string.IsNullOrEmpty(downloadFiles))
+            if (dataBinding == true)
             {
                 this.ViewState["DownloadFiles"] = downloadFiles;
             }
@@ -898,21 +900,21 @@ namespace IXVIVEX.Web.Controls
 
                             if (this.UseIxvivexAgent == false)
                             {
-                                linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                             }
                             else
                             {
                                 if (this.IndividualFileClickMode == IndividualFileClickMode.DocumentViewer)
                                 {
-                                    linktool = string.Format("<a href=\"javascript:{0}.ViewDocument('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                    linktool = string.Format("<a href=\"javascript:{0}.ViewDocument('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                                 }
                                 else if (this.IndividualFileClickMode == IndividualFileClickMode.DownloadManager)
                                 {
-                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByDownloadManager('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByDownloadManager('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                                 }
                                 else if (this.IndividualFileClickMode == IndividualFileClickMode.DirectDownload)
                                 {
-                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, downloadFile.FileName, this.ConvertNormalToBase64(to_data));
+                                    linktool = string.Format("<a href=\"javascript:{0}.DownloadFileByWeb('{2}')\">{1}</a>", ClientID, HttpUtility.HtmlEncode(downloadFile.FileName), this.ConvertNormalToBase64(to_data));
                                 }
                             }
 
@@ -1254,6 +1256,23 @@ namespace IXVIVEX.Web.Controls
                 string currentQueueMode = HttpContext.Current.Request["FileUploadQueueMode"];
 
                 jpO.Guid = fileGuid;
+
+                // 컨트롤의 제한 (Limit.Token): 파일 수와 전체 용량은 같은 Token으로, 곧 그 페이지에서 준비한 파일로 셉니다.
+                string limitToken = HttpContext.Current.Request["Limit"];
+                var limit = _js.Deserialize<FileUploadLimits>(ConvertBase64ToNormal(limitToken));
+                var permitted = limit.PermittedExtensions.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(x => "." + x.TrimStart('.').ToLower());
+                long[] sent = (long[])HttpContext.Current.Session[limitToken] ?? new long[2];
+                string why = permitted.Any() && permitted.Contains(System.IO.Path.GetExtension(fileName).ToLower()) == false ? "NOT_PERMITTED_EXTENSION"
+                    : limit.IndividualFileLength > 0 && Convert.ToInt64(fileSize) > limit.IndividualFileLength * (1L << (10 * (int)limit.IndividualFileUnit)) ? "EXCEEDED_FILE_SIZE"
+                    : sent[0] >= limit.TotalFilesCount ? "EXCEEDED_FILE_COUNT"
+                    : limit.TotalFilesLength > 0 && sent[1] + Convert.ToInt64(fileSize) > limit.TotalFilesLength * (1L << (10 * (int)limit.TotalFilesUnit)) ? "EXCEEDED_TOTAL_SIZE" : null;
+
+                if (why != null)
+                {
+                    throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString(why));
+                }
+
+                HttpContext.Current.Session[limitToken] = new long[] { sent[0] + 1, sent[1] + Convert.ToInt64(fileSize) };
                 FileUploadQueueMode qMode = (FileUploadQueueMode)Enum.Parse(typeof(FileUploadQueueMode), currentQueueMode, true);
 
                 if (qMode == FileUploadQueueMode.Session)
@@ -1399,7 +1418,7 @@ namespace IXVIVEX.Web.Controls
                         else if (fileNameFormat == "FileName_Guid")
                         {
                             System.IO.FileInfo fi = new System.IO.FileInfo(data.FileName);
-                            fileName = string.Format("{0}_{1}{2}", fi.Name.Replace(fi.Extension, ""), fileGuid, fi.Extension);
+                            fileName = string.Format("{0}_{1}{2}", System.IO.Path.GetFileNameWithoutExtension(fi.Name), fileGuid, fi.Extension);
                         }
                         else if (fileNameFormat == "Guid")
                         {
@@ -1451,6 +1470,12 @@ namespace IXVIVEX.Web.Controls
                         {
                             isException = true;
                             throw new ArgumentException(string.Format("업로드할 파일명이 올바르지 않습니다: {0}", fileName));
+                        }
+
+                        if ((System.IO.File.Exists(savePath) ? new System.IO.FileInfo(savePath).Length : 0) + bytesBlock.Length > data.FileSize)
+                        {
+                            isException = true;
+                            throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString("EXCEEDED_FILE_SIZE"));
                         }
 
                         jpO.PhysicalFilePath = savePath;
@@ -1668,6 +1693,12 @@ namespace IXVIVEX.Web.Controls
                         foreach (var file in files)
                         {
                             string originPath = ConvertBase64ToNormal(file.PhysicalFilePath);
+
+                            if (IsPathInFolder(originPath, SetProperPath(uploadPath, true)) == false)
+                            {
+                                throw new ArgumentException(string.Format("다운로드할 파일이 업로드 폴더에 있지 않습니다: {0}", file.FileName));
+                            }
+
                             zip.CreateEntryFromFile(originPath, file.FileName, System.IO.Compression.CompressionLevel.Optimal);
                         }
                     }
@@ -1811,6 +1842,13 @@ namespace IXVIVEX.Web.Controls
 
             try
             {
+                string uploadPath = HttpContext.Current.Request["UploadPath"];
+
+                if (string.IsNullOrEmpty(uploadPath) == true)
+                {
+                    throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString("UPLOAD_PATH_CANNOT_BE_EMPTY"));
+                }
+
                 string json_data = HttpContext.Current.Request["json_data"];
                 json_data = ConvertBase64ToNormal(json_data);
                 var file = _js.Deserialize<DownloadFile>(json_data);
@@ -1825,6 +1863,11 @@ namespace IXVIVEX.Web.Controls
                 else
                 {
                     physicalPath = ConvertBase64ToNormal(file.PhysicalFilePath);
+                }
+
+                if (IsPathInFolder(physicalPath, SetProperPath(ConvertBase64ToNormal(uploadPath), true)) == false)
+                {
+                    throw new ArgumentException(string.Format("다운로드할 파일이 업로드 폴더에 있지 않습니다: {0}", file.FileName));
                 }
 
                 var res = System.IO.File.ReadAllBytes(physicalPath);
@@ -1994,9 +2037,8 @@ namespace IXVIVEX.Web.Controls
         }
 
         /// <summary>
-        /// 입력 받은 문자열을 Base64로 암호화 처리해서 반환합니다.
+        /// 입력 받은 문자열을 Base64로 암호화 처리해서 반환합니다. Ajax 메서드가 아닙니다: 클라이언트가 업로드 폴더와 파일 경로를 암호화할 수 있으면 안 됩니다.
         /// </summary>
-        [AjaxMethod()]
         public string AjaxEncrypt(string data)
         {
             BaseResult jpO = new BaseResult()

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Xml;
 using IXVIVEX.Common.Encryption;
 using Xunit;
@@ -47,6 +50,18 @@ namespace IXVIVEX.Tests.WebControls
         // a script click: once the page has opened the agent's ixvivex-agent: link, headless chromium
         // no longer delivers mouse events to later pages
         void Click(string selector) => browser.Eval("document.querySelector('" + selector + "').click()");
+
+        string Ajax(string method) => url.Replace("Default.aspx", "ajaxpro/IXVIVEX.Web.Controls.FileUpload,IXVIVEX.Web.Controls.ashx?method=" + method);
+
+        // what the control hands the page: the site's TripleDES text in Base64
+        static string Token(string plain) => Convert.ToBase64String(Encoding.UTF8.GetBytes(DES.GetEncryptTripleDES(plain, SiteTripleDESKey)));
+
+        // AjaxFileUploadPrepare, then AjaxFileUploadStartUpload with one chunk unless chunk is null, as FileUpload.min.js sends them; the answers joined by |
+        string Send(string table, string guid, string fileName, long fileSize, string chunk, string fileNameFormat = "Guid_FileName") => (string)browser.Eval("(function(){" +
+            "var f=function(v){var d=new FormData();for(var k in v)d.append(k,v[k]);d.append('fileGuid','" + guid + "');d.append('FileUploadQueueMode','Session');return d;};" +
+            "var a=IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadPrepare(f({fileName:'" + fileName + "',fileSize:" + fileSize + ",blocksCount:1,Limit:" + table + ".o.Limit.Token})).value;" +
+            (chunk == null ? "return a;" : "return a+'|'+IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadStartUpload(f({blockIndex:1,FileNameFormat:'" + fileNameFormat + "'," +
+            "UploadPath:" + table + ".o.ServerFolder.UploadPath,SubFolderFormat:'Empty',Slice:new Blob(['" + chunk + "'])})).value;") + "})()");
 
         void CatchAlerts() => browser.Eval("window.alert = function(m){ window.alerted = m; }"); // an alert would block the page
 
@@ -158,6 +173,92 @@ namespace IXVIVEX.Tests.WebControls
                 "d.append('Slice',new Blob(['data']),'x.txt');return IXVIVEX.Web.Controls.FileUpload.AjaxFileUploadStartUpload(d).value;})()");
             Assert.Contains("\"Error\":true", answer);
             Assert.Empty(Directory.GetFiles(upload, name + "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void FilesOutsideTheUploadFolderAreNotServedAndTheClientGetsNothingEncrypted()
+        {
+            browser.Go(url);
+            string outside = Path.Combine(downloads, "outside.txt"), uploadPath = (string)browser.Eval("Downloads_table.o.ServerFolder.UploadPath");
+            File.WriteAllText(outside, "not in the upload folder");
+            string file = "{\"FileName\":\"outside.txt\",\"PhysicalFilePath\":\"" + Token(outside) + "\"}";
+            using (var client = new WebClient())
+            {
+                Assert.Empty(client.UploadValues(Ajax("AjaxDownloadFileByWeb"), new NameValueCollection { { "UploadPath", uploadPath }, { "json_data", Token(file) } }));
+                Assert.Empty(client.UploadValues(Ajax("AjaxDownloadFilesByZip"), new NameValueCollection { { "UploadPath", uploadPath }, { "json_data", "[" + file + "]" } }));
+                var refused = Assert.Throws<WebException>(() => client.UploadValues(Ajax("AjaxEncrypt"), new NameValueCollection { { "data", outside } }));
+                Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)refused.Response).StatusCode);
+            }
+        }
+
+        [Fact]
+        public void TheServerRefusesWhatTheUploadersLimitsRefuse()
+        {
+            browser.Go(url);
+            // Uploader: txt,bin,jpg,png,pdf,zip; 1 MB a file, 2 MB and 5 files in all
+            Func<string, long, string> prepare = (name, size) => Send("Uploader_table", Guid.NewGuid().ToString(), name, size, null);
+            Assert.Contains("NOT_PERMITTED_EXTENSION", prepare("a.exe", 10));
+            Assert.Contains("EXCEEDED_FILE_SIZE", prepare("a.bin", 1100000));
+            Assert.Contains("\"Error\":false", prepare("a.bin", 1000000));
+            Assert.Contains("\"Error\":false", prepare("b.bin", 1000000));
+            Assert.Contains("EXCEEDED_TOTAL_SIZE", prepare("c.bin", 100000));
+            Assert.Contains("\"Error\":false", prepare("c.txt", 10));
+            Assert.Contains("\"Error\":false", prepare("d.txt", 10));
+            Assert.Contains("\"Error\":false", prepare("e.txt", 10));
+            Assert.Contains("EXCEEDED_FILE_COUNT", prepare("f.txt", 10));
+            // a chunk longer than the prepared file
+            string guid = Guid.NewGuid().ToString();
+            Assert.Contains("EXCEEDED_FILE_SIZE", Send("Downloads_table", guid, "g.txt", 2, "data").Split('|')[1]);
+            Assert.Empty(Directory.GetFiles(upload, guid + "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void StoredFileNameWithAQuoteAndMarkupShowsAsWritten()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), name = tag + "\"<i>x.txt", path = Path.Combine(upload, name);
+            File.WriteAllText(path, tag);
+            try
+            {
+                browser.Go(url);
+                Assert.Equal(name, browser.Eval("$('#Downloads_table tbody td.file_name a:contains(" + tag + ")').text()"));
+                Assert.Equal(name, browser.Eval("Downloads_table.FilesToDownload.map(function(f){return f.FileName;}).filter(function(n){return n.indexOf('" + tag + "') == 0;}).join()"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void FileNameThenGuidSavesANameWithoutExtension()
+        {
+            browser.Go(url);
+            string guid = Guid.NewGuid().ToString(), saved = Path.Combine(upload, "README_" + guid);
+            try
+            {
+                Assert.DoesNotContain("\"Error\":true", Send("Downloads_table", guid, "README", 4, "data", "FileName_Guid"));
+                Assert.Equal("data", File.ReadAllText(saved));
+            }
+            finally
+            {
+                File.Delete(saved);
+            }
+        }
+
+        [Fact]
+        public void RebindingAnEmptyListPushesNoEarlierFiles()
+        {
+            // the download lists are bound to the upload folder's files on every load
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8), path = Path.Combine(upload, tag + ".txt");
+            string count = "Downloads_table.FilesToDownload.filter(function(f){return f.FileName.indexOf('" + tag + "') == 0;}).length";
+            File.WriteAllText(path, tag);
+            browser.Go(url);
+            File.Delete(path);
+            Assert.Equal(1, browser.Eval(count));
+            browser.Eval("window.left = true");
+            Click("#TestButton");
+            Assert.True(browser.WaitFor("!window.left && document.readyState == 'complete'"));
+            Assert.Equal(0, browser.Eval(count));
         }
     }
 }
