@@ -447,7 +447,8 @@ namespace IXVIVEX.Windows.Controls
         /// </summary>
         void __CHK_Click(object sender, EventArgs e)
         {
-            ((DataTable)this.DataSource).AsEnumerable().ToList().ForEach(r => r["__CHK"] = __CHK.Checked);
+            // A grid cleared with a null DataSource has no rows to check.
+            ((DataTable)this.DataSource)?.AsEnumerable().ToList().ForEach(r => r["__CHK"] = __CHK.Checked);
             // EndEdit commits a checkbox cell that is still in edit mode, so the bulk change is
             // not overwritten by a pending edit.
             this.EndEdit();

@@ -157,6 +157,7 @@ namespace IXVIVEX.Tests.WindowsControls
                 // (with the new row shown).
                 grid.DataSource = null;
                 Assert.Empty(grid.Rows.Cast<DataGridViewRow>());
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.Controls.OfType<C.CheckBox>().Single(), new object[] { EventArgs.Empty });
                 grid.Columns.Add("X", "X");
                 grid.Rows.Add("x");
                 Assert.Equal("x", grid.Rows[0].Cells["X"].Value);
