@@ -22,9 +22,9 @@ mkdir -p "$RUN" "$SITE/bin" "$SITE/App_Data" "$SITE/upload"
 # (one build at a time when several instances start together)
 (
     flock 9
-    dotnet build "$ROOT/002_IXVIVEXWebControls/IXVIVEX.Web.Controls.csproj" -nologo -v q
+    dotnet build "$ROOT/IXVIVEX.Web.Controls/IXVIVEX.Web.Controls.csproj" -nologo -v q
     dotnet build "$ROOT/stubs/IXVIVEX.OpenOffice/IXVIVEX.OpenOffice.csproj" -nologo -v q
-    cp -u "$ROOT"/002_IXVIVEXWebControls/bin/Debug/net48/*.dll "$ROOT"/stubs/IXVIVEX.OpenOffice/bin/Debug/net48/IXVIVEX.OpenOffice.dll "$SITE/bin/"
+    cp -u "$ROOT"/IXVIVEX.Web.Controls/bin/Debug/net48/*.dll "$ROOT"/stubs/IXVIVEX.OpenOffice/bin/Debug/net48/IXVIVEX.OpenOffice.dll "$SITE/bin/"
 ) 9> "${TMPDIR:-/tmp}/ixvivex-site-build.lock"
 
 cat > "$RUN/nginx.conf" <<CONF

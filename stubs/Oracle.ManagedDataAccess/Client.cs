@@ -1,5 +1,5 @@
 // Stand-in for Oracle.ManagedDataAccess.Client (no Oracle driver or server can be had here), written
-// from the calls in 001_IXVIVEXCommon/src/Database/OracleLibrary.cs only. The work goes to a SQLite
+// from the calls in IXVIVEX.Common/src/Database/OracleLibrary.cs only. The work goes to a SQLite
 // file through Mono.Data.Sqlite: "Data Source" in the connection string names an existing database
 // file, text commands run there (":name" parameters bind as SQLite parameters), transactions are
 // real. Stored procedures and RefCursor outputs have no SQLite counterpart and throw OracleException.

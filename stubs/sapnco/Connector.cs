@@ -1,5 +1,5 @@
 // Stand-in for SAP's .NET connector (SAP.Middleware.Connector; no SAP system or connector can be had
-// here), written from the calls in 001_IXVIVEXCommon/src/Database/SapLibrary.cs only. It plays a
+// here), written from the calls in IXVIVEX.Common/src/Database/SapLibrary.cs only. It plays a
 // plain SAP system: the caller (a test) adds each function module with RfcStandInSystem.AddFunction,
 // naming its parameters and the handler that Invoke runs. A destination without ASHOST, or a
 // function name the system does not know, throws RfcCommunicationException as an unreachable
