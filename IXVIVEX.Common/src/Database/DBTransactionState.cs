@@ -8,6 +8,6 @@ namespace IXVIVEX.Common.Database
         /// <summary>
         /// 진행 중인 트랜잭션이 없음: 호출마다 자신의 연결을 열고 닫는다.
         /// </summary>
-        internal const TransactionState TransactionStartRequested = TransactionState.None;
+        internal const TransactionState NoTransaction = TransactionState.None;
     }
 }

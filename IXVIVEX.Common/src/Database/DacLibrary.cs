@@ -441,9 +441,9 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseSqlServer()
         {
-            // Closes only when TransactionState equals TransactionStartRequested and
+            // Closes only when TransactionState equals NoTransaction and
             // KeepDatabaseConnection is false. In any other state the connection stays open.
-            if (this._sqlLib != null && this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+            if (this._sqlLib != null && this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
             {
                 this._sqlLib.Close();
             }
@@ -455,7 +455,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseOracle()
         {
-            if (this._oraLib != null && this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+            if (this._oraLib != null && this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
             {
                 this._oraLib.Close();
             }
@@ -467,7 +467,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseMySql()
         {
-            if (this._mySqlLib != null && this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+            if (this._mySqlLib != null && this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
             {
                 this._mySqlLib.Close();
             }
@@ -479,7 +479,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseSQLite()
         {
-            if (this._sqliteLib != null && this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+            if (this._sqliteLib != null && this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
             {
                 this._sqliteLib.Close();
             }
@@ -491,7 +491,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseMdb()
         {
-            if (this._mdbLib != null && this._mdbLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+            if (this._mdbLib != null && this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
             {
                 this._mdbLib.Close();
             }
@@ -1091,12 +1091,12 @@ namespace IXVIVEX.Common.Database
                     {
                         case DataBaseType.SqlServer:
                             // The open test and the close test in finally use the same condition.
-                            // When TransactionState equals TransactionStartRequested and
+                            // When TransactionState equals NoTransaction and
                             // KeepDatabaseConnection is false, the call opens and closes its own
                             // connection. Otherwise it runs on the connection already held open by
                             // BeginTransaction or OpenDatabaseConnection, and leaves that
                             // connection open.
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1115,7 +1115,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._sqlLib.ExecuteNonQuery();
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1140,13 +1140,13 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Close();
                             }
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Close();
                             }
@@ -1174,7 +1174,7 @@ namespace IXVIVEX.Common.Database
                 int intResult = -1;
                 try
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Open(this.ConnectionString, this.Encryption);
                     }
@@ -1196,7 +1196,7 @@ namespace IXVIVEX.Common.Database
                 }
                 finally
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Close();
                     }
@@ -1224,7 +1224,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1237,7 +1237,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._sqlLib.ExecuteNonQuery(Query);
                             break;
                         case DataBaseType.Oracle:
-                            if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._oraLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1250,7 +1250,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._oraLib.ExecuteNonQuery(Query);
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1263,7 +1263,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._mySqlLib.ExecuteNonQuery(Query);
                             break;
                         case DataBaseType.SQLite:
-                            if (this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 // For SQLite, Decrypt runs only when this call opened the
                                 // connection itself. A connection that is kept open is expected to
@@ -1284,7 +1284,7 @@ namespace IXVIVEX.Common.Database
 
                             break;
                         case DataBaseType.Mdb:
-                            if (this._mdbLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 // The Mdb open takes the stored connection string only.
                                 this._mdbLib.Open(this.ConnectionString);
@@ -1347,7 +1347,7 @@ namespace IXVIVEX.Common.Database
                     // the finally block then closes nothing.
                     if (this.DataBaseType == DataBaseType.SQLite)
                     {
-                        if (this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                        if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                         {
                             this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                             if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
@@ -1407,7 +1407,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1423,7 +1423,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._sqlLib.ExecuteDataTable();
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1448,13 +1448,13 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Close();
                             }
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Close();
                             }
@@ -1483,7 +1483,7 @@ namespace IXVIVEX.Common.Database
                 DataTable dtResult = new DataTable();
                 try
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Open(this.ConnectionString, this.Encryption);
                     }
@@ -1506,7 +1506,7 @@ namespace IXVIVEX.Common.Database
                 }
                 finally
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Close();
                     }
@@ -1534,7 +1534,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1547,7 +1547,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._sqlLib.ExecuteDataTable(Query);
                             break;
                         case DataBaseType.Oracle:
-                            if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._oraLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1560,7 +1560,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._oraLib.ExecuteDataTable(Query);
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1573,7 +1573,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._mySqlLib.ExecuteDataTable(Query);
                             break;
                         case DataBaseType.SQLite:
-                            if (this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 // Decrypt follows Open and runs only when this call opened the
                                 // connection.
@@ -1593,7 +1593,7 @@ namespace IXVIVEX.Common.Database
                             
                             break;
                         case DataBaseType.Mdb:
-                            if (this._mdbLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mdbLib.Open(this.ConnectionString);
                             }
@@ -1662,7 +1662,7 @@ namespace IXVIVEX.Common.Database
                 {
                     if (this.DataBaseType == DataBaseType.SQLite)
                     {
-                        if (this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                        if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                         {
                             this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                             if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
@@ -1720,7 +1720,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1735,7 +1735,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._sqlLib.ExecuteDataSet();
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1760,13 +1760,13 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Close();
                             }
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Close();
                             }
@@ -1796,7 +1796,7 @@ namespace IXVIVEX.Common.Database
                 DataSet dsResult = new DataSet();
                 try
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Open(this.ConnectionString, this.Encryption);
                     }
@@ -1820,7 +1820,7 @@ namespace IXVIVEX.Common.Database
                 }
                 finally
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Close();
                     }
@@ -1850,7 +1850,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1863,7 +1863,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._sqlLib.ExecuteDataSet(Query);
                             break;
                         case DataBaseType.Oracle:
-                            if (this._oraLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._oraLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1876,7 +1876,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._oraLib.ExecuteDataSet(Query);
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1888,7 +1888,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._mySqlLib.ExecuteDataSet(Query);
                             break;
                         case DataBaseType.SQLite:
-                            if (this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                                 if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
@@ -1906,7 +1906,7 @@ namespace IXVIVEX.Common.Database
 
                             break;
                         case DataBaseType.Mdb:
-                            if (this._mdbLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                            if (this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                             {
                                 this._mdbLib.Open(this.ConnectionString);
                             }
@@ -1968,7 +1968,7 @@ namespace IXVIVEX.Common.Database
                 {
                     if (this.DataBaseType == DataBaseType.SQLite)
                     {
-                        if (this._sqliteLib.TransactionState == DBTransactionState.TransactionStartRequested && this.KeepDatabaseConnection == false)
+                        if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
                         {
                             this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                             if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
