@@ -901,25 +901,25 @@ namespace IXVIVEX.Common.Database
             }
             finally
             {
-                // These lowercase helpers close unconditionally. They ignore TransactionState and
+                // These ForceClose* helpers close unconditionally. They ignore TransactionState and
                 // KeepDatabaseConnection, unlike the Close* helpers used by the query methods. The
                 // connection is closed even when the rollback throws.
                 switch (this.DataBaseType)
                 {
                     case DataBaseType.SqlServer:
-                        this.closeSqlServer();
+                        this.ForceCloseSqlServer();
                         break;
                     case DataBaseType.Oracle:
-                        this.closeOracle();
+                        this.ForceCloseOracle();
                         break;
                     case DataBaseType.MySql:
-                        this.closeMySql();
+                        this.ForceCloseMySql();
                         break;
                     case DataBaseType.SQLite:
-                        this.closeSQLite();
+                        this.ForceCloseSQLite();
                         break;
                     case DataBaseType.Mdb:
-                        this.closeMdb();
+                        this.ForceCloseMdb();
                         break;
                 }
             }
@@ -975,7 +975,7 @@ namespace IXVIVEX.Common.Database
         /// <summary>
         /// SQLServer의 연결을 끊는다.
         /// </summary>
-        private void closeSqlServer()
+        private void ForceCloseSqlServer()
         {
             this._sqlLib.Close();
         }
@@ -984,7 +984,7 @@ namespace IXVIVEX.Common.Database
         /// <summary>
         /// Oracle의 연결을 끊는다.
         /// </summary>
-        private void closeOracle()
+        private void ForceCloseOracle()
         {
             this._oraLib.Close();
         }
@@ -993,7 +993,7 @@ namespace IXVIVEX.Common.Database
         /// <summary>
         /// MySql의 연결을 끊는다.
         /// </summary>
-        private void closeMySql()
+        private void ForceCloseMySql()
         {
             this._mySqlLib.Close();
         }
@@ -1002,7 +1002,7 @@ namespace IXVIVEX.Common.Database
         /// <summary>
         /// SQLite의 연결을 끊는다.
         /// </summary>
-        private void closeSQLite()
+        private void ForceCloseSQLite()
         {
             this._sqliteLib.Close();
         }
@@ -1011,7 +1011,7 @@ namespace IXVIVEX.Common.Database
         /// <summary>
         /// Mdb의 연결을 끊는다.
         /// </summary>
-        private void closeMdb()
+        private void ForceCloseMdb()
         {
             this._mdbLib.Close();
         }
