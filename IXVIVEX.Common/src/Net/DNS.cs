@@ -135,7 +135,7 @@ namespace IXVIVEX.Common.Net
                 // ms receive timeout.
                 if (ex.ErrorCode == 10060)  //Timeout
                 {
-                    throw new SmtpException(53, "DNS", string.Format("[DNS Lookup to {0}] {1}", DomainName, ex.Message));
+                    throw new SmtpException((int)ErrorLookupCode.NO_RESPONSE_SERVER, "DNS", string.Format("[DNS Lookup to {0}] {1}", DomainName, ex.Message));
                 }
                 else
                     throw;
