@@ -364,12 +364,12 @@ namespace IXVIVEX.Common.Database
                 this.SetQuery();
 
                 SqlDataAdapter da = new SqlDataAdapter(this._Command);
-                DataSet dt = new DataSet();
+                DataSet ds = new DataSet();
 
                 // Each result set returned becomes one table, named Table, Table1 and so on.
-                da.Fill(dt);
+                da.Fill(ds);
 
-                return dt;
+                return ds;
             }
             catch (SqlException ex)
             {
@@ -397,11 +397,11 @@ namespace IXVIVEX.Common.Database
                 this._Command.CommandText = _strQuery;
 
                 SqlDataAdapter da = new SqlDataAdapter(this._Command);
-                DataSet dt = new DataSet();
+                DataSet ds = new DataSet();
 
-                da.Fill(dt);
+                da.Fill(ds);
 
-                return dt;
+                return ds;
             }
             catch (SqlException ex)
             {

@@ -142,8 +142,8 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
-                    Value = Value + currentOrKnownLocalTime.ToString();
+                    long unixTimeMilliseconds = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
+                    Value = Value + unixTimeMilliseconds.ToString();
 
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 
@@ -176,8 +176,8 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
-                    Value = Value + currentOrKnownLocalTime.ToString();
+                    long unixTimeMilliseconds = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
+                    Value = Value + unixTimeMilliseconds.ToString();
 
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 
@@ -210,8 +210,8 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
-                    Value = Value + currentOrKnownLocalTime.ToString();
+                    long unixTimeMilliseconds = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
+                    Value = Value + unixTimeMilliseconds.ToString();
 
                     TripleDESCryptoServiceProvider tripleDES = new TripleDESCryptoServiceProvider();
 
@@ -244,8 +244,8 @@ namespace IXVIVEX.Common.Encryption
 
                 if (Value != "")
                 {
-                    long currentOrKnownLocalTime = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
-                    Value = Value + currentOrKnownLocalTime.ToString();
+                    long unixTimeMilliseconds = (long)(DateTime.ConvertToUnixTimestamp(System.DateTime.Now) * 1000);
+                    Value = Value + unixTimeMilliseconds.ToString();
 
                     TripleDESCryptoServiceProvider tripleDES = new TripleDESCryptoServiceProvider();
 
@@ -285,8 +285,8 @@ namespace IXVIVEX.Common.Encryption
 
                     CryptoStream encStream = new CryptoStream(ms, des.CreateDecryptor(KEY_64, IV_64), CryptoStreamMode.Read);
 
-                    StreamReader sw = new StreamReader(encStream);
-                    string readToEnd = sw.ReadToEnd();
+                    StreamReader sr = new StreamReader(encStream);
+                    string readToEnd = sr.ReadToEnd();
                     string str = string.Empty;
 
                     if (readToEnd.Length >= 13)
@@ -338,8 +338,8 @@ namespace IXVIVEX.Common.Encryption
 
                     CryptoStream encStream = new CryptoStream(ms, des.CreateDecryptor(KEY_64, IV_64), CryptoStreamMode.Read);
 
-                    StreamReader sw = new StreamReader(encStream);
-                    string readToEnd = sw.ReadToEnd();
+                    StreamReader sr = new StreamReader(encStream);
+                    string readToEnd = sr.ReadToEnd();
                     string str = string.Empty;
 
                     if (readToEnd.Length >= 13)
@@ -391,8 +391,8 @@ namespace IXVIVEX.Common.Encryption
 
                     CryptoStream encStream = new CryptoStream(ms, tripleDES.CreateDecryptor(KEY_192, IV_192), CryptoStreamMode.Read);
 
-                    StreamReader sw = new StreamReader(encStream);
-                    string readToEnd = sw.ReadToEnd();
+                    StreamReader sr = new StreamReader(encStream);
+                    string readToEnd = sr.ReadToEnd();
                     string str = string.Empty;
 
                     if (readToEnd.Length >= 13)
@@ -444,8 +444,8 @@ namespace IXVIVEX.Common.Encryption
 
                     CryptoStream encStream = new CryptoStream(ms, tripleDES.CreateDecryptor(KEY_192, IV_192), CryptoStreamMode.Read);
 
-                    StreamReader sw = new StreamReader(encStream);
-                    string readToEnd = sw.ReadToEnd();
+                    StreamReader sr = new StreamReader(encStream);
+                    string readToEnd = sr.ReadToEnd();
                     string str = string.Empty;
 
                     if (readToEnd.Length >= 13)

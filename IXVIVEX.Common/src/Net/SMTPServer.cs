@@ -545,7 +545,7 @@ namespace IXVIVEX.Common.Net
         /// </summary>
         private string Response(TcpClient client)
         {
-            ASCIIEncoding asen = new ASCIIEncoding();
+            ASCIIEncoding asciiEncoder = new ASCIIEncoding();
             byte[] buffer = new byte[1024];
 
             NetworkStream stream = client.GetStream();
@@ -554,7 +554,7 @@ namespace IXVIVEX.Common.Net
             string strReply = string.Empty;
             int nSize;
             while (!Regex.IsMatch(strReply, @"(^|\n)\d{3}( .*)?\r\n$") && (nSize = stream.Read(buffer, 0, buffer.Length)) > 0)
-                strReply += asen.GetString(buffer, 0, nSize);
+                strReply += asciiEncoder.GetString(buffer, 0, nSize);
             return strReply;
         }
 
