@@ -518,12 +518,10 @@ namespace IXVIVEX.Common.Database
                     case DataBaseType.SqlServer:
                         // A throwaway library is created for each test and is not kept on the
                         // instance.
-                        SqlServerLibrary _sqlLibd = new SqlServerLibrary();
-                        Result = _sqlLibd.ConnectionTest(ServerAddress, UID, PWD, DatabaseName);
+                        Result = new SqlServerLibrary().ConnectionTest(ServerAddress, UID, PWD, DatabaseName);
                         break;
                     case DataBaseType.Oracle:
-                        OracleLibrary _oraLibd = new OracleLibrary();
-                        Result = _oraLibd.ConnectionTest(ServerAddress, UID, PWD, DatabaseName);
+                        Result = new OracleLibrary().ConnectionTest(ServerAddress, UID, PWD, DatabaseName);
                         break;
                     // Only SqlServer and Oracle take this five-argument form. Other types throw
                     // ArgumentException.
@@ -558,8 +556,7 @@ namespace IXVIVEX.Common.Database
                 // having no DatabaseName.
                 if (DataBaseType == DataBaseType.SapRfc)
                 {
-                    SapLibrary _sapLibd = new SapLibrary();
-                    Result = _sapLibd.ConnectionTest(ServerAddress, UID, PWD);
+                    Result = new SapLibrary().ConnectionTest(ServerAddress, UID, PWD);
                 }
                 else
                 {

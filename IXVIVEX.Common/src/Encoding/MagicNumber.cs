@@ -489,9 +489,7 @@ namespace IXVIVEX.Common.Encoding
                 throw new System.IO.IOException("The bytes length is different from the others.");
 
             // 방법 B 유니코드 비교
-            var result = cmpByte.SequenceEqual(b2);
-
-            return result;
+            return cmpByte.SequenceEqual(b2);
         }
         #endregion
 

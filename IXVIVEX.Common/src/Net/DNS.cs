@@ -100,8 +100,7 @@ namespace IXVIVEX.Common.Net
 
                         string Record = GetMXRecord(stpos, out stpos);
 
-                        KeyValuePair<int, string> kvp = new KeyValuePair<int, string>(preference, Record);
-                        lstRes.Add(kvp);
+                        lstRes.Add(new KeyValuePair<int, string>(preference, Record));
 
                         ancount--;
                     }
@@ -122,8 +121,7 @@ namespace IXVIVEX.Common.Net
                         // Moves past the answer's fixed fields so stpos lands on the data-length
                         // low byte, which GetARecord reads as the address length.
                         stpos += 11;
-                        string ARecord = GetARecord(ref stpos);
-                        results.Add(ARecord);
+                        results.Add(GetARecord(ref stpos));
 
                         ancount--;
                     }
