@@ -441,9 +441,9 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseSqlServer()
         {
-            // Closes only when TransactionState equals NoTransaction and
+            // Closes only when TransactionState is None and
             // KeepDatabaseConnection is false. In any other state the connection stays open.
-            if (this._sqlLib != null && this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+            if (this._sqlLib != null && this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
             {
                 this._sqlLib.Close();
             }
@@ -455,7 +455,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseOracle()
         {
-            if (this._oraLib != null && this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+            if (this._oraLib != null && this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
             {
                 this._oraLib.Close();
             }
@@ -467,7 +467,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseMySql()
         {
-            if (this._mySqlLib != null && this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+            if (this._mySqlLib != null && this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
             {
                 this._mySqlLib.Close();
             }
@@ -479,7 +479,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseSQLite()
         {
-            if (this._sqliteLib != null && this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+            if (this._sqliteLib != null && this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
             {
                 this._sqliteLib.Close();
             }
@@ -491,7 +491,7 @@ namespace IXVIVEX.Common.Database
         /// </summary>
         private void CloseMdb()
         {
-            if (this._mdbLib != null && this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+            if (this._mdbLib != null && this._mdbLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
             {
                 this._mdbLib.Close();
             }
@@ -1088,12 +1088,12 @@ namespace IXVIVEX.Common.Database
                     {
                         case DataBaseType.SqlServer:
                             // The open test and the close test in finally use the same condition.
-                            // When TransactionState equals NoTransaction and
+                            // When TransactionState is None and
                             // KeepDatabaseConnection is false, the call opens and closes its own
                             // connection. Otherwise it runs on the connection already held open by
                             // BeginTransaction or OpenDatabaseConnection, and leaves that
                             // connection open.
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1112,7 +1112,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._sqlLib.ExecuteNonQuery();
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1137,13 +1137,13 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Close();
                             }
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Close();
                             }
@@ -1171,7 +1171,7 @@ namespace IXVIVEX.Common.Database
                 int intResult = -1;
                 try
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Open(this.ConnectionString, this.Encryption);
                     }
@@ -1193,7 +1193,7 @@ namespace IXVIVEX.Common.Database
                 }
                 finally
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Close();
                     }
@@ -1221,7 +1221,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1234,7 +1234,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._sqlLib.ExecuteNonQuery(Query);
                             break;
                         case DataBaseType.Oracle:
-                            if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._oraLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1247,7 +1247,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._oraLib.ExecuteNonQuery(Query);
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1260,7 +1260,7 @@ namespace IXVIVEX.Common.Database
                             intResult = this._mySqlLib.ExecuteNonQuery(Query);
                             break;
                         case DataBaseType.SQLite:
-                            if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 // For SQLite, Decrypt runs only when this call opened the
                                 // connection itself. A connection that is kept open is expected to
@@ -1281,7 +1281,7 @@ namespace IXVIVEX.Common.Database
 
                             break;
                         case DataBaseType.Mdb:
-                            if (this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mdbLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 // The Mdb open takes the stored connection string only.
                                 this._mdbLib.Open(this.ConnectionString);
@@ -1344,7 +1344,7 @@ namespace IXVIVEX.Common.Database
                     // the finally block then closes nothing.
                     if (this.DataBaseType == DataBaseType.SQLite)
                     {
-                        if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                        if (this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                         {
                             this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                             if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
@@ -1404,7 +1404,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1420,7 +1420,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._sqlLib.ExecuteDataTable();
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1445,13 +1445,13 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Close();
                             }
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Close();
                             }
@@ -1480,7 +1480,7 @@ namespace IXVIVEX.Common.Database
                 DataTable dtResult = new DataTable();
                 try
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Open(this.ConnectionString, this.Encryption);
                     }
@@ -1503,7 +1503,7 @@ namespace IXVIVEX.Common.Database
                 }
                 finally
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Close();
                     }
@@ -1531,7 +1531,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1544,7 +1544,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._sqlLib.ExecuteDataTable(Query);
                             break;
                         case DataBaseType.Oracle:
-                            if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._oraLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1557,7 +1557,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._oraLib.ExecuteDataTable(Query);
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1570,7 +1570,7 @@ namespace IXVIVEX.Common.Database
                             dtResult = this._mySqlLib.ExecuteDataTable(Query);
                             break;
                         case DataBaseType.SQLite:
-                            if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 // Decrypt follows Open and runs only when this call opened the
                                 // connection.
@@ -1590,7 +1590,7 @@ namespace IXVIVEX.Common.Database
                             
                             break;
                         case DataBaseType.Mdb:
-                            if (this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mdbLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mdbLib.Open(this.ConnectionString);
                             }
@@ -1659,7 +1659,7 @@ namespace IXVIVEX.Common.Database
                 {
                     if (this.DataBaseType == DataBaseType.SQLite)
                     {
-                        if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                        if (this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                         {
                             this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                             if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
@@ -1717,7 +1717,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1732,7 +1732,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._sqlLib.ExecuteDataSet();
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1757,13 +1757,13 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Close();
                             }
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Close();
                             }
@@ -1793,7 +1793,7 @@ namespace IXVIVEX.Common.Database
                 DataSet dsResult = new DataSet();
                 try
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Open(this.ConnectionString, this.Encryption);
                     }
@@ -1817,7 +1817,7 @@ namespace IXVIVEX.Common.Database
                 }
                 finally
                 {
-                    if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                    if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                     {
                         this._oraLib.Close();
                     }
@@ -1847,7 +1847,7 @@ namespace IXVIVEX.Common.Database
                     switch (this.DataBaseType)
                     {
                         case DataBaseType.SqlServer:
-                            if (this._sqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1860,7 +1860,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._sqlLib.ExecuteDataSet(Query);
                             break;
                         case DataBaseType.Oracle:
-                            if (this._oraLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._oraLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._oraLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1873,7 +1873,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._oraLib.ExecuteDataSet(Query);
                             break;
                         case DataBaseType.MySql:
-                            if (this._mySqlLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mySqlLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mySqlLib.Open(this.ConnectionString, this.Encryption);
                             }
@@ -1885,7 +1885,7 @@ namespace IXVIVEX.Common.Database
                             dsResult = this._mySqlLib.ExecuteDataSet(Query);
                             break;
                         case DataBaseType.SQLite:
-                            if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                                 if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
@@ -1903,7 +1903,7 @@ namespace IXVIVEX.Common.Database
 
                             break;
                         case DataBaseType.Mdb:
-                            if (this._mdbLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                            if (this._mdbLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                             {
                                 this._mdbLib.Open(this.ConnectionString);
                             }
@@ -1965,7 +1965,7 @@ namespace IXVIVEX.Common.Database
                 {
                     if (this.DataBaseType == DataBaseType.SQLite)
                     {
-                        if (this._sqliteLib.TransactionState == DBTransactionState.NoTransaction && this.KeepDatabaseConnection == false)
+                        if (this._sqliteLib.TransactionState == TransactionState.None && this.KeepDatabaseConnection == false)
                         {
                             this._sqliteLib.Open(this.ConnectionString, this.Encryption);
                             if (!string.IsNullOrEmpty(this.SQLiteDecryptionPassword))
