@@ -49,7 +49,7 @@ namespace IXVIVEX.Windows.Controls
         /// <summary>
         /// 병합을 적용할 컬럼 정보를 저장하는 컬렉션
         /// </summary>
-        Collection<DataGridViewColumn> _margeColumns;
+        Collection<DataGridViewColumn> _mergeColumns;
 
         DockStyle _dock = DockStyle.Fill;
 
@@ -370,11 +370,11 @@ namespace IXVIVEX.Windows.Controls
             {
                 // The collection is created on first read, so callers and painting code never see
                 // null unless a null is assigned through the setter.
-                if (_margeColumns == null)
-                    _margeColumns = new Collection<DataGridViewColumn>();
-                return _margeColumns;
+                if (_mergeColumns == null)
+                    _mergeColumns = new Collection<DataGridViewColumn>();
+                return _mergeColumns;
             }
-            set { _margeColumns = value; }
+            set { _mergeColumns = value; }
         }
 
         /// <summary>
@@ -1119,7 +1119,7 @@ namespace IXVIVEX.Windows.Controls
                     Rectangle startRow = this.GetRowDisplayRectangle(i, true);
                     // The block height runs from the top of row i to the bottom of row i + merge,
                     // covering all rows in the run.
-                    Rectangle endRoe = this.GetRowDisplayRectangle(i + merge, true);
+                    Rectangle endRow = this.GetRowDisplayRectangle(i + merge, true);
 
                     SolidBrush _sbrush = new SolidBrush(
                         _mergeColumnStyle.ForeColor.A == 0 ? this.DefaultCellStyle.ForeColor : _mergeColumnStyle.ForeColor);
@@ -1128,7 +1128,7 @@ namespace IXVIVEX.Windows.Controls
 
                     Rectangle cellRectangle = new Rectangle(
                         DataGridViewRow.X - 1, startRow.Y - 1,
-                        DataGridViewRow.Width, endRoe.Bottom - startRow.Top);
+                        DataGridViewRow.Width, endRow.Bottom - startRow.Top);
 
                     // The text is inset by 2 pixels on each side so it does not touch the drawn
                     // border.

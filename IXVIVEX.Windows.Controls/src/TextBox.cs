@@ -271,11 +271,11 @@ namespace IXVIVEX.Windows.Controls
         {
             base.OnCreateControl();
             // Runs after base so the handle exists. Empty text at creation shows the watermark.
-            WaterMark_Toggel(null, null);
+            WaterMark_Toggle(null, null);
         }
 
         /// <summary>
-        /// Called only while UserPaint is on, which EnableWaterMark sets and DisbaleWaterMark
+        /// Called only while UserPaint is on, which EnableWaterMark sets and DisableWaterMark
         /// clears, so the required mark is drawn only in watermark mode.
         /// </summary>
         protected override void OnPaint(PaintEventArgs args)
@@ -407,23 +407,23 @@ namespace IXVIVEX.Windows.Controls
         {
             if (join)
             {
-                TextChanged += WaterMark_Toggel;
-                LostFocus += WaterMark_Toggel;
+                TextChanged += WaterMark_Toggle;
+                LostFocus += WaterMark_Toggle;
                 FontChanged += WaterMark_FontChanged;
             }
         }
 
-        private void WaterMark_Toggel(object sender, EventArgs args)
+        private void WaterMark_Toggle(object sender, EventArgs args)
         {
             if (Text.Length <= 0)
                 EnableWaterMark();
             else
-                DisbaleWaterMark();
+                DisableWaterMark();
         }
 
         private void EnableWaterMark()
         {
-            // Keeps a copy of the current font so DisbaleWaterMark can restore it.
+            // Keeps a copy of the current font so DisableWaterMark can restore it.
             oldFont = new Font(Font.FontFamily, Font.Size, Font.Style, Font.Unit);
             SetStyle(ControlStyles.UserPaint, true);
             waterMarkTextEnabled = true;
@@ -431,7 +431,7 @@ namespace IXVIVEX.Windows.Controls
             Refresh();
         }
 
-        private void DisbaleWaterMark()
+        private void DisableWaterMark()
         {
             // The flag is cleared before Font is assigned, so the FontChanged event this raises
             // does not overwrite oldFont.

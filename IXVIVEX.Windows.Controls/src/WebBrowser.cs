@@ -42,7 +42,7 @@ namespace IXVIVEX.Windows.Controls {
         /// cause.
         /// </summary>
         [DllImport ("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        static extern bool InternetSetCookie (string lpszUrlName, string lbszCookieName, string lpszCookieData);
+        static extern bool InternetSetCookie (string lpszUrlName, string lpszCookieName, string lpszCookieData);
 
         [DllImport ("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         static extern bool InternetGetCookieEx (string pchURL, string pchCookieName, StringBuilder pchCookieData, ref uint pcchCookieData, int dwFlags, IntPtr lpReserved);
