@@ -208,12 +208,12 @@ namespace IXVIVEX.Windows.Controls
                     // Label width is the measured text width, rounded half to even, plus 8 px.
                     // Example: 42.5 rounds to 42, giving 50. With ParentControlWidth 300 the bar
                     // gets 250 and the label sits at x = 250.
-                    int calcValue = Convert.ToInt32(Math.Round(sp.Width).ToString()) + 8;
+                    int labelWidth = Convert.ToInt32(Math.Round(sp.Width).ToString()) + 8;
 
-                    this.StatusLabel.Width = calcValue;
+                    this.StatusLabel.Width = labelWidth;
                     // Setting Width here resizes the control during its own paint, which can
                     // trigger another paint.
-                    this.Width = ParentControlWidth - calcValue;
+                    this.Width = ParentControlWidth - labelWidth;
                     this.StatusLabel.Location = new Point(Width, 0);
                 }
                 else

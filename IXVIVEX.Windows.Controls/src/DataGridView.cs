@@ -645,9 +645,9 @@ namespace IXVIVEX.Windows.Controls
                 objWorkSheet.Rows[1].Font.Bold = true;
 
 
-                string WantToAlignment1 = "A1";
-                string WantToAlignment2 = string.Format("{0}{1}", _requiredAlphabet, this.Rows.Count + 1);
-                objWorkSheet.get_Range(WantToAlignment1, WantToAlignment2).VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
+                string _rangeStart = "A1";
+                string _rangeEnd = string.Format("{0}{1}", _requiredAlphabet, this.Rows.Count + 1);
+                objWorkSheet.get_Range(_rangeStart, _rangeEnd).VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
                 // Excel 파일에 포멧을 설정합니다.
                 if (Format != null)
                 {
@@ -656,9 +656,9 @@ namespace IXVIVEX.Windows.Controls
                         // Formats start at row 2 so the header text in row 1 keeps its general
                         // format. A key of "B" with 10 grid rows formats B2:B11. Keys are sheet
                         // column letters after any filtering of columns, not grid column names.
-                        WantToAlignment1 = string.Format("{0}2", formatpair.Key);
-                        WantToAlignment2 = string.Format("{0}{1}", formatpair.Key, this.Rows.Count + 1);
-                        objWorkSheet.get_Range(WantToAlignment1, WantToAlignment2).NumberFormat = formatpair.Value;
+                        _rangeStart = string.Format("{0}2", formatpair.Key);
+                        _rangeEnd = string.Format("{0}{1}", formatpair.Key, this.Rows.Count + 1);
+                        objWorkSheet.get_Range(_rangeStart, _rangeEnd).NumberFormat = formatpair.Value;
                     }
                 }
                 // 파일을 저장소로 저장합니다.
@@ -1071,11 +1071,11 @@ namespace IXVIVEX.Windows.Controls
             // new row, sources other than a DataTable) are skipped and OnCellPainting paints them.
             if (this.Rows.Count < 1)
                 return;
-            Rectangle DataGridViewRow = this.GetColumnDisplayRectangle(dispColIndex, true);
+            Rectangle columnRectangle = this.GetColumnDisplayRectangle(dispColIndex, true);
 
             string cellString = null;
             string currentString = null;
-            string previousString = null;
+            string nextCellString = null;
             string nextString = null;
 
             int merge = 0;
@@ -1102,13 +1102,13 @@ namespace IXVIVEX.Windows.Controls
                         if (!row.Displayed || drView == null)
                             break;
 
-                        previousString = drView[dataColName].ToString();
+                        nextCellString = drView[dataColName].ToString();
                         nextString = row.Cells[dispColIndex].FormattedValue.ToString();
 
                         // Both comparisons are case-sensitive, and both the raw and the formatted
                         // text must match. Two values that format alike but differ underneath are
                         // not merged.
-                        if (string.Compare(cellString, previousString, false) != 0
+                        if (string.Compare(cellString, nextCellString, false) != 0
                             || string.Compare(currentString, nextString, false) != 0)
                             break;
 
@@ -1127,8 +1127,8 @@ namespace IXVIVEX.Windows.Controls
                     SolidBrush _cellBackgroundDefault = new SolidBrush(this.DefaultCellStyle.BackColor);
 
                     Rectangle cellRectangle = new Rectangle(
-                        DataGridViewRow.X - 1, startRow.Y - 1,
-                        DataGridViewRow.Width, endRow.Bottom - startRow.Top);
+                        columnRectangle.X - 1, startRow.Y - 1,
+                        columnRectangle.Width, endRow.Bottom - startRow.Top);
 
                     // The text is inset by 2 pixels on each side so it does not touch the drawn
                     // border.

@@ -164,9 +164,9 @@ namespace IXVIVEX.Windows.Controls
         /// </summary>
         private double ToHalfAdjust(double dValue, int iDigits)
         {
-            double dRet = Math.Pow(10, iDigits);
-            return (((dValue > 0) ? Math.Floor((dValue * dRet) + 0.5) :
-                    Math.Ceiling((dValue * dRet) - 0.5)) / dRet) * Convert.ToDouble(100);
+            double dScale = Math.Pow(10, iDigits);
+            return (((dValue > 0) ? Math.Floor((dValue * dScale) + 0.5) :
+                    Math.Ceiling((dValue * dScale) - 0.5)) / dScale) * Convert.ToDouble(100);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -31,15 +31,15 @@ namespace IXVIVEX.Windows.Controls
             }
 
             // x 버튼이미지 설정
-            Bitmap n = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("IXVIVEX.Windows.Controls.Resources.Images.red_62690.ico"));
-            Bitmap a = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("IXVIVEX.Windows.Controls.Resources.Images.red_62691.png"));
+            Bitmap selectedImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("IXVIVEX.Windows.Controls.Resources.Images.red_62690.ico"));
+            Bitmap unselectedImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("IXVIVEX.Windows.Controls.Resources.Images.red_62691.png"));
 
             // Index 0 marks the selected tab and index 1 the others. The 10×10 size matches the
             // hit box in OnMouseClick.
             ImageList il = new ImageList();
             il.ImageSize = new Size(10, 10);
-            il.Images.Add((Image)n);
-            il.Images.Add((Image)a);
+            il.Images.Add((Image)selectedImage);
+            il.Images.Add((Image)unselectedImage);
 
             ImageList = il;
         }
