@@ -166,7 +166,7 @@ namespace IXVIVEX.Windows.Controls
         {
             double dScale = Math.Pow(10, iDigits);
             return (((dValue > 0) ? Math.Floor((dValue * dScale) + 0.5) :
-                    Math.Ceiling((dValue * dScale) - 0.5)) / dScale) * Convert.ToDouble(100);
+                    Math.Ceiling((dValue * dScale) - 0.5)) / dScale) * 100;
         }
 
         protected override void OnPaint(PaintEventArgs e)

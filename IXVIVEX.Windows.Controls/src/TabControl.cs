@@ -38,8 +38,8 @@ namespace IXVIVEX.Windows.Controls
             // hit box in OnMouseClick.
             ImageList il = new ImageList();
             il.ImageSize = new Size(10, 10);
-            il.Images.Add((Image)selectedImage);
-            il.Images.Add((Image)unselectedImage);
+            il.Images.Add(selectedImage);
+            il.Images.Add(unselectedImage);
 
             ImageList = il;
         }

@@ -295,7 +295,7 @@ namespace IXVIVEX.Windows.Controls
                 Bitmap b = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("IXVIVEX.Windows.Controls.Resources.Images.required01.gif"));
                 // Drawn 5 pixels from the right edge, so a width of 120 with an 8-pixel image
                 // gives x = 107.
-                args.Graphics.DrawImage((Image)b, new Point(this.Width - b.Width - 5, 0));
+                args.Graphics.DrawImage(b, new Point(this.Width - b.Width - 5, 0));
                 b.Dispose();
             }
         }
