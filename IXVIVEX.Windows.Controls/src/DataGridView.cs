@@ -86,9 +86,7 @@ namespace IXVIVEX.Windows.Controls
             // here. The runtime state then matches what the designer treats as default and does
             // not serialize: for example, FullRowSelect, AllCells, Fill, White and read-only
             // false.
-            PropertyDescriptorCollection _properties = TypeDescriptor.GetProperties(this);
-
-            foreach (PropertyDescriptor _property in _properties)
+            foreach (PropertyDescriptor _property in TypeDescriptor.GetProperties(this))
             {
                 // A property without the attribute yields null here and is left as the base class
                 // set it.
@@ -470,9 +468,7 @@ namespace IXVIVEX.Windows.Controls
                 {
                     _DataGridView.Columns.Add(_currentColumn.Clone() as DataGridViewColumn);
                 }
-                System.Data.DataTable _sourceData = ((DataTable)this.DataSource).Copy();
-
-                _DataGridView.DataSource = _sourceData;
+                _DataGridView.DataSource = ((DataTable)this.DataSource).Copy();
                 // The copy never shows a new-row line, whatever this grid's setting is.
                 _DataGridView.AllowUserToAddRows = false;
                 _DataGridView.Refresh();
@@ -776,8 +772,7 @@ namespace IXVIVEX.Windows.Controls
         {
             // This calls OnCellClick directly, so CellClick handlers run without a mouse click and
             // without changing the selection.
-            System.Windows.Forms.DataGridViewCellEventArgs _raiseEvent = new System.Windows.Forms.DataGridViewCellEventArgs(RowNum, ColumnNum);
-            this.OnCellClick(_raiseEvent);
+            this.OnCellClick(new System.Windows.Forms.DataGridViewCellEventArgs(RowNum, ColumnNum));
         }
 
         /// <summary>
@@ -1490,9 +1485,7 @@ namespace IXVIVEX.Windows.Controls
                 if (TargetColumns == null)
                     TargetColumns = new Collection<DataGridViewColumn>();
 
-                PropertyDescriptorCollection _properties = TypeDescriptor.GetProperties(this);
-
-                foreach (PropertyDescriptor _property in _properties)
+                foreach (PropertyDescriptor _property in TypeDescriptor.GetProperties(this))
                 {
                     DefaultValueAttribute _attribute = (DefaultValueAttribute)_property.Attributes[typeof(DefaultValueAttribute)];
 

@@ -239,8 +239,7 @@ namespace IXVIVEX.Windows.Controls {
                 foreach (Cookie c in CookieCollection)
                     _Cookies.Add (c.ToString ());
 
-                string _CookieString = string.Join ("; ", _Cookies.ToArray ());
-                CookieString = _CookieString;
+                CookieString = string.Join ("; ", _Cookies.ToArray ());
             }
             catch {
                 throw;
@@ -278,8 +277,7 @@ namespace IXVIVEX.Windows.Controls {
 
                 string strHost = string.Empty;
                 if (!string.IsNullOrEmpty (PageUrl)) {
-                    Uri aURI = new Uri (PageUrl);
-                    strHost = aURI.Host;
+                    strHost = new Uri (PageUrl).Host;
                 }
 
                 for (int i = 0; i < CookieArr.Length; i++) {
