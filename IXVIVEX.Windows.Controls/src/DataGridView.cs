@@ -49,7 +49,7 @@ namespace IXVIVEX.Windows.Controls
         /// <summary>
         /// 병합을 적용할 컬럼 정보를 저장하는 컬렉션
         /// </summary>
-        Collection<DataGridViewColumn> _margeColumns;
+        Collection<DataGridViewColumn> _mergeColumns;
 
         DockStyle _dock = DockStyle.Fill;
 
@@ -86,9 +86,7 @@ namespace IXVIVEX.Windows.Controls
             // here. The runtime state then matches what the designer treats as default and does
             // not serialize: for example, FullRowSelect, AllCells, Fill, White and read-only
             // false.
-            PropertyDescriptorCollection _properties = TypeDescriptor.GetProperties(this);
-
-            foreach (PropertyDescriptor _property in _properties)
+            foreach (PropertyDescriptor _property in TypeDescriptor.GetProperties(this))
             {
                 // A property without the attribute yields null here and is left as the base class
                 // set it.
@@ -370,11 +368,11 @@ namespace IXVIVEX.Windows.Controls
             {
                 // The collection is created on first read, so callers and painting code never see
                 // null unless a null is assigned through the setter.
-                if (_margeColumns == null)
-                    _margeColumns = new Collection<DataGridViewColumn>();
-                return _margeColumns;
+                if (_mergeColumns == null)
+                    _mergeColumns = new Collection<DataGridViewColumn>();
+                return _mergeColumns;
             }
-            set { _margeColumns = value; }
+            set { _mergeColumns = value; }
         }
 
         /// <summary>
@@ -470,9 +468,7 @@ namespace IXVIVEX.Windows.Controls
                 {
                     _DataGridView.Columns.Add(_currentColumn.Clone() as DataGridViewColumn);
                 }
-                System.Data.DataTable _sourceData = ((DataTable)this.DataSource).Copy();
-
-                _DataGridView.DataSource = _sourceData;
+                _DataGridView.DataSource = ((DataTable)this.DataSource).Copy();
                 // The copy never shows a new-row line, whatever this grid's setting is.
                 _DataGridView.AllowUserToAddRows = false;
                 _DataGridView.Refresh();
@@ -645,9 +641,9 @@ namespace IXVIVEX.Windows.Controls
                 objWorkSheet.Rows[1].Font.Bold = true;
 
 
-                string WantToAlignment1 = "A1";
-                string WantToAlignment2 = string.Format("{0}{1}", _requiredAlphabet, this.Rows.Count + 1);
-                objWorkSheet.get_Range(WantToAlignment1, WantToAlignment2).VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
+                string _rangeStart = "A1";
+                string _rangeEnd = string.Format("{0}{1}", _requiredAlphabet, this.Rows.Count + 1);
+                objWorkSheet.get_Range(_rangeStart, _rangeEnd).VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
                 // Excel 파일에 포멧을 설정합니다.
                 if (Format != null)
                 {
@@ -656,9 +652,9 @@ namespace IXVIVEX.Windows.Controls
                         // Formats start at row 2 so the header text in row 1 keeps its general
                         // format. A key of "B" with 10 grid rows formats B2:B11. Keys are sheet
                         // column letters after any filtering of columns, not grid column names.
-                        WantToAlignment1 = string.Format("{0}2", formatpair.Key);
-                        WantToAlignment2 = string.Format("{0}{1}", formatpair.Key, this.Rows.Count + 1);
-                        objWorkSheet.get_Range(WantToAlignment1, WantToAlignment2).NumberFormat = formatpair.Value;
+                        _rangeStart = string.Format("{0}2", formatpair.Key);
+                        _rangeEnd = string.Format("{0}{1}", formatpair.Key, this.Rows.Count + 1);
+                        objWorkSheet.get_Range(_rangeStart, _rangeEnd).NumberFormat = formatpair.Value;
                     }
                 }
                 // 파일을 저장소로 저장합니다.
@@ -776,8 +772,7 @@ namespace IXVIVEX.Windows.Controls
         {
             // This calls OnCellClick directly, so CellClick handlers run without a mouse click and
             // without changing the selection.
-            System.Windows.Forms.DataGridViewCellEventArgs _raiseEvent = new System.Windows.Forms.DataGridViewCellEventArgs(RowNum, ColumnNum);
-            this.OnCellClick(_raiseEvent);
+            this.OnCellClick(new System.Windows.Forms.DataGridViewCellEventArgs(RowNum, ColumnNum));
         }
 
         /// <summary>
@@ -1071,11 +1066,11 @@ namespace IXVIVEX.Windows.Controls
             // new row, sources other than a DataTable) are skipped and OnCellPainting paints them.
             if (this.Rows.Count < 1)
                 return;
-            Rectangle DataGridViewRow = this.GetColumnDisplayRectangle(dispColIndex, true);
+            Rectangle columnRectangle = this.GetColumnDisplayRectangle(dispColIndex, true);
 
             string cellString = null;
             string currentString = null;
-            string previousString = null;
+            string nextCellString = null;
             string nextString = null;
 
             int merge = 0;
@@ -1102,13 +1097,13 @@ namespace IXVIVEX.Windows.Controls
                         if (!row.Displayed || drView == null)
                             break;
 
-                        previousString = drView[dataColName].ToString();
+                        nextCellString = drView[dataColName].ToString();
                         nextString = row.Cells[dispColIndex].FormattedValue.ToString();
 
                         // Both comparisons are case-sensitive, and both the raw and the formatted
                         // text must match. Two values that format alike but differ underneath are
                         // not merged.
-                        if (string.Compare(cellString, previousString, false) != 0
+                        if (string.Compare(cellString, nextCellString, false) != 0
                             || string.Compare(currentString, nextString, false) != 0)
                             break;
 
@@ -1119,7 +1114,7 @@ namespace IXVIVEX.Windows.Controls
                     Rectangle startRow = this.GetRowDisplayRectangle(i, true);
                     // The block height runs from the top of row i to the bottom of row i + merge,
                     // covering all rows in the run.
-                    Rectangle endRoe = this.GetRowDisplayRectangle(i + merge, true);
+                    Rectangle endRow = this.GetRowDisplayRectangle(i + merge, true);
 
                     SolidBrush _sbrush = new SolidBrush(
                         _mergeColumnStyle.ForeColor.A == 0 ? this.DefaultCellStyle.ForeColor : _mergeColumnStyle.ForeColor);
@@ -1127,8 +1122,8 @@ namespace IXVIVEX.Windows.Controls
                     SolidBrush _cellBackgroundDefault = new SolidBrush(this.DefaultCellStyle.BackColor);
 
                     Rectangle cellRectangle = new Rectangle(
-                        DataGridViewRow.X - 1, startRow.Y - 1,
-                        DataGridViewRow.Width, endRoe.Bottom - startRow.Top);
+                        columnRectangle.X - 1, startRow.Y - 1,
+                        columnRectangle.Width, endRow.Bottom - startRow.Top);
 
                     // The text is inset by 2 pixels on each side so it does not touch the drawn
                     // border.
@@ -1490,9 +1485,7 @@ namespace IXVIVEX.Windows.Controls
                 if (TargetColumns == null)
                     TargetColumns = new Collection<DataGridViewColumn>();
 
-                PropertyDescriptorCollection _properties = TypeDescriptor.GetProperties(this);
-
-                foreach (PropertyDescriptor _property in _properties)
+                foreach (PropertyDescriptor _property in TypeDescriptor.GetProperties(this))
                 {
                     DefaultValueAttribute _attribute = (DefaultValueAttribute)_property.Attributes[typeof(DefaultValueAttribute)];
 

@@ -42,7 +42,7 @@ namespace IXVIVEX.Windows.Controls {
         /// cause.
         /// </summary>
         [DllImport ("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        static extern bool InternetSetCookie (string lpszUrlName, string lbszCookieName, string lpszCookieData);
+        static extern bool InternetSetCookie (string lpszUrlName, string lpszCookieName, string lpszCookieData);
 
         [DllImport ("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         static extern bool InternetGetCookieEx (string pchURL, string pchCookieName, StringBuilder pchCookieData, ref uint pcchCookieData, int dwFlags, IntPtr lpReserved);
@@ -239,8 +239,7 @@ namespace IXVIVEX.Windows.Controls {
                 foreach (Cookie c in CookieCollection)
                     _Cookies.Add (c.ToString ());
 
-                string _CookieString = string.Join ("; ", _Cookies.ToArray ());
-                CookieString = _CookieString;
+                CookieString = string.Join ("; ", _Cookies.ToArray ());
             }
             catch {
                 throw;
@@ -278,8 +277,7 @@ namespace IXVIVEX.Windows.Controls {
 
                 string strHost = string.Empty;
                 if (!string.IsNullOrEmpty (PageUrl)) {
-                    Uri aURI = new Uri (PageUrl);
-                    strHost = aURI.Host;
+                    strHost = new Uri (PageUrl).Host;
                 }
 
                 for (int i = 0; i < CookieArr.Length; i++) {
