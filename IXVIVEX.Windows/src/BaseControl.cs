@@ -1924,7 +1924,6 @@ namespace IXVIVEX.Windows
 		/// <returns>암호화한 값을 반환합니다.</returns>
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
-            string _retVal = string.Empty;
             // A backslash is doubled and line breaks are turned into two-character escapes before
             // encrypting. For example, "a\r\nb" (4 characters) becomes a, backslash, r, backslash,
             // n, b (6 characters). The decrypt methods reverse this. Value must not be null,
@@ -1953,7 +1952,6 @@ namespace IXVIVEX.Windows
         /// <returns>암호화한 값을 반환합니다.</returns>
         public string GetEncryptRSAPublicString(string PublicKeyString, string Value)
         {
-            string _retVal = string.Empty;
             Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
@@ -1974,7 +1972,6 @@ namespace IXVIVEX.Windows
 		/// <returns>암호화한 값을 반환합니다.</returns>
         public string GetEncryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
-            string _retVal = string.Empty;
             Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
@@ -1995,7 +1992,6 @@ namespace IXVIVEX.Windows
         /// <returns>암호화한 값을 반환합니다.</returns>
         public string GetEncryptRSAPrivateString(string PrivateKeyString, string Value)
         {
-            string _retVal = string.Empty;
             Value = Value.Replace("\\", "\\\\");
             Value = Value.Replace("\r", "\\r");
             Value = Value.Replace("\n", "\\n");
@@ -2016,8 +2012,6 @@ namespace IXVIVEX.Windows
 		/// <returns>복호화한 값을 반환합니다.</returns>
         public string GetDecryptRSAPublicPath(string PublicKeyPath, string Value)
         {
-            string _retVal = string.Empty;
-
             rsa = new IXVIVEX.Common.Encryption.RSA();
             rsa.LoadPublicFromXmlPath(PublicKeyPath);
 
@@ -2041,8 +2035,6 @@ namespace IXVIVEX.Windows
 		/// <returns>복호화한 값을 반환합니다.</returns>
         public string GetDecryptRSAPublicString(string PublicKeyString, string Value)
         {
-            string _retVal = string.Empty;
-
             rsa = new IXVIVEX.Common.Encryption.RSA();
             rsa.LoadPublicFromXmlString(PublicKeyString);
 
@@ -2061,8 +2053,6 @@ namespace IXVIVEX.Windows
 		/// <returns>복호화한 값을 반환합니다.</returns>
         public string GetDecryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
-            string _retVal = string.Empty;
-
             rsa = new IXVIVEX.Common.Encryption.RSA();
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);
 
@@ -2081,8 +2071,6 @@ namespace IXVIVEX.Windows
 		/// <returns>복호화한 값을 반환합니다.</returns>
         public string GetDecryptRSAPrivateString(string PrivateKeyString, string Value)
         {
-            string _retVal = string.Empty;
-
             rsa = new IXVIVEX.Common.Encryption.RSA();
             rsa.LoadPrivateFromXmlString(PrivateKeyString);
 

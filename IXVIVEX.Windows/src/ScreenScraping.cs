@@ -58,8 +58,6 @@ namespace IXVIVEX.Windows
 
         public WebResponse GetHtml(string Url, Encoding Encode)
         {
-            string _Cookie = string.Empty;
-
             try
             {
                 return _sc.GetHtml(Url, Encode);
@@ -73,8 +71,6 @@ namespace IXVIVEX.Windows
 
         public WebResponse GetHtml(string Url, Encoding Encode, WebProxyServer ProxyServer)
         {
-            string _Cookie = string.Empty;
-
             try
             {
                 return _sc.GetHtml(Url, Encode, ProxyServer);
