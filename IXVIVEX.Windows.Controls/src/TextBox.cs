@@ -374,8 +374,8 @@ namespace IXVIVEX.Windows.Controls
                 }
             }
 
-            // Sets base.Text, because the overridden setter would parse "1,234" with
-            // Convert.ToInt32 and throw.
+            // Sets base.Text, because the text is already formatted and the overridden
+            // setter would format it again.
             if (DelegateProperty)
             {
                 Invoker.SafeInvoke(this, () => { base.Text = _strValue; });
