@@ -149,9 +149,7 @@ namespace IXVIVEX.Web.Controls
             {
                 try
                 {
-                    DocumentViewerProperties code = new DocumentViewerProperties();
-                    string text = (string)value;
-                    return code;
+                    return new DocumentViewerProperties();
                 }
                 catch
                 {

@@ -104,9 +104,7 @@ namespace IXVIVEX.Web.Controls
             {
                 try
                 {
-                    DownloadManagerProperties code = new DownloadManagerProperties();
-                    string text = (string)value;
-                    return code;
+                    return new DownloadManagerProperties();
                 }
                 catch
                 {

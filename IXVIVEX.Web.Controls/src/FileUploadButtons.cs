@@ -98,9 +98,7 @@ namespace IXVIVEX.Web.Controls
             {
                 try
                 {
-                    FileUploadButtons code = new FileUploadButtons();
-                    string text = (string)value;
-                    return code;
+                    return new FileUploadButtons();
                 }
                 catch
                 {

@@ -25,9 +25,7 @@ namespace IXVIVEX.Web.Controls
             {
                 try
                 {
-                    FileUploadClientEvents fe = new FileUploadClientEvents();
-
-                    return fe;
+                    return new FileUploadClientEvents();
                 }
                 catch
                 {

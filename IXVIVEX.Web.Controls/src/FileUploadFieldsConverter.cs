@@ -25,9 +25,7 @@ namespace IXVIVEX.Web.Controls
             {
                 try
                 {
-                    FileUploadFields fe = new FileUploadFields();
-
-                    return fe;
+                    return new FileUploadFields();
                 }
                 catch
                 {
