@@ -94,8 +94,7 @@ namespace IXVIVEX.Web.Controls
             writer.Write(String.Format("<span id=\"{0}_Container\">", this.ClientID));
             if (this.ShowDot)
             {
-                ClientScriptManager csm = this.Page.ClientScript;
-                writer.Write(String.Format("<img src=\"{0}\" class=\"bn_Label\" />&nbsp;", csm.GetWebResourceUrl(this.GetType(), "IXVIVEX.Web.Controls.Resources.Images.icon_dot.gif")));
+                writer.Write(String.Format("<img src=\"{0}\" class=\"bn_Label\" />&nbsp;", this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "IXVIVEX.Web.Controls.Resources.Images.icon_dot.gif")));
             }
 
             // This replaces any CssClass set by the page on every render. It has to happen before

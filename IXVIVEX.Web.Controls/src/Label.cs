@@ -140,8 +140,7 @@ namespace IXVIVEX.Web.Controls
             writer.Write(String.Format("<span id=\"{0}_Container\">", this.ClientID));
             if (this.ShowDot)
             {
-                ClientScriptManager csm = this.Page.ClientScript;
-                writer.Write(String.Format("<img src=\"{0}\" class=\"bn_Label\" />&nbsp;", csm.GetWebResourceUrl(this.GetType(), "IXVIVEX.Web.Controls.Resources.Images.icon_dot.gif")));
+                writer.Write(String.Format("<img src=\"{0}\" class=\"bn_Label\" />&nbsp;", this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "IXVIVEX.Web.Controls.Resources.Images.icon_dot.gif")));
             }
 
             // Any CssClass from the page is replaced. It is set before base.RenderControl so the
@@ -166,10 +165,9 @@ namespace IXVIVEX.Web.Controls
             // the icon is still written and the tooltip is empty.
             if (this.ShowHelp)
             {
-                ClientScriptManager csm = this.Page.ClientScript;
                 // The bn_LabelHelp class and the HelpMessage attribute must match the selector and
                 // attribute name used by the script in CreateChildControls.
-                writer.Write(String.Format("&nbsp;<img src=\"{0}\" class=\"bn_LabelHelp\" HelpMessage=\"{1}\" />", csm.GetWebResourceUrl(this.GetType(), "IXVIVEX.Web.Controls.Resources.Images.help.png"), this.HelpMessage));
+                writer.Write(String.Format("&nbsp;<img src=\"{0}\" class=\"bn_LabelHelp\" HelpMessage=\"{1}\" />", this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "IXVIVEX.Web.Controls.Resources.Images.help.png"), this.HelpMessage));
             }
 
             writer.Write("</span>");
