@@ -1348,7 +1348,7 @@ namespace IXVIVEX.Web.Controls
                 uploadPath = SetProperPath(uploadPath, true);
 
                 byte[] bytesBlock = new byte[chunk.ContentLength];
-                chunk.InputStream.Read(bytesBlock, 0, Convert.ToInt32(chunk.ContentLength));
+                chunk.InputStream.Read(bytesBlock, 0, chunk.ContentLength);
 
                 var data = new UploadFile()
                 {

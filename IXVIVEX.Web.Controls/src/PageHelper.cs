@@ -37,7 +37,7 @@ namespace IXVIVEX.Web.Controls
             // The page links shown are the block of pageListCount pages that holds pageIndex.
             int tmpListCount = ((pageIndex - 1) / pageListCount) * pageListCount;
             // Rounds up, so 95 rows at 10 per page gives 10 pages. Zero rows still gives one page.
-            int pageTotal = (rowCount % pageSize == 0) ? (int)(rowCount / pageSize) : (int)(rowCount / pageSize) + 1;
+            int pageTotal = (rowCount % pageSize == 0) ? (rowCount / pageSize) : (rowCount / pageSize) + 1;
             if (pageTotal == 0)
             {
                 pageTotal = 1;
@@ -67,8 +67,8 @@ namespace IXVIVEX.Web.Controls
 
             // qIndex is the 1-based block of page numbers that holds pageIndex. Next and last
             // appear only while a later block exists.
-            int qIndex = (int)(((pageIndex - 1) / pageListCount)) + 1;
-            if (qIndex < (int)(((pageTotal - 1) / pageListCount) + 1))
+            int qIndex = ((pageIndex - 1) / pageListCount) + 1;
+            if (qIndex < ((pageTotal - 1) / pageListCount) + 1)
             {
                 // Next goes to the first page of the next block: pageIndex 5 with pageListCount
                 // 10 gives 0 + 11 = 11.

@@ -77,7 +77,7 @@ namespace IXVIVEX.Web.Controls
 
                 // Any string that does not yield three parseable parts ends here, and the message
                 // includes the original text.
-                throw new ArgumentException(String.Format(International.LanguageManager.GetString("Cannot_convert_to_RadioButtonImage_property"), (string)value));
+                throw new ArgumentException(String.Format(International.LanguageManager.GetString("Cannot_convert_to_RadioButtonImage_property"), value));
             }
             return base.ConvertFrom(context, info, value);
         }
