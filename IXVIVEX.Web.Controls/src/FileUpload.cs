@@ -1238,7 +1238,7 @@ namespace IXVIVEX.Web.Controls
         [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
         public string AjaxFileUploadPrepare()
         {
-            JsonUploadFileResult jpO = new JsonUploadFileResult()
+            JsonUploadFileResult jsonResult = new JsonUploadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1255,7 +1255,7 @@ namespace IXVIVEX.Web.Controls
                 string blocksCount = HttpContext.Current.Request["blocksCount"];
                 string currentQueueMode = HttpContext.Current.Request["FileUploadQueueMode"];
 
-                jpO.Guid = fileGuid;
+                jsonResult.Guid = fileGuid;
 
                 // 컨트롤의 제한 (Limit.Token): 파일 수와 전체 용량은 같은 Token으로, 곧 그 페이지에서 준비한 파일로 셉니다.
                 string limitToken = HttpContext.Current.Request["Limit"];
@@ -1306,17 +1306,17 @@ namespace IXVIVEX.Web.Controls
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
 
         [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
         public string AjaxFileUploadStartUpload()
         {
-            JsonUploadFileResult jpO = new JsonUploadFileResult()
+            JsonUploadFileResult jsonResult = new JsonUploadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1333,7 +1333,7 @@ namespace IXVIVEX.Web.Controls
                 string fileName = string.Empty;
                 string currentQueueMode = HttpContext.Current.Request["FileUploadQueueMode"];
 
-                jpO.Guid = fileGuid;
+                jsonResult.Guid = fileGuid;
                 string fileNameFormat = HttpContext.Current.Request["FileNameFormat"];
                 string uploadPath = HttpContext.Current.Request["UploadPath"];
 
@@ -1371,10 +1371,10 @@ namespace IXVIVEX.Web.Controls
                     }
                     else
                     {
-                        jpO.Error = true;
-                        jpO.IsLastBlock = false;
-                        jpO.Message = string.Format("파일 업로드 실패: {0}", "세션이 종료 되었습니다.");
-                        return _js.Serialize(jpO);
+                        jsonResult.Error = true;
+                        jsonResult.IsLastBlock = false;
+                        jsonResult.Message = string.Format("파일 업로드 실패: {0}", "세션이 종료 되었습니다.");
+                        return _js.Serialize(jsonResult);
                     }
                 }
                 else if (qMode == FileUploadQueueMode.Database)
@@ -1433,13 +1433,13 @@ namespace IXVIVEX.Web.Controls
                         {
                             case SubFolderFormat.Empty:
                                 uploadFolder = string.Format("{0}", uploadPath);
-                                jpO.LogicalFilePath = string.Format("{0}/{1}", logicalPath, fileName);
+                                jsonResult.LogicalFilePath = string.Format("{0}/{1}", logicalPath, fileName);
                                 break;
 
                             case SubFolderFormat.yyyyMMdd:
                                 var currDate = DateTime.Now.ToString("yyyyMMdd");
                                 uploadFolder = System.IO.Path.Combine(uploadPath, currDate);
-                                jpO.LogicalFilePath = string.Format("{0}/{1}/{2}", logicalPath, currDate, fileName);
+                                jsonResult.LogicalFilePath = string.Format("{0}/{1}/{2}", logicalPath, currDate, fileName);
                                 break;
 
                             default:
@@ -1478,9 +1478,9 @@ namespace IXVIVEX.Web.Controls
                             throw new ArgumentException(IXVIVEX.International.FileUpload.Language.GetString("EXCEEDED_FILE_SIZE"));
                         }
 
-                        jpO.PhysicalFilePath = savePath;
+                        jsonResult.PhysicalFilePath = savePath;
                         this.AppendAllBytes(savePath, bytesBlock);
-                        jpO.IsLastBlock = false;
+                        jsonResult.IsLastBlock = false;
                     }
                 }
                 catch (Exception err)
@@ -1489,8 +1489,8 @@ namespace IXVIVEX.Web.Controls
                     HttpContext.Current.Session.Remove(fileGuid);
                     data.IsCompleted = true;
                     data.StatusMessage = string.Format("파일 업로드 실패: {0}", err.Message);
-                    jpO.Error = true;
-                    jpO.Message = data.StatusMessage;
+                    jsonResult.Error = true;
+                    jsonResult.Message = data.StatusMessage;
                 }
 
                 if (fileGuid == data.FileGuid && blockIndex == data.BlockCount && isException == false)
@@ -1533,24 +1533,24 @@ namespace IXVIVEX.Web.Controls
                         }
                     }
 
-                    jpO.Error = isError;
-                    jpO.IsLastBlock = data.IsCompleted;
-                    jpO.Message = data.StatusMessage;
+                    jsonResult.Error = isError;
+                    jsonResult.IsLastBlock = data.IsCompleted;
+                    jsonResult.Message = data.StatusMessage;
                 }
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
 
         [AjaxMethod()]
         public string AjaxDownloadFilesByDownloadManager()
         {
-            JsonDownloadFileResult jpO = new JsonDownloadFileResult()
+            JsonDownloadFileResult jsonResult = new JsonDownloadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1561,7 +1561,7 @@ namespace IXVIVEX.Web.Controls
             try
             {
                 string _guid = Guid.NewGuid().ToString();
-                jpO.Guid = _guid;
+                jsonResult.Guid = _guid;
 
                 string uploadPath = HttpContext.Current.Request["UploadPath"];
 
@@ -1593,7 +1593,7 @@ namespace IXVIVEX.Web.Controls
                 // Add load xml.
                 string fileName = string.Format("{0}/{1}.xml", xmlDirRelative, _guid);
                 string fileWebUrl = GetFileWebUrl(fileName);
-                jpO.XmlFileWebUrl = ConvertNormalToBase64(fileWebUrl);
+                jsonResult.XmlFileWebUrl = ConvertNormalToBase64(fileWebUrl);
 
                 var downloadManagerData = string.Empty;
 
@@ -1644,18 +1644,18 @@ namespace IXVIVEX.Web.Controls
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
 
         [AjaxMethod()]
         public byte[] AjaxDownloadFilesByZip()
         {
             string tempZipFile = string.Empty;
-            var jpO = new JsonDownloadFileResult()
+            var jsonResult = new JsonDownloadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1731,7 +1731,7 @@ namespace IXVIVEX.Web.Controls
         [AjaxMethod()]
         public string AjaxDownloadFileByDownloadManager()
         {
-            var jpO = new JsonDownloadFileResult()
+            var jsonResult = new JsonDownloadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1773,8 +1773,8 @@ namespace IXVIVEX.Web.Controls
                 // Add load xml.
                 string fileName = string.Format("{0}/{1}.xml", xmlDirRelative, _guid);
                 string fileWebUrl = GetFileWebUrl(fileName);
-                jpO.XmlFileWebUrl = ConvertNormalToBase64(fileWebUrl);
-                jpO.Guid = _guid;
+                jsonResult.XmlFileWebUrl = ConvertNormalToBase64(fileWebUrl);
+                jsonResult.Guid = _guid;
 
                 var downloadManagerData = string.Empty;
 
@@ -1822,17 +1822,17 @@ namespace IXVIVEX.Web.Controls
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
 
         [AjaxMethod()]
         public byte[] AjaxDownloadFileByWeb()
         {
-            var jpO = new JsonDownloadFileResult()
+            var jsonResult = new JsonDownloadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1890,7 +1890,7 @@ namespace IXVIVEX.Web.Controls
         [AjaxMethod()]
         public string AjaxViewDocumentSetup()
         {
-            var jpO = new JsonDownloadFileResult()
+            var jsonResult = new JsonDownloadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -1901,7 +1901,7 @@ namespace IXVIVEX.Web.Controls
             try
             {
                 string _guid = Guid.NewGuid().ToString();
-                jpO.Guid = _guid;
+                jsonResult.Guid = _guid;
 
                 string json_data = HttpContext.Current.Request["json_data"];
                 json_data = ConvertBase64ToNormal(json_data);
@@ -1937,7 +1937,7 @@ namespace IXVIVEX.Web.Controls
                 // Add load xml.
                 string fileName = string.Format("{0}/{1}.xml", xmlDirRelative, _guid);
                 string fileWebUrl = GetFileWebUrl(fileName);
-                jpO.XmlFileWebUrl = ConvertNormalToBase64(fileWebUrl);
+                jsonResult.XmlFileWebUrl = ConvertNormalToBase64(fileWebUrl);
 
                 string extension = System.IO.Path.GetExtension(file.FileName).ToLower();
 
@@ -2003,17 +2003,17 @@ namespace IXVIVEX.Web.Controls
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
 
         [AjaxMethod()]
         public string AjaxGetDownloadFile(string json_data)
         {
-            var jpO = new JsonDownloadFileResult()
+            var jsonResult = new JsonDownloadFileResult()
             {
                 Guid = "",
                 Error = false,
@@ -2025,15 +2025,15 @@ namespace IXVIVEX.Web.Controls
                 json_data = ConvertBase64ToNormal(json_data);
                 var files = _js.Deserialize<DownloadFile>(json_data);
 
-                jpO.Message = _js.Serialize(files);
+                jsonResult.Message = _js.Serialize(files);
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
 
         /// <summary>
@@ -2041,7 +2041,7 @@ namespace IXVIVEX.Web.Controls
         /// </summary>
         public string AjaxEncrypt(string data)
         {
-            BaseResult jpO = new BaseResult()
+            BaseResult jsonResult = new BaseResult()
             {
                 Guid = "",
                 Error = false,
@@ -2050,15 +2050,15 @@ namespace IXVIVEX.Web.Controls
 
             try
             {
-                jpO.Message = ConvertNormalToBase64(data);
+                jsonResult.Message = ConvertNormalToBase64(data);
             }
             catch (Exception err)
             {
-                jpO.Error = true;
-                jpO.Message = err.Message;
+                jsonResult.Error = true;
+                jsonResult.Message = err.Message;
             }
 
-            return _js.Serialize(jpO);
+            return _js.Serialize(jsonResult);
         }
     }
 }
