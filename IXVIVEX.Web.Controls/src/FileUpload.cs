@@ -664,15 +664,15 @@ namespace IXVIVEX.Web.Controls
                                 infoCell.Style.Add("background-color", this.Color.FileInfo.ToHex());
                             }
 
-                            HtmlGenericControl files1 = new HtmlGenericControl("div");
-                            infoCell.Controls.Add(files1);
-                            files1.InnerHtml = "총 5개, 개별 제한: 1 GB, 전체 제한: 1 GB";
-                            files1.Attributes.Add("class", "notice");
+                            HtmlGenericControl noticeBox = new HtmlGenericControl("div");
+                            infoCell.Controls.Add(noticeBox);
+                            noticeBox.InnerHtml = "총 5개, 개별 제한: 1 GB, 전체 제한: 1 GB";
+                            noticeBox.Attributes.Add("class", "notice");
 
-                            HtmlGenericControl files2 = new HtmlGenericControl("div");
-                            infoCell.Controls.Add(files2);
-                            files2.InnerHtml = this._downloadFilesSumInfo;
-                            files2.Attributes.Add("class", "fileinfo");
+                            HtmlGenericControl fileInfoBox = new HtmlGenericControl("div");
+                            infoCell.Controls.Add(fileInfoBox);
+                            fileInfoBox.InnerHtml = this._downloadFilesSumInfo;
+                            fileInfoBox.Attributes.Add("class", "fileinfo");
 
                             TableFooterRow footerRow = new TableFooterRow();
                             this.Rows.Add(footerRow);
@@ -1962,10 +1962,10 @@ namespace IXVIVEX.Web.Controls
 
                 var documentViewerData = string.Empty;
 
-                var assem2 = System.Reflection.Assembly.GetExecutingAssembly();
+                var assem = System.Reflection.Assembly.GetExecutingAssembly();
                 var res = "IXVIVEX.Web.Controls.FileUpload.XmlTemplate.DocumentViewer.xml";
 
-                using (var stream = assem2.GetManifestResourceStream(res))
+                using (var stream = assem.GetManifestResourceStream(res))
                 {
                     using (var reader = new System.IO.StreamReader(stream))
                     {

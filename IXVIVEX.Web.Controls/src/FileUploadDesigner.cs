@@ -42,8 +42,8 @@ namespace IXVIVEX.Web.Controls
             string stylesFileName       = "IXVIVEX.Web.Controls.FileUpload.FileUpload.css";
             string strStyles;
 
-            using (Stream executingAssemblyDir = Assembly.GetExecutingAssembly().GetManifestResourceStream(stylesFileName))
-            using (StreamReader streamReader   = new StreamReader(executingAssemblyDir))
+            using (Stream stylesResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(stylesFileName))
+            using (StreamReader streamReader   = new StreamReader(stylesResourceStream))
             {
                 strStyles = streamReader.ReadToEnd();
             }
