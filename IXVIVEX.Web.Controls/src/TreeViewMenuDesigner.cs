@@ -2,7 +2,6 @@ using System.Text;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
-using System.Text;
 using System.Security.Permissions;
 
 namespace IXVIVEX.Web.Controls
