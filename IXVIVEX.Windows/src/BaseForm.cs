@@ -455,8 +455,7 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dacLib.BeginTransaction();
+                InitializeDacLibrary().BeginTransaction();
             }
             catch
             {
@@ -472,8 +471,7 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dacLib.BeginTransaction();
+                InitializeDacLibrary(Connection).BeginTransaction();
             }
             catch
             {
@@ -488,8 +486,7 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dacLib.CommitTransaction();
+                InitializeDacLibrary().CommitTransaction();
             }
             catch
             {
@@ -505,8 +502,7 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dacLib.CommitTransaction();
+                InitializeDacLibrary(Connection).CommitTransaction();
             }
             catch
             {
@@ -521,8 +517,7 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dacLib.RollbackTransaction();
+                InitializeDacLibrary().RollbackTransaction();
             }
             catch
             {
@@ -538,8 +533,7 @@ namespace IXVIVEX.Windows
         {
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dacLib.RollbackTransaction();
+                InitializeDacLibrary(Connection).RollbackTransaction();
             }
             catch
             {
@@ -559,8 +553,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ret = dacLib.ExecuteNonQuery(ProcedureName, Params);
+                ret = InitializeDacLibrary().ExecuteNonQuery(ProcedureName, Params);
             }
             catch
             {
@@ -582,8 +575,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ret = dacLib.ExecuteNonQuery(ProcedureName, Params);
+                ret = InitializeDacLibrary(Connection).ExecuteNonQuery(ProcedureName, Params);
             }
             catch
             {
@@ -605,8 +597,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ret = dacLib.ExecuteNonQuery(ProcedureName, InputParams);
+                ret = InitializeDacLibrary().ExecuteNonQuery(ProcedureName, InputParams);
             }
             catch
             {
@@ -628,8 +619,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ret = dacLib.ExecuteNonQuery(ProcedureName, InputParams);
+                ret = InitializeDacLibrary(Connection).ExecuteNonQuery(ProcedureName, InputParams);
             }
             catch
             {
@@ -649,8 +639,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ret = dacLib.ExecuteNonQuery(Query);
+                ret = InitializeDacLibrary().ExecuteNonQuery(Query);
             }
             catch
             {
@@ -671,8 +660,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ret = dacLib.ExecuteNonQuery(Encoding, Query);
+                ret = InitializeDacLibrary().ExecuteNonQuery(Encoding, Query);
             }
             catch
             {
@@ -693,8 +681,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ret = dacLib.ExecuteNonQuery(Query);
+                ret = InitializeDacLibrary(Connection).ExecuteNonQuery(Query);
             }
             catch
             {
@@ -716,8 +703,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ret = dacLib.ExecuteNonQuery(Encoding, Query);
+                ret = InitializeDacLibrary(Connection).ExecuteNonQuery(Encoding, Query);
             }
             catch
             {
@@ -739,8 +725,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dt = dacLib.GetDataTable(ProcedureName, Params);
+                dt = InitializeDacLibrary().GetDataTable(ProcedureName, Params);
             }
             catch
             {
@@ -762,8 +747,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dt = dacLib.GetDataTable(ProcedureName, Params);
+                dt = InitializeDacLibrary(Connection).GetDataTable(ProcedureName, Params);
             }
             catch
             {
@@ -785,8 +769,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dt = dacLib.GetDataTable(ProcedureName, InputParams, OutputParams);
+                dt = InitializeDacLibrary().GetDataTable(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -809,8 +792,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dt = dacLib.GetDataTable(ProcedureName, InputParams, OutputParams);
+                dt = InitializeDacLibrary(Connection).GetDataTable(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -831,8 +813,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dt = dacLib.GetDataTable(Query);
+                dt = InitializeDacLibrary().GetDataTable(Query);
             }
             catch
             {
@@ -853,8 +834,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                dt = dacLib.GetDataTable(Encoding, Query);
+                dt = InitializeDacLibrary().GetDataTable(Encoding, Query);
             }
             catch
             {
@@ -875,8 +855,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dt = dacLib.GetDataTable(Query);
+                dt = InitializeDacLibrary(Connection).GetDataTable(Query);
             }
             catch
             {
@@ -898,8 +877,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                dt = dacLib.GetDataTable(Encoding, Query);
+                dt = InitializeDacLibrary(Connection).GetDataTable(Encoding, Query);
             }
             catch
             {
@@ -921,8 +899,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ds = dacLib.GetDataSet(ProcedureName, Params);
+                ds = InitializeDacLibrary().GetDataSet(ProcedureName, Params);
             }
             catch
             {
@@ -944,8 +921,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ds = dacLib.GetDataSet(ProcedureName, Params);
+                ds = InitializeDacLibrary(Connection).GetDataSet(ProcedureName, Params);
             }
             catch
             {
@@ -967,8 +943,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ds = dacLib.GetDataSet(ProcedureName, InputParams, OutputParams);
+                ds = InitializeDacLibrary().GetDataSet(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -991,8 +966,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ds = dacLib.GetDataSet(ProcedureName, InputParams, OutputParams);
+                ds = InitializeDacLibrary(Connection).GetDataSet(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -1012,8 +986,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ds = dacLib.GetDataSet(Query);
+                ds = InitializeDacLibrary().GetDataSet(Query);
             }
             catch
             {
@@ -1034,8 +1007,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ds = dacLib.GetDataSet(Encoding, Query);
+                ds = InitializeDacLibrary().GetDataSet(Encoding, Query);
             }
             catch
             {
@@ -1056,8 +1028,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ds = dacLib.GetDataSet(Query);
+                ds = InitializeDacLibrary(Connection).GetDataSet(Query);
             }
             catch
             {
@@ -1079,8 +1050,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ds = dacLib.GetDataSet(Encoding, Query);
+                ds = InitializeDacLibrary(Connection).GetDataSet(Encoding, Query);
             }
             catch
             {
@@ -1103,8 +1073,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary();
-                ds = dacLib.GetDataSet(FunctionName, InputParams);
+                ds = InitializeDacLibrary().GetDataSet(FunctionName, InputParams);
             }
             catch
             {
@@ -1126,8 +1095,7 @@ namespace IXVIVEX.Windows
 
             try
             {
-                var dacLib = InitializeDacLibrary(Connection);
-                ds = dacLib.GetDataSet(FunctionName, InputParams);
+                ds = InitializeDacLibrary(Connection).GetDataSet(FunctionName, InputParams);
             }
             catch
             {
