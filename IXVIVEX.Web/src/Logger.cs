@@ -56,7 +56,7 @@ namespace IXVIVEX.Web
             try
             {
                 // A null value is logged as the text "null" rather than being dropped.
-                IXVIVEX.Common.Logger.WriteLog((Exception)null, LogValue == null ? "null" : LogValue.ToString(), "Warning");
+                IXVIVEX.Common.Logger.WriteLog(null, LogValue == null ? "null" : LogValue.ToString(), "Warning");
             }
             catch
             {
@@ -75,7 +75,7 @@ namespace IXVIVEX.Web
             {
                 // The null handling and tagging match Warning, so info entries also pass a null
                 // exception and record a null value as "null".
-                IXVIVEX.Common.Logger.WriteLog((Exception)null, LogValue == null ? "null" : LogValue.ToString(), "Info");
+                IXVIVEX.Common.Logger.WriteLog(null, LogValue == null ? "null" : LogValue.ToString(), "Info");
             }
             catch
             {
