@@ -1722,10 +1722,10 @@ namespace IXVIVEX.Web
             rsa.LoadPublicFromXmlPath(PublicKeyPath);
 
             var _cipherByte = Convert.FromBase64String(Value);
-            var _planByte = rsa.DecryptPublic(_cipherByte);
+            var _plainByte = rsa.DecryptPublic(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_plainByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -1739,10 +1739,10 @@ namespace IXVIVEX.Web
             rsa.LoadPublicFromXmlString(PublicKeyString);
 
             var _cipherByte = Convert.FromBase64String(Value);
-            var _planByte = rsa.DecryptPublic(_cipherByte);
+            var _plainByte = rsa.DecryptPublic(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_plainByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -1756,10 +1756,10 @@ namespace IXVIVEX.Web
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);
 
             var _cipherByte = Convert.FromBase64String(Value);
-            var _planByte = rsa.DecryptPrivate(_cipherByte);
+            var _plainByte = rsa.DecryptPrivate(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_plainByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         /// <summary>
@@ -1773,10 +1773,10 @@ namespace IXVIVEX.Web
             rsa.LoadPrivateFromXmlString(PrivateKeyString);
 
             var _cipherByte = Convert.FromBase64String(Value);
-            var _planByte = rsa.DecryptPrivate(_cipherByte);
+            var _plainByte = rsa.DecryptPrivate(_cipherByte);
 
             // 개행 및 줄바꿈 문자를 원 형태로 복호화
-            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_planByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
+            return System.Text.RegularExpressions.Regex.Replace(Encoding.UTF8.GetString(_plainByte), @"\\[\\rn]", m => m.Value == "\\r" ? "\r" : m.Value == "\\n" ? "\n" : "\\");
         }
 
         #endregion
