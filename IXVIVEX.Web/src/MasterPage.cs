@@ -1913,10 +1913,10 @@ namespace IXVIVEX.Web
                 _emailMsg.Body            = Body;
                 _emailMsg.MessageType     = MessageType;
 
-                SMTPServer _stmpSvr       = new SMTPServer();
-                _stmpSvr.TraceSmtpLog     = TraceSmtpLog; 
-                _stmpSvr.EmailMessage     = _emailMsg;
-                _stmpSvr.Send();
+                SMTPServer _smtpSvr       = new SMTPServer();
+                _smtpSvr.TraceSmtpLog     = TraceSmtpLog; 
+                _smtpSvr.EmailMessage     = _emailMsg;
+                _smtpSvr.Send();
             }
             catch (SmtpException ex)
             {
