@@ -2039,10 +2039,10 @@ namespace IXVIVEX.Web
             {
                 // Each single address becomes a one-item list. A null To is added as a null entry
                 // and is not filtered out.
-                ArrayList Arraylist = new ArrayList();
-                Arraylist.Add(To);
+                ArrayList ToArraylist = new ArrayList();
+                ToArraylist.Add(To);
 
-                this.SendEmail(From, Arraylist, null, null
+                this.SendEmail(From, ToArraylist, null, null
                                 , Subject, Body, MessageType.Html);
             }
             catch (SmtpException ex)
