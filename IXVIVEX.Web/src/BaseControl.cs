@@ -2369,13 +2369,13 @@ namespace IXVIVEX.Web
             {
                 // Grouping keeps only the first process of each name, so several instances of the
                 // same program show once.
-                var temp = Process.GetProcesses()
+                var processes = Process.GetProcesses()
                                         .GroupBy(x => x.ProcessName)
                                         .Select(y => y.FirstOrDefault())
                                         .OrderBy(t => t.ProcessName)
                                         .ToArray();
 
-                foreach (var item in temp)
+                foreach (var item in processes)
                 {
                     string strPath = string.Empty;
                     try
