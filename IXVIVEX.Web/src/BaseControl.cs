@@ -1897,8 +1897,6 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
-            string RetValue = string.Empty;
-
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1914,8 +1912,6 @@ namespace IXVIVEX.Web
 
         public string GetEncryptRSAPublicString(string PublicKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1933,7 +1929,6 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetEncryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
-            string RetValue = string.Empty;
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1949,8 +1944,6 @@ namespace IXVIVEX.Web
 
         public string GetEncryptRSAPrivateString(string PrivateKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1970,8 +1963,6 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetDecryptRSAPublicPath(string PublicKeyPath, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPublicFromXmlPath(PublicKeyPath);
             // Value must be Base64 as produced by the encrypt methods, or FromBase64String throws
@@ -1984,8 +1975,6 @@ namespace IXVIVEX.Web
 
         public string GetDecryptRSAPublicString(string PublicKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPublicFromXmlString(PublicKeyString);
             byte[] DEPublicText = Convert.FromBase64String(Value);
@@ -2000,8 +1989,6 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetDecryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);
             byte[] DEPublicText = Convert.FromBase64String(Value);
@@ -2012,8 +1999,6 @@ namespace IXVIVEX.Web
 
         public string GetDecryptRSAPrivateString(string PrivateKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPrivateFromXmlString(PrivateKeyString);
             byte[] DEPublicText = Convert.FromBase64String(Value);
