@@ -2394,8 +2394,7 @@ namespace IXVIVEX.Web
             string RetVal = string.Empty;
             try
             {
-                IXVIVEX.Common.ErrorReport Report = new IXVIVEX.Common.ErrorReport();
-                RetVal = Report.GetErrorReportHtml(Exception);
+                RetVal = new IXVIVEX.Common.ErrorReport().GetErrorReportHtml(Exception);
             }
             catch (Exception ex)
             {
