@@ -240,8 +240,7 @@ namespace IXVIVEX.Web
             try
             {
                 // 디폴트 연결로 트랜잭션 시작
-                DacLibrary _dac = InitializeDacLibrary();
-                _dac.BeginTransaction();
+                InitializeDacLibrary().BeginTransaction();
             }
             catch
             {
@@ -254,8 +253,7 @@ namespace IXVIVEX.Web
             try
             {
                 // 목표하는 연결로 트랜잭션 시작
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _dac.BeginTransaction();
+                InitializeDacLibrary(Connection).BeginTransaction();
             }
             catch
             {
@@ -267,8 +265,7 @@ namespace IXVIVEX.Web
         {
             try
             {
-                DacLibrary _dac = InitializeDacLibrary();
-                _dac.CommitTransaction();
+                InitializeDacLibrary().CommitTransaction();
             }
             catch
             {
@@ -280,8 +277,7 @@ namespace IXVIVEX.Web
         {
             try
             {
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _dac.CommitTransaction();
+                InitializeDacLibrary(Connection).CommitTransaction();
             }
             catch
             {
@@ -293,8 +289,7 @@ namespace IXVIVEX.Web
         {
             try
             {
-                DacLibrary _dac = InitializeDacLibrary();
-                _dac.RollbackTransaction();
+                InitializeDacLibrary().RollbackTransaction();
             }
             catch
             {
@@ -306,8 +301,7 @@ namespace IXVIVEX.Web
         {
             try
             {
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _dac.RollbackTransaction();
+                InitializeDacLibrary(Connection).RollbackTransaction();
             }
             catch
             {
@@ -327,8 +321,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary();
-                _result         = _dac.ExecuteNonQuery(ProcedureName, Params);
+                _result = InitializeDacLibrary().ExecuteNonQuery(ProcedureName, Params);
             }
             catch
             {
@@ -344,8 +337,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _result         = _dac.ExecuteNonQuery(ProcedureName, Params);
+                _result = InitializeDacLibrary(Connection).ExecuteNonQuery(ProcedureName, Params);
             }
             catch
             {
@@ -361,8 +353,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary();
-                _result         = _dac.ExecuteNonQuery(ProcedureName, InputParams);
+                _result = InitializeDacLibrary().ExecuteNonQuery(ProcedureName, InputParams);
             }
             catch
             {
@@ -378,8 +369,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _result         = _dac.ExecuteNonQuery(ProcedureName, InputParams);
+                _result = InitializeDacLibrary(Connection).ExecuteNonQuery(ProcedureName, InputParams);
             }
             catch
             {
@@ -395,8 +385,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary();
-                _result         = _dac.ExecuteNonQuery(Query);
+                _result = InitializeDacLibrary().ExecuteNonQuery(Query);
             }
             catch
             {
@@ -412,8 +401,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary();
-                _result         = _dac.ExecuteNonQuery(Encoding, Query);
+                _result = InitializeDacLibrary().ExecuteNonQuery(Encoding, Query);
             }
             catch
             {
@@ -429,8 +417,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _result         = _dac.ExecuteNonQuery(Query);
+                _result = InitializeDacLibrary(Connection).ExecuteNonQuery(Query);
             }
             catch
             {
@@ -446,8 +433,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac = InitializeDacLibrary(Connection);
-                _result         = _dac.ExecuteNonQuery(Encoding, Query);
+                _result = InitializeDacLibrary(Connection).ExecuteNonQuery(Encoding, Query);
             }
             catch
             {
@@ -463,8 +449,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataTable(ProcedureName, Params);
+                _result = InitializeDacLibrary().GetDataTable(ProcedureName, Params);
             }
             catch
             {
@@ -480,8 +465,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary(Connection);
-                _result          = _dac.GetDataTable(ProcedureName, Params);
+                _result = InitializeDacLibrary(Connection).GetDataTable(ProcedureName, Params);
             }
             catch
             {
@@ -497,8 +481,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataTable(ProcedureName, InputParams, OutputParams);
+                _result = InitializeDacLibrary().GetDataTable(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -514,8 +497,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac   = InitializeDacLibrary(Connection);
-                _result         = _dac.GetDataTable(ProcedureName, InputParams, OutputParams);
+                _result = InitializeDacLibrary(Connection).GetDataTable(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -531,8 +513,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataTable(Query);
+                _result = InitializeDacLibrary().GetDataTable(Query);
             }
             catch
             {
@@ -548,8 +529,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result           = _dac.GetDataTable(Encoding, Query);
+                _result = InitializeDacLibrary().GetDataTable(Encoding, Query);
             }
             catch
             {
@@ -565,8 +545,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary(Connection);
-                _result          = _dac.GetDataTable(Query);
+                _result = InitializeDacLibrary(Connection).GetDataTable(Query);
             }
             catch
             {
@@ -582,8 +561,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary(Connection);
-                _result           = _dac.GetDataTable(Encoding, Query);
+                _result = InitializeDacLibrary(Connection).GetDataTable(Encoding, Query);
             }
             catch
             {
@@ -599,8 +577,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataSet(ProcedureName, Params);
+                _result = InitializeDacLibrary().GetDataSet(ProcedureName, Params);
             }
             catch
             {
@@ -616,8 +593,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary(Connection);
-                _result          = _dac.GetDataSet(ProcedureName, Params);
+                _result = InitializeDacLibrary(Connection).GetDataSet(ProcedureName, Params);
             }
             catch
             {
@@ -633,8 +609,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataSet(ProcedureName, InputParams, OutputParams);
+                _result = InitializeDacLibrary().GetDataSet(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -650,8 +625,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac   = InitializeDacLibrary(Connection);
-                _result           = _dac.GetDataSet(ProcedureName, InputParams, OutputParams);
+                _result = InitializeDacLibrary(Connection).GetDataSet(ProcedureName, InputParams, OutputParams);
             }
             catch
             {
@@ -667,8 +641,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataSet(Query);
+                _result = InitializeDacLibrary().GetDataSet(Query);
             }
             catch
             {
@@ -684,8 +657,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataSet(Encoding, Query);
+                _result = InitializeDacLibrary().GetDataSet(Encoding, Query);
             }
             catch
             {
@@ -701,8 +673,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary(Connection);
-                _result          = _dac.GetDataSet(Query);
+                _result = InitializeDacLibrary(Connection).GetDataSet(Query);
             }
             catch
             {
@@ -718,8 +689,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac   = InitializeDacLibrary(Connection);
-                _result          = _dac.GetDataSet(Encoding, Query);
+                _result = InitializeDacLibrary(Connection).GetDataSet(Encoding, Query);
             }
             catch
             {
@@ -735,8 +705,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary();
-                _result          = _dac.GetDataSet(FunctionName, InputParams);
+                _result = InitializeDacLibrary().GetDataSet(FunctionName, InputParams);
             }
             catch
             {
@@ -752,8 +721,7 @@ namespace IXVIVEX.Web
 
             try
             {
-                DacLibrary _dac  = InitializeDacLibrary(Connection);
-                _result          = _dac.GetDataSet(FunctionName, InputParams);
+                _result = InitializeDacLibrary(Connection).GetDataSet(FunctionName, InputParams);
             }
             catch
             {
