@@ -1967,8 +1967,8 @@ namespace IXVIVEX.Web
             rsa.LoadPublicFromXmlPath(PublicKeyPath);
             // Value must be Base64 as produced by the encrypt methods, or FromBase64String throws
             // FormatException.
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPublic(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPublic(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
@@ -1977,8 +1977,8 @@ namespace IXVIVEX.Web
         {
             rsa = new RSA();
             rsa.LoadPublicFromXmlString(PublicKeyString);
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPublic(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPublic(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
@@ -1991,8 +1991,8 @@ namespace IXVIVEX.Web
         {
             rsa = new RSA();
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPrivate(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPrivate(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
@@ -2001,8 +2001,8 @@ namespace IXVIVEX.Web
         {
             rsa = new RSA();
             rsa.LoadPrivateFromXmlString(PrivateKeyString);
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPrivate(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPrivate(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }

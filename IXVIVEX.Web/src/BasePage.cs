@@ -2667,10 +2667,10 @@ namespace IXVIVEX.Web
             rsa = new RSA();
 
             rsa.LoadPublicFromXmlPath(PublicKeyPath);                                          // 공개키 할당
-            Byte[] parray = System.Text.Encoding.UTF8.GetBytes(Value);    // 문자열을 byte배열로 변환
+            Byte[] plainByte = System.Text.Encoding.UTF8.GetBytes(Value); // 문자열을 byte배열로 변환
             // The ciphertext is returned as Base64 of the encrypted UTF-8 bytes; the matching
             // decrypt expects that form.
-            result = Convert.ToBase64String(rsa.EncryptPublic(parray));    // 평문 암호화
+            result = Convert.ToBase64String(rsa.EncryptPublic(plainByte)); // 평문 암호화
 
             return result;
         }
@@ -2693,8 +2693,8 @@ namespace IXVIVEX.Web
 
             rsa = new RSA();
             rsa.LoadPublicFromXmlString(PublicKeyString);                                          // 공개키 할당
-            Byte[] parray = System.Text.Encoding.UTF8.GetBytes(Value);    // 문자열을 byte배열로 변환
-            result = Convert.ToBase64String(rsa.EncryptPublic(parray));    // 평문 암호화
+            Byte[] plainByte = System.Text.Encoding.UTF8.GetBytes(Value); // 문자열을 byte배열로 변환
+            result = Convert.ToBase64String(rsa.EncryptPublic(plainByte)); // 평문 암호화
 
             return result;
         }
@@ -2717,8 +2717,8 @@ namespace IXVIVEX.Web
 
             rsa = new RSA();
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);                                          // 비공개키 할당
-            Byte[] parray = System.Text.Encoding.UTF8.GetBytes(Value);      // 문자열을 byte배열로 변환
-            result = Convert.ToBase64String(rsa.EncryptPrivate(parray));    // 평문 암호화
+            Byte[] plainByte = System.Text.Encoding.UTF8.GetBytes(Value);   // 문자열을 byte배열로 변환
+            result = Convert.ToBase64String(rsa.EncryptPrivate(plainByte)); // 평문 암호화
 
             return result;
         }
@@ -2739,8 +2739,8 @@ namespace IXVIVEX.Web
 
             rsa = new RSA();
             rsa.LoadPrivateFromXmlString(PrivateKeyString);                                          // 비공개키 할당
-            Byte[] parray = System.Text.Encoding.UTF8.GetBytes(Value);      // 문자열을 byte배열로 변환
-            result = Convert.ToBase64String(rsa.EncryptPrivate(parray));    // 평문 암호화
+            Byte[] plainByte = System.Text.Encoding.UTF8.GetBytes(Value);   // 문자열을 byte배열로 변환
+            result = Convert.ToBase64String(rsa.EncryptPrivate(plainByte)); // 평문 암호화
 
             return result;
         }
@@ -2759,8 +2759,8 @@ namespace IXVIVEX.Web
             rsa.LoadPublicFromXmlPath(PublicKeyPath);                                  // 공개키 할당
             // Value must be valid Base64; otherwise Convert.FromBase64String throws a
             // FormatException before any decryption.
-            Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
-            byte[] dec = rsa.DecryptPublic(parray);                                    // 암호문 복호화
+            Byte[] cipherByte = Convert.FromBase64String(Value);                             // id byte 배열화
+            byte[] dec = rsa.DecryptPublic(cipherByte);                                // 암호문 복호화
             // Undoes the escaping done before encryption in one pass: backslash-r and backslash-n
             // sequences become real line breaks again and a doubled backslash becomes one.
             result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
@@ -2780,8 +2780,8 @@ namespace IXVIVEX.Web
 
             rsa = new RSA();
             rsa.LoadPublicFromXmlString(PublicKeyString);                                  // 공개키 할당
-            Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
-            byte[] dec = rsa.DecryptPublic(parray);                                    // 암호문 복호화
+            Byte[] cipherByte = Convert.FromBase64String(Value);                             // id byte 배열화
+            byte[] dec = rsa.DecryptPublic(cipherByte);                                // 암호문 복호화
             result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
@@ -2799,9 +2799,9 @@ namespace IXVIVEX.Web
 
             rsa = new RSA();
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);                                  // 비공개키 할당
-            Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
+            Byte[] cipherByte = Convert.FromBase64String(Value);                             // id byte 배열화
             // Decrypts with the private key; pairs with the public-key encrypt methods.
-            byte[] dec = rsa.DecryptPrivate(parray);                                    // 암호문 복호화
+            byte[] dec = rsa.DecryptPrivate(cipherByte);                                // 암호문 복호화
             result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
@@ -2819,8 +2819,8 @@ namespace IXVIVEX.Web
 
             rsa = new RSA();
             rsa.LoadPrivateFromXmlString(PrivateKeyString);                                  // 비공개키 할당
-            Byte[] parray = Convert.FromBase64String(Value);                                 // id byte 배열화
-            byte[] dec = rsa.DecryptPrivate(parray);                                    // 암호문 복호화
+            Byte[] cipherByte = Convert.FromBase64String(Value);                             // id byte 배열화
+            byte[] dec = rsa.DecryptPrivate(cipherByte);                                // 암호문 복호화
             result = System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(dec), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\"); // Byte to String
 
             return result;
