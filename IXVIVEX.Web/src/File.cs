@@ -128,15 +128,15 @@ namespace IXVIVEX.Web
         {
             try
             {
-                string[] LogicalFileName = LogicalFileFullName.Split('/');
+                string[] LogicalPathParts = LogicalFileFullName.Split('/');
                 string LogicalDirectory = string.Empty; string FileName;
 
-                for (int i = 0; i < LogicalFileName.Length - 1; i++)
+                for (int i = 0; i < LogicalPathParts.Length - 1; i++)
                 {
-                    LogicalDirectory = LogicalDirectory + LogicalFileName[i] + "/";
+                    LogicalDirectory = LogicalDirectory + LogicalPathParts[i] + "/";
                 }
 
-                FileName = LogicalFileName[LogicalFileName.Length - 1];
+                FileName = LogicalPathParts[LogicalPathParts.Length - 1];
 
                 Download(LogicalDirectory, FileName);
             }
@@ -194,7 +194,7 @@ namespace IXVIVEX.Web
                 }
 
                 FileInfo fileInfo = new FileInfo(PhysicalDownloadPath + FileName);
-                long UploadedFileSize = fileInfo.Length;
+                long fileSize = fileInfo.Length;
 
                 // The extension check runs only after the existence checks, so a missing file and
                 // a disallowed type produce different errors.
@@ -225,7 +225,7 @@ namespace IXVIVEX.Web
                 // UrlEncode turns spaces into '+', and replacing them with spaces keeps spaces in
                 // the saved name.
                 HttpContext.Current.Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", HttpUtility.UrlEncode(OrginalFileName).Replace("+", " ")));
-                HttpContext.Current.Response.AddHeader("Content-Length", UploadedFileSize.ToString("F0"));
+                HttpContext.Current.Response.AddHeader("Content-Length", fileSize.ToString("F0"));
                 HttpContext.Current.Response.ContentType = GetMimeType(Path.GetExtension(PhysicalDownloadPath + FileName));
                 HttpContext.Current.Response.WriteFile(PhysicalDownloadPath + FileName);
                 HttpContext.Current.Response.Flush();
