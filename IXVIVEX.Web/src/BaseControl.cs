@@ -1897,8 +1897,6 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetEncryptRSAPublicPath(string PublicKeyPath, string Value)
         {
-            string RetValue = string.Empty;
-
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1914,8 +1912,6 @@ namespace IXVIVEX.Web
 
         public string GetEncryptRSAPublicString(string PublicKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1933,7 +1929,6 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetEncryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
-            string RetValue = string.Empty;
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1949,8 +1944,6 @@ namespace IXVIVEX.Web
 
         public string GetEncryptRSAPrivateString(string PrivateKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             //개행문자 변환
             Value = Value.Replace(@"\", @"\\");
             Value = Value.Replace("\r", @"\r");
@@ -1970,26 +1963,22 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetDecryptRSAPublicPath(string PublicKeyPath, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPublicFromXmlPath(PublicKeyPath);
             // Value must be Base64 as produced by the encrypt methods, or FromBase64String throws
             // FormatException.
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPublic(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPublic(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
 
         public string GetDecryptRSAPublicString(string PublicKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPublicFromXmlString(PublicKeyString);
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPublic(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPublic(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
@@ -2000,24 +1989,20 @@ namespace IXVIVEX.Web
         /// </summary>
         public string GetDecryptRSAPrivatePath(string PrivateKeyPath, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPrivateFromXmlPath(PrivateKeyPath);
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPrivate(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPrivate(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
 
         public string GetDecryptRSAPrivateString(string PrivateKeyString, string Value)
         {
-            string RetValue = string.Empty;
-
             rsa = new RSA();
             rsa.LoadPrivateFromXmlString(PrivateKeyString);
-            byte[] DEPublicText = Convert.FromBase64String(Value);
-            byte[] DecryptValue = rsa.DecryptPrivate(DEPublicText);
+            byte[] CipherByte = Convert.FromBase64String(Value);
+            byte[] DecryptValue = rsa.DecryptPrivate(CipherByte);
 
             return System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.UTF8.GetString(DecryptValue), @"\\[\\rn]", m => m.Value == @"\r" ? "\r" : m.Value == @"\n" ? "\n" : @"\");
         }
@@ -2039,10 +2024,10 @@ namespace IXVIVEX.Web
             {
                 // Each single address becomes a one-item list. A null To is added as a null entry
                 // and is not filtered out.
-                ArrayList Arraylist = new ArrayList();
-                Arraylist.Add(To);
+                ArrayList ToArraylist = new ArrayList();
+                ToArraylist.Add(To);
 
-                this.SendEmail(From, Arraylist, null, null
+                this.SendEmail(From, ToArraylist, null, null
                                 , Subject, Body, MessageType.Html);
             }
             catch (SmtpException ex)
@@ -2369,13 +2354,13 @@ namespace IXVIVEX.Web
             {
                 // Grouping keeps only the first process of each name, so several instances of the
                 // same program show once.
-                var temp = Process.GetProcesses()
+                var processes = Process.GetProcesses()
                                         .GroupBy(x => x.ProcessName)
                                         .Select(y => y.FirstOrDefault())
                                         .OrderBy(t => t.ProcessName)
                                         .ToArray();
 
-                foreach (var item in temp)
+                foreach (var item in processes)
                 {
                     string strPath = string.Empty;
                     try
@@ -2409,8 +2394,7 @@ namespace IXVIVEX.Web
             string RetVal = string.Empty;
             try
             {
-                IXVIVEX.Common.ErrorReport Report = new IXVIVEX.Common.ErrorReport();
-                RetVal = Report.GetErrorReportHtml(Exception);
+                RetVal = new IXVIVEX.Common.ErrorReport().GetErrorReportHtml(Exception);
             }
             catch (Exception ex)
             {
