@@ -131,7 +131,7 @@ namespace IXVIVEX.Common.Net
             {
                 // 10060 is the Winsock timeout code, raised when no reply arrives within the 5000
                 // ms receive timeout.
-                if (ex.ErrorCode == 10060)  //Timeout
+                if (ex.ErrorCode == (int)SocketError.TimedOut)
                 {
                     throw new SmtpException((int)ErrorLookupCode.NO_RESPONSE_SERVER, "DNS", string.Format("[DNS Lookup to {0}] {1}", DomainName, ex.Message));
                 }
